@@ -1,0 +1,11 @@
+namespace ZendaLio.Droid {
+    using Android.Content;
+
+    /// <summary>
+    /// Uses the resize-on-keyboard behaviour from SoftInputPageRenderer; adds nothing of its own.
+    /// </summary>
+    public class ChangePasswordPageRenderer : SoftInputPageRenderer {
+        public ChangePasswordPageRenderer( Context context ) : base( context ) {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using ZendaLio.Portable.Models;
+using Xamarin.Forms;
+
+namespace ZendaLio.Forms.ValueConverters
+{
+	public class SocialLinksVisibilityValueConverter: IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			// True when at least one link can delete, post or report, so the links show. A null or
+			// non-array value makes the cast null and Any throws.
+			var notAllDeleteLink = (value as SocialCommentLink[]).Any(link => link.IsDelete || link.IsPost || link.IsReport);
+			return notAllDeleteLink;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotSupportedException();
+		}
+	}
+}

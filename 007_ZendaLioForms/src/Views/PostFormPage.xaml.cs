@@ -1,0 +1,44 @@
+using ZendaLio.Forms.Helpers;
+using ZendaLio.Portable.ViewModels;
+using Xamarin.Forms;
+
+namespace ZendaLio.Forms.Views
+{
+    public partial class PostFormPage : BaseContentPage, IHasTitleBarColour
+    {
+        private EmbeddedWebView _webView;
+
+        /// <summary>
+        /// Uses the main page's colour when it implements IHasTitleBarColour, otherwise null.
+        /// </summary>
+        public string TitleBarColor =>
+            ((Application.Current?.MainPage as IHasTitleBarColour))?.TitleBarColor;
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            Title = ViewModel.Title;
+
+            // The URL is loaded only on first appearance, so coming back keeps the form's current
+            // state.
+            if (_webView.Source == null)
+            {
+                _webView.Source = new UrlWebViewSource {Url = ViewModel.PostFormUrl};
+            }
+
+            // Runs on every appearance, including returns where the source is kept.
+            _webView.TriggerResize();
+        }
+
+        private PostFormViewModel ViewModel => BindingContext as PostFormViewModel;
+
+        private void WebViewOnOnExit(object sender, bool value)
+        {
+            if (ViewModel.FormExitedCommand.CanExecute(value))
+            {
+                ViewModel?.FormExitedCommand.Execute(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace ZendaLio.Forms.Views
+{
+    public partial class ShareLayoutView : ContentView
+    {
+    }
+}

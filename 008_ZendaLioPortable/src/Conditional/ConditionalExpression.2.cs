@@ -1,0 +1,21 @@
+namespace ZendaLio.Portable.Conditional
+{
+    /// <summary>
+    /// None means no joining operator, as with a single condition.
+    /// </summary>
+    public enum Combinator
+    {
+        None,
+        And,
+        Or
+    }
+
+    public enum ConditionType
+    {
+        None,
+        Equal,
+        NotEqual,
+        GreaterThan,
+        LessThan
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZendaLio.Portable.Device.Droid
+{
+    public interface INotificationGenerator
+    {
+        void GenerateNotification(NotificationChannelType notificationChannelType, string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZendaLio.Portable.Device
+{
+    public interface IDevice
+    {
+        IDisplay Display { get; set; }
+    }
+}

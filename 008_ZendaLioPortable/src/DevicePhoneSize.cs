@@ -1,0 +1,12 @@
+namespace ZendaLio.Portable
+{
+    /// <summary>
+    /// Phone screen size categories.
+    /// </summary>
+    public enum DevicePhoneSize
+    {
+        Small,
+        Medium,
+        Large
+    }
+}

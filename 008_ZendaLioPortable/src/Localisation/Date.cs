@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+using ZendaLio.Portable.Localisation.Text;
+
+namespace ZendaLio.Portable.Localisation
+{
+    /// <summary>
+    /// Keys for relative time text, for example OneMin for "1 minute ago" and Mins for larger
+    /// counts.
+    /// </summary>
+    public enum Date
+    {
+        ThirtySec,
+        Now,
+        OneMin,
+        OneHour,
+        Mins,
+        Hours,
+        OneDay,
+        Days
+    }
+}

@@ -1,0 +1,7 @@
+#nullable disable
+namespace ZendaLio.Portable.NavParams;
+
+public record ContentLikesNavParams : INavParams
+{
+    public string SocialInfoUrl { get; init; }
+}

@@ -1,0 +1,30 @@
+namespace ZendaLio.Portable.NavParams;
+
+/// <summary>
+/// This record is used for navigating to the locker passcode view.
+/// This is also inherited by various locker view model that are ultimately navigated to using navigation paths.
+/// </summary>
+public record LockerPasscodeNavParams
+    : LockerBaseNavParams
+{
+    /// <summary>
+    /// This prevents the user from accessing the protected parameterless constructor except through other constructors:
+    /// https://learn.microsoft.com/en-us/dotnet/csharp/language-reference/compiler-messages/cs7036.
+    /// </summary>
+    /// It has to be protected as the record types that inherit from this type don't technically have a parameterless
+    /// constructor either, but we would still not want to use this constructor outside of the inheritance chain, yet
+    /// the inheriting records does require it to exist.
+    /// See discussion here: https://github.com/dotnet/roslyn/issues/8071.
+    protected LockerPasscodeNavParams(LockerPasscodeNavParams original)
+        : base(original)
+    {
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="LockerPasscodeNavParams"/>.
+    /// This ctor is required to be public for deserialization of the derived type to work.
+    /// </summary>
+    public LockerPasscodeNavParams()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace ZendaLio.Portable.Presentation;
+
+/// <inheritdoc />
+public record RemoveLockerPagesNotRegisteredPagePushNavigationPresentationOptions : PushNavigationPresentationOptions;

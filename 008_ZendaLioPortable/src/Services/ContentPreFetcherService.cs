@@ -1,0 +1,26 @@
+using System;
+using System.Threading.Tasks;
+using ZendaLio.Portable.Models;
+
+namespace ZendaLio.Portable.Services
+{
+    /// <summary>
+    /// Pre-fetcher for Content items. It keeps the tab API service given at construction, and
+    /// PreFetch accepts a level count defaulting to 1.
+    /// </summary>
+    public class ContentPreFetcherService : IPreFetcherService<Content>
+    {
+        private ITabApiService _tabApiService;
+
+        public ContentPreFetcherService(ITabApiService tabApiService)
+        {
+            _tabApiService = tabApiService;
+        }
+
+        public async Task PreFetch(Content item, int levelCount = 1)
+        {
+            
+            await Task.FromResult(0);
+        }
+    }
+}

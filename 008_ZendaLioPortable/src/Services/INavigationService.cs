@@ -1,0 +1,60 @@
+using System.Threading.Tasks;
+using ZendaLio.Portable.NavParams;
+using ZendaLio.Portable.Presentation;
+using ZendaLio.Portable.ViewModels;
+
+namespace ZendaLio.Portable.Services
+{
+    public interface INavigationService
+    {
+        /// <summary>
+        /// Navigates while passing parameters to the target view model and applying the given
+        /// presentation options.
+        /// </summary>
+        Task<TViewModel> NavigateTo<TViewModel, TNavigationParams>(TNavigationParams navParams, IPresentationOptions presentationOptions)
+                where TViewModel : class, IBaseViewModel<TNavigationParams> where TNavigationParams : class, INavParams;
+
+        /// <summary>
+        /// Same as above, using default presentation.
+        /// </summary>
+        Task<TViewModel> NavigateTo<TViewModel, TNavigationParams>(TNavigationParams navParams)
+                where TViewModel : class, IBaseViewModel<TNavigationParams> where TNavigationParams : class, INavParams;
+
+        /// <summary>
+        /// Navigates to a view model that takes no parameters.
+        /// </summary>
+        Task<TViewModel> NavigateTo<TViewModel>()
+               where TViewModel : class, IBaseViewModel;
+
+        Task<TViewModel> NavigateTo<TViewModel>(IPresentationOptions presentationOptions)
+               where TViewModel : class, IBaseViewModel;
+
+        /// <summary>
+        /// Pops the given number of levels, 1 by default; ensureRefresh asks for the page shown
+        /// afterwards to refresh.
+        /// </summary>
+        Task GoBack(bool ensureRefresh = false, int levels = 1);
+
+        Task CloseModal();
+
+        Task PopPopupAsync();
+
+        /// <summary>
+        /// Number of pages on the modal stack.
+        /// </summary>
+        int GetModalStackCount();
+
+        /// <summary>
+        /// Navigates to the content named by the URL.
+        /// </summary>
+        Task DeepLinkNavigateToContent(ToolkitUrl toolkitUrl);
+
+        bool IsOnRootPage();
+
+        Task PopToRoot();
+
+        void NavigateToAppHome();
+
+        void HandleNewContent();       
+    }
+}

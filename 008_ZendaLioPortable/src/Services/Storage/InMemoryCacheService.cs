@@ -1,0 +1,91 @@
+using System;
+using Microsoft.Extensions.Caching.Memory;
+
+namespace ZendaLio.Portable.Services.Storage
+{
+    /// <summary>
+    /// Thin typed wrapper over TabIMemoryCache; every Set clears the key first.
+    /// </summary>
+    public class InMemoryCacheService : IMemoryCacheService
+    {
+        internal readonly TabIMemoryCache _memoryCache;
+
+        public InMemoryCacheService(TabIMemoryCache memoryCache)
+        {
+            _memoryCache = memoryCache;
+        }
+
+        public string Get(string key)
+        {
+            return Get(key, default(string));
+        }
+
+        /// <summary>
+        /// A missing key yields the cast type's default, not defaultValue, because TabMemoryCache
+        /// ignores the value it is passed.
+        /// </summary>
+        public string Get(string key, string defaultValue = null)
+        {
+            return _memoryCache.Get(key, (string)defaultValue);
+        }
+
+        public bool Get(string key, bool defaultValue = false)
+        {
+            return _memoryCache.Get(key, defaultValue);
+        }
+
+        public int Get(string key, int defaultValue = -1)
+        {
+            return _memoryCache.Get(key, defaultValue);
+        }
+
+        public DateTime? Get(string key, DateTime? defaultValue = null)
+        {
+            // A null default becomes DateTime.MinValue so Value can be read; the result is
+            // therefore never null.
+            defaultValue = defaultValue.HasValue ? defaultValue : DateTime.MinValue;
+            var result = _memoryCache.Get(key, defaultValue.Value);
+            return result;
+        }
+
+        public void Set(string key, string value)
+        {
+            // Removing before setting means a null string leaves the key absent, since
+            // TabMemoryCache skips storing nulls.
+            Remove(key);
+            _memoryCache.Set(key, value);
+        }
+
+        public void Set(string key, bool value)
+        {
+            Remove(key);
+            _memoryCache.Set(key, value);
+        }
+
+        public void Set(string key, int value)
+        {
+            Remove(key);
+            _memoryCache.Set(key, value);
+        }
+
+        public void Set(string key, DateTime value)
+        {
+            Remove(key);
+            _memoryCache.Set(key, value);
+        }
+
+        public void Remove(string key)
+        {
+            _memoryCache.Remove(key);
+        }
+
+        /// <summary>
+        /// Disposes the underlying cache rather than clearing it, so the same instance may not be
+        /// usable afterwards.
+        /// </summary>
+        public void RemoveAll()
+        {
+            _memoryCache.Dispose();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Threading.Tasks;
+
+namespace ZendaLio.Portable
+{
+    public class SingleExecuteAsyncCommand : AsyncCommand
+    {
+        private bool _isExecuting;
+
+        public SingleExecuteAsyncCommand(Func<object, Task> execute, Func<object, bool> canExecute = null, IErrorHandler errorHandler = null) : base(execute, canExecute, errorHandler)
+        {
+        }
+
+        public SingleExecuteAsyncCommand(Func<Task> execute, Func<object, bool> canExecute = null, IErrorHandler errorHandler = null) : this(p => execute(), canExecute, errorHandler)
+        {
+        }
+
+        public override async Task ExecuteAsync(object parameter)
+        {
+            // The flag is not thread-safe. If _execute throws, the flag stays set and blocks every
+            // later run.
+            if (CanExecute(parameter) && !_isExecuting)
+            {
+                _isExecuting = true;
+                // ConfigureAwait(false) means the flag may be cleared off the UI thread.
+                await _execute(parameter).ConfigureAwait(false);
+                _isExecuting = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace ZendaLio.Portable
+{
+    /// <summary>
+    /// Function names that web content can signal to lorbedor.
+    /// </summary>
+    public enum WebFunctionKey
+    {
+        None,
+        Unknown,
+        Loaded,
+        HeightChanged,
+        Home,
+        Ok
+    }
+}
