@@ -1,4 +1,6 @@
 using Flurl;
+using ZendaLio.Portable.Services;
+using ZendaLio.Portable.Services.Storage;
 
 namespace ZendaLio.Portable.Cache;
 

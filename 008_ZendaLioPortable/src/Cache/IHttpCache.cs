@@ -18,13 +18,13 @@ namespace ZendaLio.Portable.Cache
         /// values for a single url.
         /// </summary>
         IObservable<T> GetAnyCachedThenLatest<T>(Url url, Func<HttpRequestMessage , Task<HttpResponseMessage>> fetchFunc,
-            IPreFetcherService<T> preFetcher, int levelCount, bool isPrefetch = false);
+            IPreFetcherService<T> preFetcher = null, int levelCount = 0, bool isPrefetch = false);
 
         /// <summary>
         /// Returns a single value; useExpiredCache lets a stale entry stand in for a fresh fetch.
         /// </summary>
         Task<T> GetOrFetchContent<T>(Url url,
-            Func<HttpRequestMessage, Task<HttpResponseMessage>> fetchFunc, IPreFetcherService<T> preFetcher,
-            int levelCounter, bool useExpiredCache = false, bool isPrefetch = false);
+            Func<HttpRequestMessage, Task<HttpResponseMessage>> fetchFunc, IPreFetcherService<T> preFetcher = null,
+            int levelCounter = 0, bool useExpiredCache = false, bool isPrefetch = false);
     }
 }

@@ -1,3 +1,5 @@
+using ZendaLio.Portable.Services;
+
 namespace ZendaLio.Portable.Cache;
 
 /// <summary>

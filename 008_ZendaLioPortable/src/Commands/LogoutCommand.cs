@@ -1,3 +1,12 @@
+using System.Reactive.Linq;
+using ZendaLio.Portable.Authentication;
+using ZendaLio.Portable.Cache;
+using ZendaLio.Portable.Extensions;
+using ZendaLio.Portable.NavParams;
+using ZendaLio.Portable.Services;
+using ZendaLio.Portable.Services.ApiServices;
+using ZendaLio.Portable.ViewModels;
+
 namespace ZendaLio.Portable.Commands;
 
 /// <summary>

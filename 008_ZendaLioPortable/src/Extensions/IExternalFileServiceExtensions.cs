@@ -1,3 +1,4 @@
+using ZendaLio.Portable.Services;
 using System;
 using System.IO;
 

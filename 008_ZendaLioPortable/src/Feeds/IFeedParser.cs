@@ -7,13 +7,10 @@ using Polly;
 using Polly.CircuitBreaker;
 using Polly.Retry;
 using ZendaLio.Portable.Cache;
-using ZendaLio.Portable.Diagnostics;
 using ZendaLio.Portable.Extensions;
-using ZendaLio.Portable.Helpers;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Services.Storage;
-using ZendaLio.Portable.Utils;
 
 namespace ZendaLio.Portable.Feeds
 {

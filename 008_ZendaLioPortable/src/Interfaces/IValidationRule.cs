@@ -1,4 +1,3 @@
-using ZendaLio.Portable.ViewModels.Common;
 
 namespace ZendaLio.Portable.Interfaces
 {

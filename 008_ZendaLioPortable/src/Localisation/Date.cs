@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using ZendaLio.Portable.Localisation.Text;
 
 namespace ZendaLio.Portable.Localisation
 {

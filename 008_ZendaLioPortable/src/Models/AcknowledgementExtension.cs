@@ -1,3 +1,5 @@
+using ZendaLio.Portable.Models.Acknowledgements;
+
 namespace ZendaLio.Portable.Models
 {
     public static class AcknowledgementExtension

@@ -7,8 +7,6 @@ using CommunityToolkit.Mvvm.Messaging;
 
 using Newtonsoft.Json;
 
-using ZendaLio.Portable.Utils.Extensions;
-using ZendaLio.Portable.Utils.Messages;
 
 namespace ZendaLio.Portable.Models
 {

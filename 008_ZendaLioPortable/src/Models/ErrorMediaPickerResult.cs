@@ -1,3 +1,4 @@
+using System.IO;
 using ZendaLio.Portable.Presentation;
 
 namespace ZendaLio.Portable.Models;

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using ZendaLio.Portable.Views;
 
 namespace ZendaLio.Portable.Models
 {
     [JsonObject(Title = "List")]
-    public class ListContent : Content, ViewModels.IPage<Content>
+    public class ListContent : Content, ZendaLio.Portable.ViewModels.IPage<Content>
     {
         /// <summary>
         /// Icons default to shown and Links starts empty, so a new instance has no null link list.

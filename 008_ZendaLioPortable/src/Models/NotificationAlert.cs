@@ -1,5 +1,4 @@
 using System;
-using ZendaLio.Portable.Common;
 using ZendaLio.Portable.Models.Locker;
 using ZendaLio.Portable.Models.Notification;
 using ZendaLio.Portable.Models.Planner;

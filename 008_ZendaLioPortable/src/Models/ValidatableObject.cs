@@ -64,7 +64,7 @@ namespace ZendaLio.Portable.Models
                     // A missing size value becomes 0.
                     return new FilePhotoMaxFileSizeValidationRule<T>
                     {
-                        MaxFileSize = maxFile?.Value ?? 0,
+                        MaxFileSize = (long)(maxFile?.Value ?? 0L),
                         ValidationMessage = formValidation.ErrorMessage
                     };
 

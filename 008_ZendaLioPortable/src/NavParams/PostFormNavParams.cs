@@ -1,5 +1,4 @@
 using ZendaLio.Portable.Models;
-using ZendaLio.Portable.ViewModels.FormBuilder;
 
 namespace ZendaLio.Portable.NavParams
 {

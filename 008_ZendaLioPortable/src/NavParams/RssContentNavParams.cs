@@ -1,8 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 
 using ZendaLio.Portable.Models;
-using ZendaLio.Portable.Utils;
-using ZendaLio.Portable.Utils.Messages;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
 

@@ -9,7 +9,6 @@ using Flurl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ZendaLio.Portable.Cache;
-using ZendaLio.Portable.Common;
 using ZendaLio.Portable.Models;
 
 namespace ZendaLio.Portable.Services

@@ -1,11 +1,12 @@
 using System;
+using Akavache;
 using PCLCrypto;
 using System.Linq;
 using System.Reactive.Linq;
 
 namespace ZendaLio.Portable.Services
 {
-    public class EncryptionService : IEncryptionService
+    public class EncryptionService : IEncryptionService, IEncryptionProvider
     {
         private const int IvSizeInBytes = 16;
         private readonly IKeyMaterialGenerator _keyGenerator;

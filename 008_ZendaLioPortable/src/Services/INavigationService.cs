@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.ViewModels;
@@ -33,6 +34,15 @@ namespace ZendaLio.Portable.Services
         /// Pops the given number of levels, 1 by default; ensureRefresh asks for the page shown
         /// afterwards to refresh.
         /// </summary>
+        /// <summary>
+        /// Opens the screen of the key; the parameters go to its view model.
+        /// </summary>
+        Task NavigateTo(ViewKey pageKey, params object[] parameter);
+
+        Task PushModal(ViewKey pageKey, params object[] parameter);
+
+        Task PushPopupAsync(ViewKey pageKey, params object[] parameter);
+
         Task GoBack(bool ensureRefresh = false, int levels = 1);
 
         Task CloseModal();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Flurl;
 using ZendaLio.Portable.Authentication;
-using ZendaLio.Portable.Constants;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Acknowledgements;
 using ZendaLio.Portable.Models.Locker;
@@ -150,6 +149,25 @@ namespace ZendaLio.Portable.Services
 
         IObservable<IEnumerable<ExternalLogin>> GetExternalLogins(string returnUrl);
         Task<RegisterPhoneNumberResult> SendSmsVerification(InternationalPhoneNumber phoneNumber);
+
+        /// <summary>
+        /// Steps of the TELVIDOR sign-up and recovery, before the user can sign in.
+        /// </summary>
+        Task<SetupPasswordResult> SetupPassword(string identification, string password, string validation1, string validation2);
+
+        Task<RegisterPhoneNumberResult> RegisterPhoneNumber(string identification, string password, CountryCode countryCode,
+            string phoneNumber, string validation1, string validation2);
+
+        Task<ResetPasswordBySMSResult> ResetPasswordBySMS(string username, CountryCode countryCode, string phoneNumber);
+
+        /// <summary>
+        /// Null when the settings cannot be had.
+        /// </summary>
+        Task<TELVIDORSettings> GetTELVIDORSettings(string packageName);
+
+        Task<IsUserValidResult> IsUserValid(string identification, string validation1, string validation2);
+
+        Task<VerifyOneTimePasswordResult> VerifyOneTimePassword(string identification, string password, string oneTimePassword);
 
         /// <summary>
         /// returns id less than 0 if fail

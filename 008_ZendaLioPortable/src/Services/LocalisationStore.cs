@@ -69,7 +69,7 @@ namespace ZendaLio.Portable.Services
             {
                 localisedString = _localData.Where(kvp => kvp.Key.ToLower() == reference.ToLower()).Select(l => l.Value).FirstOrDefault();
             }
-            localisedString = localisedString?.Replace(LineBreakStringComparison, Environment.NewLine + Environment.NewLine);
+            localisedString = localisedString?.Replace(LineBreakStringComparison, System.Environment.NewLine + System.Environment.NewLine);
 
             // Without parameters an unknown reference returns null, not the missing-localisation
             // text.
@@ -87,7 +87,7 @@ namespace ZendaLio.Portable.Services
                     {
                         localisedString = _localData.Where(kvp => kvp.Key.ToLower() == reference.ToLower()).Select(l => l.Value).FirstOrDefault();
 
-                        return string.Format(localisedString?.Replace(LineBreakStringComparison, Environment.NewLine + Environment.NewLine) ?? _missingLocalisationValue, parameters);
+                        return string.Format(localisedString?.Replace(LineBreakStringComparison, System.Environment.NewLine + System.Environment.NewLine) ?? _missingLocalisationValue, parameters);
                     }
                     catch (Exception) { }
                     

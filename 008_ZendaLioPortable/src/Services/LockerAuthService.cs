@@ -59,7 +59,7 @@ namespace ZendaLio.Portable.Services
             {
                 var authenticationResult = await _biometricService.AuthenticateAsync(BiometricPromptTitleText, BiometricPromptExplantoryText, BiometricFallbackPromptButtonText);
 
-                if (authenticationResult == BiometricResultStatus.Success)
+                if (authenticationResult == BiometricResultStatus.Succeeded)
                 {
                     var passcode = await _accountStore.GetLockerPasscode();
                     return new BiometricResult { Status = authenticationResult, Passcode = passcode };

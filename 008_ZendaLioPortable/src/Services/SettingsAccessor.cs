@@ -1,5 +1,3 @@
-using ZendaLio.Portable.Abstract;
-
 namespace ZendaLio.Portable.Services
 {
     /// <summary>

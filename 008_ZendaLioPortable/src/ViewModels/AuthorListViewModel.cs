@@ -2,18 +2,16 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.Model;
-using ZendaLio.Portable.Resources;
+using ZendaLio.Portable.Models.PaginatedListItems;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.ViewModels.Base;
 
 namespace ZendaLio.Portable.ViewModels
 {
     /// <summary>
-    /// Base for pop-up lists of the people who liked an item. Each page arrives as ItemLikes and
-    /// its ItemAuthor entries are turned into AuthorViewModel rows by Map.
+    /// Base for pop-up lists of the people who liked an item. Each page arrives as ItemUsers and
+    /// its ItemUser entries are turned into UserViewModel rows by Map.
     /// </summary>
-    public abstract class AuthorListViewModel : PaginatedViewModel<ItemLikes, ItemAuthor, AuthorViewModel>
+    public abstract class AuthorListViewModel : PaginatedViewModel<ItemUsers, Models.PaginatedListItems.ItemUser, UserViewModel>
     {
         /// <summary>
         /// Kept for subclasses, which fetch the pages from _url.
@@ -53,16 +51,16 @@ namespace ZendaLio.Portable.ViewModels
         }
 
         /// <summary>
-        /// Reads every field through Author, so an entry whose Author is null throws here.
+        /// Reads every field through Item, so an entry whose Item is null throws here.
         /// </summary>
-        protected override AuthorViewModel Map(ItemAuthor itemAuthor)
+        protected override UserViewModel Map(Models.PaginatedListItems.ItemUser itemAuthor, int index)
         {
-            return new AuthorViewModel 
+            return new UserViewModel 
             {
-                DisplayName = itemAuthor.Author.DisplayName,
-                JobRole = itemAuthor.Author.JobRole,
-                ProfilePictureUrl = itemAuthor.Author.ProfilePictureUrl,
-                UserName = itemAuthor.Author.UserName
+                DisplayName = itemAuthor.Item.DisplayName,
+                JobRole = itemAuthor.Item.JobRole,
+                ProfilePictureUrl = itemAuthor.Item.ProfilePictureUrl,
+                UserName = itemAuthor.Item.UserName
 
             };
         }

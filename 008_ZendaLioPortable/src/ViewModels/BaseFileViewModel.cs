@@ -5,7 +5,6 @@ using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.Helpers;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
@@ -14,6 +13,7 @@ using ZendaLio.Portable.ViewModels.Content;
 
 namespace ZendaLio.Portable.ViewModels
 {
+    using GeneralStrings = ZendaLio.Portable.Localisation.General;
     /// <summary>
     /// Downloads a linked file, writes it to a per-instance temporary path, shows it inline when it
     /// is a PDF and otherwise offers to open it externally; failures switch to the error view,
@@ -72,7 +72,7 @@ namespace ZendaLio.Portable.ViewModels
                 {
                     ErrorTitle = localisationService?.Get(Localisation.File.NoFileFound),
                     ErrorMessage = localisationService?.Get(Localisation.File.NoFileFoundExplanatory),
-                    RetryButtonText = localisationService?.Get(General.Retry),
+                    RetryButtonText = localisationService?.Get(GeneralStrings.Retry),
                     RetryCommand = AppearingCommand
                 });
         }
@@ -155,7 +155,7 @@ namespace ZendaLio.Portable.ViewModels
                     .GetFile(Url, new Progress<double>(progress =>
                     {
                         PercentageDownloaded = progress;
-                    }))
+                    }), null)
                     .Select(fileBytes => UpdateFileFromBytes(fileBytes).ContinueWith(t => fileBytes))
                     .Concat()
                     .ToTask();

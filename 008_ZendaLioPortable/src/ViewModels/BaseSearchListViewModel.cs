@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.Helpers;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Services;
 
@@ -18,7 +17,7 @@ namespace ZendaLio.Portable.ViewModels
     {
         protected ITabApiService _tabApiService;
         private readonly INavigationService _navigationService;
-        private IChangeableAsyncCommand CloseCommand { get; }
+        public IChangeableAsyncCommand CloseCommand { get; }
         private IChangeableAsyncCommand NavigateToContactCommand { get; }
 
         protected BaseSearchListViewModel(ITabApiService tabApiService, INavigationService navigationService,

@@ -55,7 +55,7 @@ namespace ZendaLio.Portable.ViewModels
             // Built at once so the page has content before the load command runs. This copy uses a
             // new OnlineConnectivityService, while SetContactViewModel uses the connectivity
             // service field.
-            ContactViewModel = new ContactViewModel(_permissionService, _deviceInfoService, _phoneCallService, _contactService, _alertService, _localisationService)
+            ContactViewModel = new Models.ContactViewModel(_permissionService, _deviceInfoService, _phoneCallService, _contactService, _alertService, _localisationService)
             {
                 Email = _user.ProfileEmail,
                 Mobile = null,
@@ -88,7 +88,7 @@ namespace ZendaLio.Portable.ViewModels
         /// </summary>
         private void SetContactViewModel()
         {
-            ContactViewModel = new ContactViewModel(_permissionService, _deviceInfoService, _phoneCallService, _contactService, _alertService, _localisationService)
+            ContactViewModel = new Models.ContactViewModel(_permissionService, _deviceInfoService, _phoneCallService, _contactService, _alertService, _localisationService)
             {
                 Email = _user.ProfileEmail,
                 Mobile = null,

@@ -17,6 +17,7 @@ using ZendaLio.Portable.Services.Storage;
 
 namespace ZendaLio.Portable.ViewModels
 {
+    using GeneralStrings = ZendaLio.Portable.Localisation.General;
     /// <summary>
     /// Opens the first external login provider in a web view and completes sign-in from the
     /// returned token; any failure shows an alert and returns to BuildViewModel.
@@ -152,7 +153,7 @@ namespace ZendaLio.Portable.ViewModels
                 if (externalLogin.Name?.ToLower() == "google")
                 {
                     // Google login does not work at the moment and architecture does not allow WebView service to notify error with the webview after showing native alert.
-                    await HandleError(_localisationService.Get(General.Error), _localisationService.Get(Errors.SorryGoogleLoginUnsupportedAtThisTime));
+                    await HandleError(_localisationService.Get(GeneralStrings.Error), _localisationService.Get(Errors.SorryGoogleLoginUnsupportedAtThisTime));
                 }
                 // The WebView service can only display native modals above the current view, so we cannot wrap the handle error call for this.
                 PerformLogin(oauth2ImplicitGrantUri, redirectUri);
@@ -180,7 +181,7 @@ namespace ZendaLio.Portable.ViewModels
             }
 
             var loginResult = await _apiService.HandleExternalLoginResult(info);
-            if (loginResult != LoginResult.SuccessfulLogin)
+            if (loginResult != LoginResultStatus.Success)
             {
                 await HandleError();
                 return;
@@ -236,7 +237,7 @@ namespace ZendaLio.Portable.ViewModels
             }
             if (cancel == null)
             {
-                cancel = _localisationService.Get(General.TryAgain);
+                cancel = _localisationService.Get(GeneralStrings.TryAgain);
             }
             if (title == null)
             {

@@ -1,7 +1,8 @@
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.ViewModels.Command;
+using ZendaLio.Portable.Commands;
+using ZendaLio.Portable.Models;
 using System.Threading.Tasks;
 
 namespace ZendaLio.Portable.ViewModels

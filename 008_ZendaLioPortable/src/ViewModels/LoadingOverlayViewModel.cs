@@ -1,5 +1,4 @@
 using ZendaLio.Portable.Commands;
-using ZendaLio.Portable.Exceptions;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.NavParams;

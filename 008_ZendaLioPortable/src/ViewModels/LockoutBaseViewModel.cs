@@ -54,7 +54,7 @@ namespace ZendaLio.Portable.ViewModels
             // again on every one-second tick.
             CancelLockoutTask();
 
-            DateTimeOffset? lockoutEnd = _cacheContext.PersistedCache.Get<DateTime?>(_lockoutCacheKey, null);
+            DateTimeOffset? lockoutEnd = _cacheContext.PersistedCache.Get(_lockoutCacheKey, (DateTime?)null);
             var currentDate = DateTimeOffset.UtcNow;
 
             // An expired or missing entry ends the lockout and removes the cache key.

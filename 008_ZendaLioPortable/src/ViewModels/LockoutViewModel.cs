@@ -79,7 +79,7 @@ namespace ZendaLio.Portable.ViewModels
             {
                 // A missing key gives DateTime.MinValue, and a read failure gives MinValue too;
                 // both count as already expired.
-                lockoutEnd = _cacheContext.PersistedCache.Get<DateTime?>(LockoutCacheKey, DateTime.MinValue);
+                lockoutEnd = _cacheContext.PersistedCache.Get(LockoutCacheKey, (DateTime?)DateTime.MinValue);
             }
             catch
             {

@@ -46,7 +46,7 @@ namespace ZendaLio.Portable.ViewModels
         public Task GoToLoginPagePushAgree()
         {
             ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", true.ToString());
-            _elnoNixService.EnablePushNotifications(enable: true);
+            _elnoNixService.EnablePushNotifications(enablePush: true);
             return _navigationService.NavigateTo<BuildViewModel>();
         }
 
@@ -56,7 +56,7 @@ namespace ZendaLio.Portable.ViewModels
             // registration is undone first.
             _elnoNixService.DisablePushIfEnabledBefore();
             ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", false.ToString());
-            _elnoNixService.EnablePushNotifications(enable: false);
+            _elnoNixService.EnablePushNotifications(enablePush: false);
             return _navigationService.NavigateTo<BuildViewModel>();
         }
     }

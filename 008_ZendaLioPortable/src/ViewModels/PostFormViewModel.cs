@@ -9,21 +9,19 @@ using System.Windows.Input;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.Helpers;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
-using ZendaLio.Portable.Presentation.TransitionTypes;
-using ZendaLio.Portable.Predicates;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.Topics;
 using ZendaLio.Portable.ViewModels.FormElements;
 using Flurl;
 using ZendaLio.Portable.Services.Storage;
 
 namespace ZendaLio.Portable.ViewModels
 {
+    using GeneralStrings = ZendaLio.Portable.Localisation.General;
+    using File = ZendaLio.Portable.Localisation.File;
     public sealed class PostFormViewModel : BrandedViewModel, IBaseViewModel<PostFormNavParams>
     {
         private readonly IChangeableCommandFactory _commandFactory;
@@ -264,14 +262,14 @@ namespace ZendaLio.Portable.ViewModels
                     {
                         IsError = true;
                         var message = await _alertService.DisplayTwoActionAlert(
-                            _localisationService.Get(General.UnexpectedError),
-                            $"{_localisationService.Get(General.TryAgain)}?",
-                            _localisationService.Get(General.Cancel),
-                            _localisationService.Get(General.TryAgain));
+                            _localisationService.Get(GeneralStrings.UnexpectedError),
+                            $"{_localisationService.Get(GeneralStrings.TryAgain)}?",
+                            _localisationService.Get(GeneralStrings.Cancel),
+                            _localisationService.Get(GeneralStrings.TryAgain));
 
                         // The chosen button is identified by comparing its localised text with the
                         // retry label.
-                        if (message == _localisationService.Get(General.TryAgain)) continue;
+                        if (message == _localisationService.Get(GeneralStrings.TryAgain)) continue;
 
                         // On cancel the screen stays open with IsError set, and no navigation
                         // happens.
@@ -282,7 +280,7 @@ namespace ZendaLio.Portable.ViewModels
                         IsBusy = false;
                         // Navigating back and showing the server's message run at the same time,
                         // and both are awaited.
-                        await Task.WhenAll(FormExited(true), _alertService.DisplayDismissiveAlert(result.ResponseMessage.Title, result.ResponseMessage.Body, _localisationService.Get(General.Ok)));
+                        await Task.WhenAll(FormExited(true), _alertService.DisplayDismissiveAlert(result.ResponseMessage.Title, result.ResponseMessage.Body, _localisationService.Get(GeneralStrings.Ok)));
                     }
                     else
                     {
@@ -329,12 +327,12 @@ namespace ZendaLio.Portable.ViewModels
             catch
             {
                 var message = await _alertService.DisplayTwoActionAlert(
-                    _localisationService.Get(General.UnexpectedError),
-                    $"{_localisationService.Get(General.TryAgain)}?",
-                    _localisationService.Get(General.Cancel),
-                    _localisationService.Get(General.TryAgain));
+                    _localisationService.Get(GeneralStrings.UnexpectedError),
+                    $"{_localisationService.Get(GeneralStrings.TryAgain)}?",
+                    _localisationService.Get(GeneralStrings.Cancel),
+                    _localisationService.Get(GeneralStrings.TryAgain));
 
-                if (message == _localisationService.Get(General.TryAgain))
+                if (message == _localisationService.Get(GeneralStrings.TryAgain))
                 {
                     // Retries by calling itself, so each further failure shows the alert again
                     // until the user cancels or the load succeeds.

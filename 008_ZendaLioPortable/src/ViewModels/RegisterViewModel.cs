@@ -11,6 +11,7 @@ using Nager.Country;
 
 namespace ZendaLio.Portable.ViewModels
 {
+    using GeneralStrings = ZendaLio.Portable.Localisation.General;
     /// <summary>
     /// View model for the registration screen.
     /// </summary>
@@ -68,9 +69,9 @@ namespace ZendaLio.Portable.ViewModels
             {
                 // Awaiting the dismissive alert keeps navigation from starting until the user has
                 // closed it.
-                await _alertService.DisplayDismissiveAlert(_localisationService.Get(General.Success),
-                    _localisationService.Get(General.YourRequestHasBeenSentSuccessfullyPleaseCheckYourEmailForConfirmation),
-                    _localisationService.Get(General.Ok));
+                await _alertService.DisplayDismissiveAlert(_localisationService.Get(GeneralStrings.Success),
+                    _localisationService.Get(GeneralStrings.YourRequestHasBeenSentSuccessfullyPleaseCheckYourEmailForConfirmation),
+                    _localisationService.Get(GeneralStrings.Ok));
             }
 
             // Runs whether or not registration succeeded, so this screen is always left after the

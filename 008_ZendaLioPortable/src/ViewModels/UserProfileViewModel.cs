@@ -21,6 +21,7 @@ using ZendaLio.Portable.ViewModels.Content;
 
 namespace ZendaLio.Portable.ViewModels
 {
+    using GeneralStrings = ZendaLio.Portable.Localisation.General;
     public sealed partial class UserProfileViewModel : BaseViewModel
     {
         [ObservableProperty]
@@ -66,31 +67,31 @@ namespace ZendaLio.Portable.ViewModels
         private string _changeProfilePhotoText;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _profilePhoneNumber;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _profilePictureUrl;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _profileEmail;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _displayName;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _department;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _userName;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
+        [NotifyPropertyChangedFor(nameof(HasMadeChanges), nameof(HasMadeDataChanges))]
         private string _jobRole;
 
         private readonly ITabApiService _apiService;
@@ -146,9 +147,9 @@ namespace ZendaLio.Portable.ViewModels
             // Busy stays true until the first profile arrives, which also keeps
             // ViewProfilePictureCommand disabled.
             IsBusy = true;
-            _takePhotoText = _localisationService.Get(General.TakePhoto);
-            _chooseFromLibraryText = _localisationService.Get(General.ChooseFromLibrary);
-            ChangeProfilePhotoText = _localisationService.Get(General.ChangeProfilePhoto);
+            _takePhotoText = _localisationService.Get(GeneralStrings.TakePhoto);
+            _chooseFromLibraryText = _localisationService.Get(GeneralStrings.ChooseFromLibrary);
+            ChangeProfilePhotoText = _localisationService.Get(GeneralStrings.ChangeProfilePhoto);
 
             BeginEditingCommand = commandFactory.Create(BeginEditing);
             EndEditingCommand = commandFactory.CreateAsync(EndEditing, () => HasMadeChanges);
@@ -289,9 +290,9 @@ namespace ZendaLio.Portable.ViewModels
                 {
                     _insightsService.Report(ex).FireAndForgetSafeAsync();
 
-                    await _alertService.DisplayDismissiveAlert(_localisationService.Get(General.Error),
+                    await _alertService.DisplayDismissiveAlert(_localisationService.Get(GeneralStrings.Error),
                                                                _localisationService.Get(Errors.UnableToUpdateProfileAtThisTime),
-                                                               _localisationService.Get(General.Ok));
+                                                               _localisationService.Get(GeneralStrings.Ok));
 
                     // Only the text fields are reverted here. The reload below replaces the
                     // picture URL in any case.
@@ -367,7 +368,7 @@ namespace ZendaLio.Portable.ViewModels
             if (_profileImage == null || !IsReachable)
             {
                 await _alertService.DisplayDismissiveAlert(_localisationService.Get(Errors.CouldntUpdateProfilePicture),
-                                                           _localisationService.Get(General.Ok));
+                                                           _localisationService.Get(GeneralStrings.Ok));
 
                 return null;
             }
@@ -376,7 +377,7 @@ namespace ZendaLio.Portable.ViewModels
 
             try
             {
-                using (var stream = File.OpenRead(_localFilePath))
+                using (var stream = System.IO.File.OpenRead(_localFilePath))
                 {
                     result = await _apiService.UploadAsset(stream,
                                                            _profileImage.FileName,
@@ -410,7 +411,7 @@ namespace ZendaLio.Portable.ViewModels
             ProfilePictureUrl = _originalProfilePictureUrl;
 
             await _alertService.DisplayDismissiveAlert(_localisationService.Get(Errors.CouldntUpdateProfilePicture),
-                                                       _localisationService.Get(General.Ok));
+                                                       _localisationService.Get(GeneralStrings.Ok));
         }
 
         /// <summary>
@@ -544,8 +545,8 @@ namespace ZendaLio.Portable.ViewModels
 
             _insightsService.Report(ex).FireAndForgetSafeAsync();
 
-            return _alertService.DisplayDismissiveAlert(_localisationService.Get(General.SorryUnableToObtainUserProfileAtThisTime),
-                                                        _localisationService.Get(General.Ok));
+            return _alertService.DisplayDismissiveAlert(_localisationService.Get(GeneralStrings.SorryUnableToObtainUserProfileAtThisTime),
+                                                        _localisationService.Get(GeneralStrings.Ok));
         }
     }
 }

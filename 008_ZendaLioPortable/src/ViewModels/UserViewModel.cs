@@ -6,7 +6,6 @@ using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Validation;
-using ZendaLio.Portable.Validation.Fieldsets;
 using ZendaLio.Portable.ViewModels.FormElements;
 
 namespace ZendaLio.Portable.ViewModels

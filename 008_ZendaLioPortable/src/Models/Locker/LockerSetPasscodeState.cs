@@ -9,5 +9,6 @@ namespace ZendaLio.Portable.Models.Locker
         CanRequestReset = 1,
         NotAllowed = 2,
         NewPasscodeNotAllowed = 3,
+        Unknown = -1,
     }
 }

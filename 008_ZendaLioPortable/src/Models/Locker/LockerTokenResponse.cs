@@ -43,6 +43,6 @@ namespace ZendaLio.Portable.Models.Locker
         /// <value>
         /// Gets or sets a value indicating the date and time when the user can login.
         /// </value>
-        public DateTimeOffset LockoutEndDateTime { get; set; }
+        public DateTimeOffset? LockoutEndDateTime { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using Flurl;
-using ZendaLio.Portable.FeatureFlags;
 using ZendaLio.Portable.Extensions;
 
 namespace ZendaLio.Portable.Models.Search

@@ -16,13 +16,9 @@ using ZendaLio.Portable.Authentication;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.Handlers;
-using ZendaLio.Portable.Http;
-using ZendaLio.Portable.Logging;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Locker;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.Services.Http;
 using ZendaLio.Portable.Services.Storage;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Caching.Memory;
@@ -31,7 +27,6 @@ using Newtonsoft.Json;
 using Polly;
 using Polly.Wrap;
 using Newtonsoft.Json.Linq;
-using TabApiService;
 
 namespace ZendaLio.Portable.Services.ApiServices
 {
@@ -68,7 +63,7 @@ namespace ZendaLio.Portable.Services.ApiServices
             // Requests on this client go through the unauthorized-response handler, which can call
             // GetNewToken and retry with a fresh token. The token request itself is also sent
             // through this client.
-            _lockerTokenHttpClient = new HttpClient(new UnauthorizedResponseMessageHandler(handler, GetNewToken, GetToolkitUrl, failedAuthorizationHandler))
+            _lockerTokenHttpClient = new HttpClient(new TabApiService.UnauthorizedResponseMessageHandler(handler, GetNewToken, GetToolkitUrl, failedAuthorizationHandler))
             {
                 BaseAddress = lockerApiUri
             };

@@ -1375,6 +1375,105 @@ namespace ZendaLio.Portable.Services.ApiServices
         }
         #endregion
 
+        #region TELVIDOR
+
+        public Task<SetupPasswordResult> SetupPassword(string identification, string password, string validation1, string validation2)
+        {
+            return PostForResult("api/registration/password", new Dictionary<string, string>
+            {
+                {"identification", identification},
+                {"password", password},
+                {"validation1", validation1},
+                {"validation2", validation2}
+            }, SetupPasswordResult.ServerError);
+        }
+
+        public Task<RegisterPhoneNumberResult> RegisterPhoneNumber(string identification, string password, CountryCode countryCode,
+            string phoneNumber, string validation1, string validation2)
+        {
+            return PostForResult("api/registration/phone", new Dictionary<string, string>
+            {
+                {"identification", identification},
+                {"password", password},
+                {"iso3166CountryCode", countryCode?.IsoLetterCode},
+                {"localPhoneNumber", phoneNumber},
+                {"validation1", validation1},
+                {"validation2", validation2}
+            }, RegisterPhoneNumberResult.ServerError);
+        }
+
+        public Task<ResetPasswordBySMSResult> ResetPasswordBySMS(string username, CountryCode countryCode, string phoneNumber)
+        {
+            return PostForResult("api/recovery/reset-password/sms", new Dictionary<string, string>
+            {
+                {"username", username},
+                {"iso3166CountryCode", countryCode?.IsoLetterCode},
+                {"localPhoneNumber", phoneNumber}
+            }, ResetPasswordBySMSResult.ServerError);
+        }
+
+        public async Task<TELVIDORSettings> GetTELVIDORSettings(string packageName)
+        {
+            try
+            {
+                Url endpoint = Url.Combine(_httpClient.BaseAddress.AbsoluteUri, "api/registration/settings");
+                endpoint.SetQueryParam("packageName", packageName);
+                var response = await _httpClient.GetAsync(new Uri(endpoint), (headers) => ApplyDynamicHeaders(headers, false)).ConfigureAwait(false);
+                return (await response.ToToolkitResult<TELVIDORSettings>(false).ConfigureAwait(false)).Result;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public Task<IsUserValidResult> IsUserValid(string identification, string validation1, string validation2)
+        {
+            return PostForResult("api/registration/validate", new Dictionary<string, string>
+            {
+                {"identification", identification},
+                {"validation1", validation1},
+                {"validation2", validation2}
+            }, IsUserValidResult.ServerError);
+        }
+
+        public Task<VerifyOneTimePasswordResult> VerifyOneTimePassword(string identification, string password, string oneTimePassword)
+        {
+            return PostForResult("api/registration/verify", new Dictionary<string, string>
+            {
+                {"identification", identification},
+                {"password", password},
+                {"oneTimePassword", oneTimePassword}
+            }, VerifyOneTimePasswordResult.ServerError);
+        }
+
+        /// <summary>
+        /// Sent without authorization, since these steps come before sign-in. The server names
+        /// the outcome in the "result" field of its reply, whatever the status code; a reply
+        /// without a known result, or no reply, gives serverError.
+        /// </summary>
+        private async Task<TResult> PostForResult<TResult>(string path, Dictionary<string, string> body, TResult serverError)
+            where TResult : struct, Enum
+        {
+            try
+            {
+                var request = new HttpRequestMessage(HttpMethod.Post, path)
+                {
+                    Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")
+                };
+                var response = await _httpClient.SendAsync(request, (headers) => ApplyDynamicHeaders(headers, false)).ConfigureAwait(false);
+                var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                var resultName = JObject.Parse(content).Value<string>("result");
+                return Enum.TryParse(resultName, true, out TResult result) ? result : serverError;
+            }
+            catch
+            {
+                return serverError;
+            }
+        }
+
+        #endregion
+
 
         public async Task<ToolkitResult<int>> UserExists(string username)
         {
@@ -1535,7 +1634,7 @@ namespace ZendaLio.Portable.Services.ApiServices
 
                 var acknowledgementResponse = new AcknowledgementContent
                 {
-                    AcknowledgementStatus = resource.Confirmed ? AcknowledgementStatus.Complete : AcknowledgementStatus.Incomplete,
+                    AcknowledgementStatus = resource.Confirmed ? AcknowledgementStatus.Completed : AcknowledgementStatus.Open,
                 };
                 return new ToolkitResult<AcknowledgementContent>(true, acknowledgementResponse);
             }

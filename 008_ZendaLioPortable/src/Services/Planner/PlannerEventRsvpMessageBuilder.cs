@@ -75,7 +75,7 @@ namespace ZendaLio.Portable.Services.Planner
             var errorMessages =
                 reasons.Select(x => string.Join(" • ", new[] { string.Empty, x.Body })).ToList();
 
-            var errorMessage = string.Join(Environment.NewLine, errorMessages);
+            var errorMessage = string.Join(System.Environment.NewLine, errorMessages);
             errorReasonMessage.Body = errorMessage;
 
             return errorReasonMessage;

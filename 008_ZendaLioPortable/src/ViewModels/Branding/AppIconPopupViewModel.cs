@@ -10,6 +10,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Branding
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed partial class AppIconPopupViewModel : BaseAppIconSelectionViewModel
     {
         private readonly INavigationService _navigationService;

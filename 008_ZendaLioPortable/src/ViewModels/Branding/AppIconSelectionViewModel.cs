@@ -11,6 +11,7 @@ using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Branding;
+using General = ZendaLio.Portable.Localisation.General;
 
 public sealed partial class AppIconSelectionViewModel:BaseAppIconSelectionViewModel
 {
@@ -110,7 +111,7 @@ public sealed partial class AppIconSelectionViewModel:BaseAppIconSelectionViewMo
 
             // This goes back one screen without animation, and only after the base has set the
             // icon and the alert has been dismissed.
-            await _navigationService.GoBack(animate: false, numberOfScreensToGoBack: 1);
+            await _navigationService.GoBack(false, 1);
         }
         
         private void LoadOrgPreferredAppIcon()

@@ -10,6 +10,7 @@ using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Branding;
+using General = ZendaLio.Portable.Localisation.General;
 
 public abstract partial class BaseAppIconSelectionViewModel : BaseViewModel<AppIconSelectionNavParams>
 {

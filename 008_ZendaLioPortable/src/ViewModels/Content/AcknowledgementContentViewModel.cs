@@ -12,6 +12,7 @@ using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Content;
+using General = ZendaLio.Portable.Localisation.General;
 
 public sealed partial class AcknowledgementContentViewModel : BaseViewModel<AcknowledgementContentNavParams>, IErrorText
 {
@@ -117,7 +118,7 @@ public sealed partial class AcknowledgementContentViewModel : BaseViewModel<Ackn
                 {
                     Client = _deviceInfoService.GetOsName() == Constants.Android
                         ? AnalyticsClient.Android
-                        : AnalyticsClient.iOS,
+                        : AnalyticsClient.Ios,
                     ContentId = ContentId,
                     ContentTitle = Title,
                     ContentType = Models.ContentType.Page,

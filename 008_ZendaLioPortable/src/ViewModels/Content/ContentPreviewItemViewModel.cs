@@ -27,7 +27,7 @@ namespace ZendaLio.Portable.ViewModels.Content
         Video _video;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(ImageUrl))]
+        [NotifyPropertyChangedFor(nameof(ImageUrl))]
         Models.Image _image;
 
         [ObservableProperty]

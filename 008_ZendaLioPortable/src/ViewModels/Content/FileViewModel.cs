@@ -51,7 +51,7 @@ namespace ZendaLio.Portable.ViewModels.Content
 
             var analyticsData = new AnalyticsContentData
             {
-                Client = DeviceInfo.Platform == DevicePlatform.Android ? AnalyticsClient.Android : AnalyticsClient.iOS,
+                Client = DeviceInfo.Platform == DevicePlatform.Android ? AnalyticsClient.Android : AnalyticsClient.Ios,
                 ContentId = pageContentId ?? _contentId,
                 ContentTitle = pageName ?? FileName,
                 ContentType = contentType,

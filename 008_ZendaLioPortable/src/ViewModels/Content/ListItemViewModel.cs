@@ -10,6 +10,7 @@ using System.Windows.Input;
 
 namespace ZendaLio.Portable.ViewModels.Content
 {
+  using General = ZendaLio.Portable.Localisation.General;
   /// <summary>
   /// List entry view model. Equality is by displayed values, not by reference, so two separate
   /// instances showing the same content compare equal.

@@ -74,7 +74,7 @@ namespace ZendaLio.Portable.ViewModels.Content
                 DisableScroll = true;
             // The collection is bound to the view, so it is filled on the main thread. The fill is
             // only queued, so it may run after OnAppearing returns.
-            _mainThreadService.BeginInvokeOnMainThread(() => { ItemViewModels.AddRange(pageContents); });
+            _mainThreadService.BeginInvokeOnMainThread(() => { ItemViewModels.AddRange(pageContents.Cast<IContentPreviewItemViewModel>().ToList()); });
             return base.OnAppearing();
         }
     }

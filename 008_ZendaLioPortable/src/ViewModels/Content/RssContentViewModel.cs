@@ -1,13 +1,11 @@
 using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Device;
-using ZendaLio.Portable.Exceptions;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
-using ZendaLio.Portable.Serialization.Api;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Cache;
 

@@ -12,7 +12,6 @@ using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.Serialization.Api;
 using ZendaLio.Portable.Commands;
 
 namespace ZendaLio.Portable.ViewModels.Content

@@ -5,7 +5,6 @@ using ZendaLio.Portable.Device;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
-using ZendaLio.Portable.Serialization.Api;
 using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Content

@@ -6,7 +6,6 @@ using ZendaLio.Portable.Models;
 using Flurl;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.NavParams;
-using ZendaLio.Portable.Serialization.Api;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Commands;
 

@@ -3,18 +3,17 @@ using System.Text.RegularExpressions;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Device;
-using ZendaLio.Portable.Exceptions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using Flurl;
 using ZendaLio.Portable.Presentation;
-using ZendaLio.Portable.Serialization.Api;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Services.Storage;
 
 namespace ZendaLio.Portable.ViewModels.Content
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public class WebContentViewModel : ContentViewModel
     {
         private ILocalisationService _localisationService;

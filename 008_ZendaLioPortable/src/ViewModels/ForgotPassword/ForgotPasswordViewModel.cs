@@ -6,6 +6,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.ForgotPassword
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public class ForgotPasswordViewModel : BaseViewModel
     {
         private readonly INavigationService _navigationService;

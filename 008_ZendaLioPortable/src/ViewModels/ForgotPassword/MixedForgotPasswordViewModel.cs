@@ -10,6 +10,8 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.ForgotPassword
 {
+    using General = ZendaLio.Portable.Localisation.General;
+    using Onboarding = ZendaLio.Portable.Localisation.Onboarding;
     /// <summary>
     /// First step of password recovery: checks that the entered username exists before moving on to
     /// the recovery result screen.

@@ -8,13 +8,12 @@ using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
-using ZendaLio.Portable.Responses;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.Shared;
 using ZendaLio.Portable.ViewModels.Onboarding;
 
 namespace ZendaLio.Portable.ViewModels.ForgotPassword
 {
+	using General = ZendaLio.Portable.Localisation.General;
 	/// <summary>
 	/// Result screen for a forgotten-password request. On first appearance it starts a text-message
 	/// recovery, then fills the header, body text and both buttons to match the outcome.

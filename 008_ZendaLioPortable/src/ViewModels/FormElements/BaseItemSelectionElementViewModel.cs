@@ -17,6 +17,7 @@ using ZendaLio.Portable.Services.Media;
 using ZendaLio.Portable.Validation;
 
 namespace ZendaLio.Portable.ViewModels.FormElements;
+using General = ZendaLio.Portable.Localisation.General;
 
 public abstract class BaseItemSelectionElementViewModel : FormElementBaseViewModel,
     IFormElementViewModel<BaseMediaSelectionElementModel>, IComparableElement,

@@ -1,3 +1,4 @@
+using ZendaLio.Portable.Models;
 using System.Collections.Generic;
 using ZendaLio.Portable.Conditional;
 using ZendaLio.Portable.Models.FormElements.Common;

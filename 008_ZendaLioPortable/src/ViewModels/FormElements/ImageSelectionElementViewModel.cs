@@ -10,6 +10,7 @@ using ZendaLio.Portable.Services.Media;
 
 namespace ZendaLio.Portable.ViewModels.FormElements
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed class ImageSelectionElementViewModel : BaseItemSelectionElementViewModel, IBaseViewModel<ImageSelectionElementNavParams>
     {
         public ImageSelectionElementViewModel(IChangeableCommandFactory commandFactory,

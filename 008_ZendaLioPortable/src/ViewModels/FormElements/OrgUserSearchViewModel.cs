@@ -17,7 +17,7 @@ namespace ZendaLio.Portable.ViewModels.FormElements
     /// Form element that lets the user pick one colleague from the organisation search; the
     /// submitted value is the chosen user's id.
     /// </summary>
-    public sealed class OrgUserSearchViewModel : BaseItemSearchViewModel<ItemUsers, ItemUser, UserViewModel, OrgUserSearchModel, UserProfile>
+    public sealed class OrgUserSearchViewModel : BaseItemSearchViewModel<ItemUsers, Models.PaginatedListItems.ItemUser, UserViewModel, OrgUserSearchModel, UserProfile>
     {
         public OrgUserSearchViewModel(ITabApiService tabApiService,
             INavigationService navigationService,

@@ -10,6 +10,7 @@ using ZendaLio.Portable.Services.Media;
 
 namespace ZendaLio.Portable.ViewModels.FormElements
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed class VideoSelectionElementViewModel : BaseItemSelectionElementViewModel, IBaseViewModel<VideoSelectionElementNavParams>
     {
         public VideoSelectionElementViewModel(IChangeableCommandFactory commandFactory, IAlertService alertService, IMediaPickerService mediaPickerService, ILocalisationService localisationService, IFileWriter fileWriter, IExternalFileService externalFileService, IPermissionService permissionService)

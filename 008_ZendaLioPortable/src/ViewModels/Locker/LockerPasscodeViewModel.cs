@@ -674,7 +674,7 @@ namespace ZendaLio.Portable.ViewModels.Locker
                 {
                     Client = _deviceInfoService.GetOsName() == Constants.Android
                         ? AnalyticsClient.Android
-                        : AnalyticsClient.iOS,
+                        : AnalyticsClient.Ios,
                     ContentId = 0,
                     ContentTitle = Title,
                     ContentType = ContentType.Page,

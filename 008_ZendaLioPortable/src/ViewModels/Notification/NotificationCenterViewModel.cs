@@ -9,7 +9,6 @@ using ZendaLio.Portable.Device;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
-using ZendaLio.Portable.Locker;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Notification;
 using ZendaLio.Portable.Models.Planner;
@@ -21,6 +20,7 @@ using ZendaLio.Portable.ViewModels.Planner;
 
 namespace ZendaLio.Portable.ViewModels.Notification
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed partial class NotificationCenterViewModel : PaginatedViewModel<NotificationResponseItems, NotificationAlertGrouping, NotificationGroupingViewModel>, IBaseViewModel<NotificationCenterNavParams>
     {
         readonly IBadgeIconPushHandler _pushHandler;
@@ -34,7 +34,7 @@ namespace ZendaLio.Portable.ViewModels.Notification
         /// Changing the count also raises a change for HasUnreadNotifications, which the mark-all
         /// command's CanExecute reads.
         /// </summary>
-        [ObservableProperty, AlsoNotifyChangeFor(nameof(HasUnreadNotifications))] int _unreadNotificationsCount;
+        [ObservableProperty, NotifyPropertyChangedFor(nameof(HasUnreadNotifications))] int _unreadNotificationsCount;
         [ObservableProperty] string _noNotificationTitle;
         [ObservableProperty] string _noNotificationExplanation;
         [ObservableProperty] string _markAllAsReadButtonText;

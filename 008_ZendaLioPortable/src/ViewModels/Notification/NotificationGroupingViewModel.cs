@@ -7,7 +7,6 @@ using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Locker;
 using ZendaLio.Portable.Models.Notification;
-using ZendaLio.Portable.Models.Stream;
 using UserProfile = ZendaLio.Portable.Models.UserProfile;
 using GeneralStrings = ZendaLio.Portable.Localisation.General;
 using System.Windows.Input;
@@ -16,12 +15,13 @@ using ZendaLio.Portable.Models.Planner;
 
 namespace ZendaLio.Portable.ViewModels.Notification
 {
+    using Content = ZendaLio.Portable.Models.Content;
     public sealed partial class NotificationGroupingViewModel : BaseViewModel
     {
         private readonly ILocalisationService _localisationService;
 
         [ObservableProperty] private bool _read;
-        [ObservableProperty, AlsoNotifyChangeFor(nameof(FriendlyDate))]
+        [ObservableProperty, NotifyPropertyChangedFor(nameof(FriendlyDate))]
         private DateTimeOffset _mostRecentNotificationTime;
 
         /// <summary>
@@ -64,11 +64,11 @@ namespace ZendaLio.Portable.ViewModels.Notification
                     {
                         // Line breaks from the localised template are stripped so the summary
                         // stays on one line.
-                        _displayText = _localisationService.Get(Notifications.Have, DisplayName, NotificationTypeToText(Type), Text, Text1)?.Replace(Environment.NewLine, string.Empty);
+                        _displayText = _localisationService.Get(Notifications.Have, DisplayName, NotificationTypeToText(Type), Text, Text1)?.Replace(System.Environment.NewLine, string.Empty);
                     }
                     else if (!IsPlannerNotification && !string.IsNullOrEmpty(DisplayName) && !string.IsNullOrEmpty(Text))
                     {
-                        _displayText = $"{DisplayName} {NotificationTypeToText(Type)} {Text} {Text1}"?.Replace(Environment.NewLine, string.Empty);
+                        _displayText = $"{DisplayName} {NotificationTypeToText(Type)} {Text} {Text1}"?.Replace(System.Environment.NewLine, string.Empty);
                     }
                     else if (IsPlannerNotification || Type != NotificationType.LockerPasscodeSetupReady && !string.IsNullOrEmpty(Text1))
                     {

@@ -16,6 +16,7 @@ using ZendaLio.Portable.Services.Storage;
 
 namespace ZendaLio.Portable.ViewModels.Onboarding
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public class MobileConfirmationViewModel : BrandedViewModel, IErrorText
     {
         protected readonly INavigationService _navigationService;

@@ -12,6 +12,7 @@ using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Localisation;
 
 namespace ZendaLio.Portable.ViewModels.Onboarding;
+using General = ZendaLio.Portable.Localisation.General;
 
 public class NewPasswordViewModel : BrandedViewModel, IErrorText {
 	private readonly IStepsManager _stepsManager;

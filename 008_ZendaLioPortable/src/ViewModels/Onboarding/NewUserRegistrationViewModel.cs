@@ -10,10 +10,8 @@ using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Models;
-using ZendaLio.Portable.Models.ApiResponse;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
-using ZendaLio.Portable.Presentation.Pages.Onboarding;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Services.Storage;
 
@@ -233,7 +231,7 @@ namespace ZendaLio.Portable.ViewModels.Onboarding
                             PendingRegistration = true,
                             OnboardingCompleteModalSeen = false,
                             Steps = loginResult?.Response?.OnboardingSteps?.ToList()
-                        }, onStepCallback: step =>
+                        }, preExecuteCallback: step =>
                         {
                             if (step == OnboardingSteps.ResetPassword)
                             {

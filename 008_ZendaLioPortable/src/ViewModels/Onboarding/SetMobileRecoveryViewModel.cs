@@ -13,6 +13,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Onboarding
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public class SetMobileRecoveryViewModel : BrandedViewModel, IErrorText
     {
         protected readonly ITabApiService _apiService;

@@ -10,6 +10,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Planner
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public partial class BaseEventDataViewModel : BaseViewModel
     {
         #region Porperties

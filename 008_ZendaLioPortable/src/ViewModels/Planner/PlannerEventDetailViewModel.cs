@@ -4,7 +4,6 @@ using System.Reactive.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
-using ZendaLio.Portable.Common;
 using ZendaLio.Portable.Device;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
@@ -19,6 +18,8 @@ using ZendaLio.Portable.ViewModels.Planner.Occurrences;
 
 namespace ZendaLio.Portable.ViewModels.Planner
 {
+    using Planner = ZendaLio.Portable.Localisation.Planner;
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed partial class PlannerEventDetailViewModel : BaseEventDataViewModel,
                                                                   IBaseViewModel<PlannerEventDetailNavParams>
     {
@@ -75,11 +76,11 @@ namespace ZendaLio.Portable.ViewModels.Planner
         private IOccurrenceViewModel _occurrenceViewModel;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(IsError))]
+        [NotifyPropertyChangedFor(nameof(IsError))]
         private bool _loaded;
 
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(IsError))]
+        [NotifyPropertyChangedFor(nameof(IsError))]
         private ErrorContentViewModel _errorContentViewModel;
 
         [ObservableProperty]
@@ -97,7 +98,7 @@ namespace ZendaLio.Portable.ViewModels.Planner
         /// button.
         /// </summary>
         [ObservableProperty]
-        [AlsoNotifyChangeFor(nameof(ShowEditResponseButton), nameof(ShowRsvpButton))]
+        [NotifyPropertyChangedFor(nameof(ShowEditResponseButton), nameof(ShowRsvpButton))]
         private bool _hasRespondedToRsvp = true;
 
         public PlannerEventDetailViewModel(ITabApiService apiService,
@@ -301,9 +302,9 @@ namespace ZendaLio.Portable.ViewModels.Planner
             // the occurrence state is reset.
             var previousAttendingStatus = AttendingStatus; // must be done before changing AttendingStatus
             AttendingStatus = updatedAttendingStatus;
-            // Any status above Initial counts as a reply; Initial itself means the user has not
-            // responded.
-            HasRespondedToRsvp = AttendingStatus > AttendingStatus.Initial;
+            // Any status above AwaitingStatus counts as a reply; AwaitingStatus itself means the
+            // user has not responded.
+            HasRespondedToRsvp = AttendingStatus > AttendingStatus.AwaitingStatus;
 
             if (previousAttendingStatus == updatedAttendingStatus)
             {

@@ -9,6 +9,7 @@ using ZendaLio.Portable.Services.Planner;
 
 namespace ZendaLio.Portable.ViewModels.Planner
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed partial class PlannerEventRsvpConfirmationPopupViewModel : BaseViewModel, IBaseViewModel<PlannerEventRsvpConfirmationPopupNavParams>
     {
         private readonly IPlannerEventRsvpMessageBuilder _messageBuilder;

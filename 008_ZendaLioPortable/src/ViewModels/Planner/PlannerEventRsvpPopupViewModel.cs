@@ -18,6 +18,7 @@ using ZendaLio.Portable.ViewModels.Planner.Occurrences;
 
 namespace ZendaLio.Portable.ViewModels.Planner
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed partial class PlannerEventRsvpPopupViewModel : BaseViewModel, IBaseViewModel<PlannerEventRsvpPopupNavParams>
     {
         private readonly ITabApiService _apiService;

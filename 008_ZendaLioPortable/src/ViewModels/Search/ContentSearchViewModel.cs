@@ -12,7 +12,6 @@ using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Search;
 using ZendaLio.Portable.NavParams;
-using ZendaLio.Portable.NavParams.Navigation;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Services.Storage;
@@ -20,6 +19,7 @@ using ZendaLio.Portable.ViewModels.Content;
 
 namespace ZendaLio.Portable.ViewModels.Search
 {
+	using General = ZendaLio.Portable.Localisation.General;
 	/// <summary>
 	/// Paginated search over published content. A search runs only after the debounce completes,
 	/// and filters closing or being cleared rerun the current query.

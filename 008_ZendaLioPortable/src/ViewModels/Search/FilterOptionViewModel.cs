@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using ZendaLio.Portable.Commands;
-using ZendaLio.Portable.CustomAttributes;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;

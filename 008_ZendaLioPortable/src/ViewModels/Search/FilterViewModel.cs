@@ -12,6 +12,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Search
 {
+	using General = ZendaLio.Portable.Localisation.General;
 	/// <summary>
 	/// A single filter with a list of options; tracks open state and a snapshot of choices taken on
 	/// open so Close can undo them.

@@ -14,6 +14,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Social
 {
+	using General = ZendaLio.Portable.Localisation.General;
 	public class SocialCommentViewModel : BaseViewModel, ISocialCommentViewModel
 	{
 		readonly ITabApiService _apiService;
@@ -713,7 +714,7 @@ namespace ZendaLio.Portable.ViewModels.Social
 
 			// Descending order is used only when a date bound is given, which makes the server
 			// return the newest replies nearest to that date first.
-			var sort = afterDate != null ? CommentsSortType.CreateDateDesc : CommentsSortType.CreateDateAsc;
+			var sort = afterDate != null ? CommentsSortType.DateCreatedNewest : CommentsSortType.DateCreatedOldest;
 
 			LoadingReplies = true;
 
@@ -758,7 +759,7 @@ namespace ZendaLio.Portable.ViewModels.Social
 			// In ascending order the server's next link points further along the thread, which
 			// this view shows as "previous". The server's previous link becomes NextUrl, so the
 			// two are swapped here on purpose.
-			if (sort == CommentsSortType.CreateDateAsc)
+			if (sort == CommentsSortType.DateCreatedOldest)
 			{
 				PreviousUrl = replies.NextUrl;
 				if (setPaging)

@@ -23,6 +23,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Social
 {
+    using Content = ZendaLio.Portable.Models.Content;
     /// <summary>
     /// This view model backs the likes and comments of one piece of content. Comments are held
     /// oldest first and paged toward either end. Posts, edits, deletes and likes are followed by a

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using ZendaLio.Portable.ViewModels.Command;
+using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Services;
 

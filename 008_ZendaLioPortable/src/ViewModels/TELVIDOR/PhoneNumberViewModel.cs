@@ -1,6 +1,6 @@
 using System;
 using ZendaLio.Portable.Factories;
-using ZendaLio.Portable.ViewModels.Command;
+using ZendaLio.Portable.Commands;
 using System.Text.RegularExpressions;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Models;

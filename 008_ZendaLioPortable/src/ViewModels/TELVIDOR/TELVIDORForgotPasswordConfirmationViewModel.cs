@@ -1,8 +1,9 @@
 using System;
+using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Services;
-using ZendaLio.Portable.ViewModels.Command;
+using ZendaLio.Portable.Commands;
 
 namespace ZendaLio.Portable.ViewModels.TELVIDOR
 {

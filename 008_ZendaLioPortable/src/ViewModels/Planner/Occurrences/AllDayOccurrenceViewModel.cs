@@ -4,6 +4,7 @@ using ZendaLio.Portable.Services;
 
 namespace ZendaLio.Portable.ViewModels.Planner.Occurrences
 {
+    using General = ZendaLio.Portable.Localisation.General;
     public sealed class AllDayOccurrenceViewModel : BaseOccurrenceViewModel<AllDayOccurrenceNavParams>
     {
         public AllDayOccurrenceViewModel(ILocalisationStore localisationStore)

@@ -244,9 +244,10 @@ namespace ZendaLio.Portable.ViewModels.Planner.Occurrences
         }
 
         /// <summary>
-        /// Editing starts open only for reply statuses ordered below Maybe.
+        /// Editing starts open only while the user has not replied (statuses ordered below
+        /// PendingApproval).
         /// </summary>
-        public void SetInitialState(AttendingStatus eventReplyType) => IsEditing = eventReplyType < AttendingStatus.Maybe;
+        public void SetInitialState(AttendingStatus eventReplyType) => IsEditing = eventReplyType < AttendingStatus.PendingApproval;
 
         public Task EditResponse(Func<Task> rsvpToEventTask)
         {

@@ -1,0 +1,9 @@
+namespace ZendaLio.Portable.Commands
+{
+    /// <summary>
+    /// Logs the user out of the locker.
+    /// </summary>
+    public interface ILockerLogoutCommand : ILogoutCommand
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZendaLio.Portable.Factories
+{
+    /// <summary>
+    /// Progress handlers for locker file downloads.
+    /// </summary>
+    public interface ILockerProgressMessageHandlerFactory : IProgressMessageHandlerFactory
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZendaLio.Portable.NavParams
+{
+    /// <summary>
+    /// Navigation parameters of the screens that show one planner event occurrence.
+    /// </summary>
+    public interface IOccurrenceNavParams : INavParams
+    {
+    }
+}

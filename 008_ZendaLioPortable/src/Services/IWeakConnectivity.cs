@@ -1,0 +1,9 @@
+namespace ZendaLio.Portable.Services
+{
+    /// <summary>
+    /// Connectivity as the app's services see it.
+    /// </summary>
+    public interface IWeakConnectivity : IConnectivity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZendaLio.Portable.Services.Storage
+{
+    /// <summary>
+    /// Key-value settings that outlive the app's process.
+    /// </summary>
+    public interface IDiskStorageService : IStorageService
+    {
+    }
+}

@@ -1,0 +1,53 @@
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+
+namespace ZendaLio.Portable
+{
+    /// <summary>
+    /// The app's build settings, read once from the settings.json shipped inside this assembly.
+    /// A setting missing from the file reads as null, false or a pattern that matches nothing.
+    /// </summary>
+    public static class Settings
+    {
+        private static readonly JObject Values = Load();
+
+        public static string TabApiUrl => Get("TabApiUrl");
+        public static string LockerApiUrl => Get("LockerApiUrl");
+        public static string AnalyticsApiUrl => Get("AnalyticsApiUrl");
+        public static string ForgotPasswordUrl => Get("ForgotPasswordUrl");
+        public static string RegisterUrl => Get("RegisterUrl");
+
+        /// <summary>
+        /// Matches the host names of the app's own servers, whose requests carry the user's token.
+        /// </summary>
+        public static Regex TabUrlRegex { get; } = new Regex(Get("TabUrlPattern") ?? "(?!)", RegexOptions.IgnoreCase);
+
+        public static bool EnablePush => Values.Value<bool?>("EnablePush") ?? false;
+        public static bool EnablePermissionsPage => Values.Value<bool?>("EnablePermissionsPage") ?? false;
+        public static string NoLoginUsername => Get("NoLoginUsername");
+        public static string NoLoginPassword => Get("NoLoginPassword");
+        public static string OrgShortName => Get("OrgShortName");
+        public static string LoginTextColor => Get("LoginTextColor");
+
+        private static string Get(string name) => Values.Value<string>(name);
+
+        private static JObject Load()
+        {
+            var assembly = typeof(Settings).GetTypeInfo().Assembly;
+            using (var stream = assembly.GetManifestResourceStream("ZendaLio.Portable.settings.json"))
+            {
+                if (stream == null)
+                {
+                    return new JObject();
+                }
+
+                using (var reader = new StreamReader(stream))
+                {
+                    return JObject.Parse(reader.ReadToEnd());
+                }
+            }
+        }
+    }
+}
