@@ -12,7 +12,7 @@ using ElnoNix.Push.Notifications;
 namespace ElnoNix.Push {
 	
 	[global::Android.Runtime.Register ("com/elnonix/push/PushManager", DoNotGenerateAcw=true)]
-	public class PushManager : global::ElnoNix.AirshipComponent {
+	public partial class PushManager : global::ElnoNix.AirshipComponent {
 
 		/// <summary>
 		/// Hides the base class_ref, so code in this type resolves the PushManager Java class

@@ -7,22 +7,6 @@ using Android.Content.PM;
 
 namespace ElnoNix.Push.InApp.View
 {
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.elnonix.push.iam.view']/interface[@name='Banner']"
-	[Android.Runtime.Register ("com/elnonix/push/iam/view/Banner", DoNotGenerateAcw=true)]
-	public interface IBanner : global::Java.Lang.IObject {
-		void SetNotificationActionButtonGroup (global::ElnoNix.Push.Notifications.NotificationActionButtonGroup p0);
-
-		void SetOnActionClickListener (global::ElnoNix.Push.InApp.View.IBannerOnActionClickListener p0);
-
-		void SetOnDismissClickListener (global::ElnoNix.Push.InApp.View.IBannerOnDismissClickListener p0);
-
-		void SetPrimaryColor (int p0);
-
-		void SetSecondaryColor (int p0);
-
-		void SetText (global::Java.Lang.ICharSequence p0);
-	}
-
 	/// <summary>
 	/// Forwards IBanner calls to a Java object that implements com.elnonix.push.iam.view.Banner.
 	/// </summary>

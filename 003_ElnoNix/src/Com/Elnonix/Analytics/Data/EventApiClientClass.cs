@@ -1,6 +1,5 @@
 namespace Com.Elnonix.Analytics.Data
 {
-    [global::Android.Runtime.Register("com/elnonix/analytics/data/EventApiClient", DoNotGenerateAcw = true)]
     public partial class EventApiClient : global::Java.Lang.Object
     {
         /// <summary>

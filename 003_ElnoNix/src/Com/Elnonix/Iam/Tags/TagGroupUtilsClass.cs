@@ -1,6 +1,5 @@
 namespace Com.Elnonix.Iam.Tags
 {
-    [global::Android.Runtime.Register("com/elnonix/iam/tags/TagGroupUtils", DoNotGenerateAcw = true)]
     public partial class TagGroupUtils : global::Java.Lang.Object
     {
         /// <summary>
