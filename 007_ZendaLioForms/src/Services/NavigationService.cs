@@ -1,4 +1,3 @@
-using Acr.UserDialogs;
 using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Pages;
 using System;

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Specialized;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using StyleBuilder;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using ZendaLio.Portable;

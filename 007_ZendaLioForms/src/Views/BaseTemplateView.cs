@@ -8,7 +8,6 @@ using Rg.Plugins.Popup.Extensions;
 using ZendaLio.Portable.ViewModels.FormElements;
 using ZendaLio.Portable.ViewModels.Popups;
 using ZendaLio.Portable.Models;
-using StyleBuilder;
 
 namespace ZendaLio.Forms.Views
 {

@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using SkiaSharp;
 
 namespace ZendaLio.Forms.Views
 {

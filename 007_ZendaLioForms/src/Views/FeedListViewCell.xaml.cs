@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZendaLio.Forms.Views
 {
-    [XamlFilePath("Views/ViewCells/FeedListViewCell.xaml")]
     public partial class FeedListViewCell : NoHighlightViewCell
     {
     }

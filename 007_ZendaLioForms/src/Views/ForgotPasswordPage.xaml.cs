@@ -7,7 +7,6 @@ using DLToolkit.Forms.Controls;
 
 namespace ZendaLio.Forms.Views
 {
-    [XamlFilePath("Views/ForgotPasswordPage.xaml")]
     public partial class ForgotPasswordPage : BaseContentPage
     {
         /// <summary>

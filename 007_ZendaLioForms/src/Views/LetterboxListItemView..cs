@@ -1,4 +1,3 @@
-using LiveSharp;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZendaLio.Portable.ViewModels.Content;
 
-using AirshipBindings;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable;
 

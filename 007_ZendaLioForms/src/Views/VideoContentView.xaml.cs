@@ -1,4 +1,3 @@
-using LiveXaml;
 using ZendaLio.Forms.Reactive;
 using ZendaLio.Portable.Views;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using ZendaLio.Portable.ViewModels.Locker;
 using ZendaLio.Forms.ValueConverters;
 using Lottie.Forms;
 using ZendaLio.Forms.Views.ViewCells;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Essentials;
 using Xamarin.Forms;

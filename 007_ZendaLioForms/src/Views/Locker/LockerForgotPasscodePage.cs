@@ -103,7 +103,7 @@ namespace ZendaLio.Forms.Views.Locker
                             .LoadAnimationByName("lockerpasscodereset")
                             .Assign(out _animationView)
                             .Bind(VisualElement.IsVisibleProperty, nameof(LockerForgotPasscodeViewModel.HasSentRequest),
-                                valueConverter: FuncValueConverters.BooleanNegation),
+                                converter: FuncValueConverters.BooleanNegation),
                             new Image
                             {
                                 HeightRequest = 200,

@@ -3,7 +3,6 @@ using Lottie.Forms;
 using ZendaLio.Forms.Resources;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable.ViewModels.Locker;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using Rg.Plugins.Popup.Pages;

@@ -74,7 +74,7 @@ namespace ZendaLio.Forms.Views.Planner
                     }.Bind(
                         Image.SourceProperty,
                         nameof(PlannerEventRsvpConfirmationPopupViewModel.IsError),
-                        converter:
+                        convert:
                         (bool isError) =>
                         {
                             // IsError picks both the glyph and its colour, so the attention colour
@@ -113,10 +113,10 @@ namespace ZendaLio.Forms.Views.Planner
                      .Bind(Label.TextProperty, nameof(PlannerEventRsvpConfirmationPopupViewModel.BodyText))
                      .Bind(Label.HorizontalOptionsProperty,
                         nameof(PlannerEventRsvpConfirmationPopupViewModel.AreMultipleErrors),
-                        converter: (bool areMultipleErrors) => areMultipleErrors ? LayoutOptions.Start : LayoutOptions.Center)
+                        convert: (bool areMultipleErrors) => areMultipleErrors ? LayoutOptions.Start : LayoutOptions.Center)
                      .Bind(Label.HorizontalTextAlignmentProperty,
                         nameof(PlannerEventRsvpConfirmationPopupViewModel.AreMultipleErrors),
-                        converter: (bool areMultipleErrors) => areMultipleErrors ? TextAlignment.Start : TextAlignment.Center),
+                        convert: (bool areMultipleErrors) => areMultipleErrors ? TextAlignment.Start : TextAlignment.Center),
 
                     new Button
                     {
