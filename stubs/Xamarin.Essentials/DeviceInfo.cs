@@ -68,26 +68,23 @@ namespace Xamarin.Essentials
     }
 
     /// <summary>
-    /// The host's screen: a phone's, 1080 by 1920 pixels at density 3.
+    /// The host's screen: a phone's, 1080 by 1920 pixels.
     /// </summary>
     public static class DeviceDisplay
     {
-        public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920, 3);
+        public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920);
     }
 
     public readonly struct DisplayInfo
     {
-        public DisplayInfo(double width, double height, double density)
+        public DisplayInfo(double width, double height)
         {
             Width = width;
             Height = height;
-            Density = density;
         }
 
         public double Width { get; }
 
         public double Height { get; }
-
-        public double Density { get; }
     }
 }

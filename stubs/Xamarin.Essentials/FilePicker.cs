@@ -30,7 +30,7 @@ namespace Xamarin.Essentials
             _fileTypes = fileTypes;
         }
 
-        public IEnumerable<string> Value => _fileTypes.TryGetValue(DeviceInfo.Platform, out var types) ? types : new string[0];
+        internal IEnumerable<string> Value => _fileTypes.TryGetValue(DeviceInfo.Platform, out var types) ? types : new string[0];
     }
 
     public class PickOptions
