@@ -10,5 +10,11 @@ namespace Rg.Plugins.Popup.Pages
         /// Whether a tap on the dimmed background outside the content closes the popup.
         /// </summary>
         public bool CloseWhenBackgroundIsClicked { get; set; } = true;
+
+        /// <summary>
+        /// Back closes a popup unless the popup handles it (returns true): Forms' own answer would
+        /// pop a modal page under it.
+        /// </summary>
+        protected override bool OnBackButtonPressed() => false;
     }
 }

@@ -6,13 +6,20 @@ using Android.Runtime;
 
 namespace Android.App {
 	public class Application : Context {
-		public Application () {}
-		protected Application (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
-	}
+		public Application ()
+		{
+			Context = this;
+		}
 
-	public class Activity : Context {
-		public Activity () {}
-		protected Activity (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
+		protected Application (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
+		{
+			Context = this;
+		}
+
+		// The application's context, set when the host creates the application.
+		public static Context Context { get; private set; }
+
+		public virtual void OnCreate () {}
 	}
 
 	public class Fragment : Java.Lang.Object {

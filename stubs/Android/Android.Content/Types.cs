@@ -7,10 +7,15 @@ namespace Android.Content {
 	public abstract class Context : Java.Lang.Object {
 		protected Context () {}
 		protected Context (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
-	}
 
-	public class Intent : Java.Lang.Object {
-		public Intent (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
+		public virtual void StartActivity (Intent intent)
+		{
+			Starting?.Invoke (this, intent, -1);
+		}
+
+		// The host's side: no other apps or activities run here, so the host hears each activity
+		// that is started, with the request code of a start for a result (else -1).
+		internal static Action<Context, Intent, int> Starting;
 	}
 
 	public abstract class BroadcastReceiver : Java.Lang.Object {
@@ -22,8 +27,9 @@ namespace Android.Content {
 }
 
 namespace Android.Content.PM {
-	// The bindings import this namespace and use nothing from it.
-	static class NamespaceMarker {
+	public enum Permission {
+		Denied = -1,
+		Granted = 0,
 	}
 }
 

@@ -1,0 +1,145 @@
+// Stands in for Xamarin.Forms.Platform.Android (Forms.Init): a headless Forms platform. Nothing is
+// drawn: Forms runs its pages, bindings and navigation, the main thread is the main Looper's
+// queue, timers run on System.Threading, animations jump to their end (as on a device with
+// animations off), and a URI to open is started as an ACTION_VIEW activity, which the host hears.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.OS;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms.Platform.Android {
+	public static class Forms {
+		public static bool IsInitialized { get; private set; }
+
+		public static Context Context { get; private set; }
+
+		public static void Init (Context activity, Bundle bundle)
+		{
+			if (Looper.MainLooper == null)
+				Looper.PrepareMainLooper ();
+			Context = activity;
+			Device.PlatformServices = new PlatformServices (activity);
+			Device.SetIdiom (TargetIdiom.Phone);
+			DependencyService.RegisterSingleton<ISystemResourcesProvider> (new SystemResourcesProvider ());
+			DependencyService.RegisterSingleton<IDeserializer> (new Deserializer ());
+			IsInitialized = true;
+		}
+
+		sealed class PlatformServices : IPlatformServices {
+			static readonly HttpClient http = new HttpClient ();
+			readonly Context context;
+
+			public PlatformServices (Context context)
+			{
+				this.context = context;
+			}
+
+			public bool IsInvokeRequired => !Looper.MainLooper.IsCurrentThread;
+
+			public OSAppTheme RequestedTheme => OSAppTheme.Light;
+
+			public string RuntimePlatform => Device.Android;
+
+			public void BeginInvokeOnMainThread (Action action) => Looper.MainLooper.Post (action);
+
+			public Ticker CreateTicker () => new HeadlessTicker ();
+
+			public Assembly [] GetAssemblies () => AppDomain.CurrentDomain.GetAssemblies ();
+
+			public string GetHash (string input) => GetMD5Hash (input);
+
+			public string GetMD5Hash (string input) => Convert.ToHexString (MD5.HashData (Encoding.UTF8.GetBytes (input))).ToLowerInvariant ();
+
+			// Android's sizes, in scaled pixels.
+			public double GetNamedSize (NamedSize size, Type targetElementType, bool useOldSizes)
+			{
+				switch (size) {
+				case NamedSize.Micro: return 10;
+				case NamedSize.Small: return 14;
+				case NamedSize.Medium: return 17;
+				case NamedSize.Large: return 22;
+				case NamedSize.Body: return 16;
+				case NamedSize.Caption: return 12;
+				case NamedSize.Header: return 96;
+				case NamedSize.Subtitle: return 16;
+				case NamedSize.Title: return 24;
+				default: return 14;
+				}
+			}
+
+			public Color GetNamedColor (string name) => Color.Default;
+
+			public Task<Stream> GetStreamAsync (Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync (uri, cancellationToken);
+
+			public IIsolatedStorageFile GetUserStoreForApplication () => throw new NotSupportedException ();
+
+			public void OpenUriAction (Uri uri) => context.StartActivity (new Intent (Intent.ActionView, global::Android.Net.Uri.Parse (uri.ToString ())).AddFlags (ActivityFlags.NewTask));
+
+			public void StartTimer (TimeSpan interval, Func<bool> callback)
+			{
+				Timer timer = null;
+				timer = new Timer (_ => BeginInvokeOnMainThread (() => {
+					if (!callback ())
+						timer.Dispose ();
+				}), null, interval, interval);
+			}
+
+			public void QuitApplication () => (context as global::Android.App.Activity)?.Finish ();
+
+			// No renderer measures a view: each takes the same small size.
+			public SizeRequest GetNativeSize (VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest (new Size (100, 40));
+		}
+
+		// No screen: animations run as on a device with animations turned off, to their end at once.
+		sealed class HeadlessTicker : Ticker {
+			public override bool SystemEnabled => false;
+
+			protected override void EnableTimer () => Device.BeginInvokeOnMainThread (SendFinish);
+
+			protected override void DisableTimer () {}
+		}
+
+		// Android's own styles and sizes are the renderers'; none here.
+		sealed class SystemResourcesProvider : ISystemResourcesProvider {
+			public IResourceDictionary GetSystemResources () => new ResourceDictionary ();
+		}
+
+		// Application.Properties, kept in PropertyStore.forms in the app's data folder: the one that
+		// XAMARIN_ESSENTIALS_DATA names, else the app's folder of the user's local application data.
+		sealed class Deserializer : IDeserializer {
+			static string FilePath {
+				get {
+					var folder = Environment.GetEnvironmentVariable ("XAMARIN_ESSENTIALS_DATA");
+					if (string.IsNullOrEmpty (folder))
+						folder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app");
+					return Path.Combine (folder, "PropertyStore.forms");
+				}
+			}
+
+			public Task<IDictionary<string, object>> DeserializePropertiesAsync ()
+			{
+				if (!File.Exists (FilePath))
+					return Task.FromResult<IDictionary<string, object>> (null);
+				using (var stream = File.OpenRead (FilePath))
+					return Task.FromResult ((IDictionary<string, object>) new DataContractSerializer (typeof (Dictionary<string, object>)).ReadObject (stream));
+			}
+
+			public Task SerializePropertiesAsync (IDictionary<string, object> properties)
+			{
+				Directory.CreateDirectory (Path.GetDirectoryName (FilePath));
+				using (var stream = File.Create (FilePath))
+					new DataContractSerializer (typeof (Dictionary<string, object>)).WriteObject (stream, new Dictionary<string, object> (properties));
+				return Task.CompletedTask;
+			}
+		}
+	}
+}

@@ -1,0 +1,361 @@
+// Stands in for the phone's screen and touch, and for Android's part in them. After each step,
+// once the main thread has had nothing to do for a moment, it prints the page on screen (its type
+// and title, then its visible labels, entries, buttons and list rows, numbered) and reads one
+// command: tap N, type N text, back, push URL (a tapped notification) or quit. Forms' alerts and
+// action sheets show above the page as a dialog. Activities that the app starts (a link to open,
+// a number to dial) and the Essentials stand-in's device requests are printed: there are no other
+// apps here.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Application = Xamarin.Forms.Application;
+
+namespace AndroidHost
+{
+    public sealed class Screen
+    {
+        static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
+        static readonly TimeSpan Limit = TimeSpan.FromSeconds(15);
+
+        readonly TextReader _input;
+        readonly TextWriter _output;
+        readonly List<Item> _items = new List<Item>();
+        readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        Looper _looper;
+        Activity _activity;
+        Dialog _dialog;
+
+        public Screen(TextReader input, TextWriter output)
+        {
+            _input = input;
+            _output = output;
+        }
+
+        /// <summary>
+        /// Starts the app (start creates the application and the activity, as Android does), runs
+        /// the main activity through its life cycle and takes commands until quit, the end of the
+        /// input, or the activity finishing. The main looper must be prepared on this thread.
+        /// </summary>
+        public void Run(Func<Activity> start)
+        {
+            _looper = Looper.MainLooper;
+            Context.Starting = OnStarting;
+            DeviceRequests.Made += (sender, request) => _output.WriteLine($"[device] {request}");
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialog = new Dialog(args.Title, args.Message, () => args.SetResult(false))
+                .With(args.Accept, () => args.SetResult(true))
+                .With(args.Cancel, () => args.SetResult(false)));
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, args) =>
+            {
+                _dialog = new Dialog(args.Title, null, () => args.SetResult(args.Cancel));
+                foreach (var button in (args.Buttons ?? new string[0]).Append(args.Destruction).Append(args.Cancel))
+                    _dialog.With(button, () => args.SetResult(button));
+            });
+
+            Step(() =>
+            {
+                _activity = start();
+                _activity.PerformCreate(new Intent(Intent.ActionMain), null);
+                _activity.PerformStart();
+                _activity.PerformResume();
+            });
+            for (string line; !_activity.IsFinishing && (line = _input.ReadLine()) != null;)
+            {
+                var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                    continue;
+                if (words[0] == "quit")
+                    break;
+                var command = Command(words);
+                if (command == null)
+                    _output.WriteLine("not a command here; commands: tap N | type N text | back | push URL | quit");
+                else
+                    Step(command);
+            }
+            _activity.PerformPause();
+            _activity.PerformStop();
+            _activity.PerformDestroy();
+            _looper.RunUntilIdle(Quiet, Limit);
+        }
+
+        Action Command(string[] words)
+        {
+            var item = words.Length > 1 && int.TryParse(words[1], out var n) && n >= 1 && n <= _items.Count ? _items[n - 1] : null;
+            switch (words[0])
+            {
+                case "tap" when item?.Tap != null:
+                    return item.Tap;
+                case "type" when item?.Element is InputView input:
+                    var text = words.Length > 2 ? words[2] : string.Empty;
+                    return () => input.Text = text;
+                case "back" when words.Length == 1:
+                    return Back;
+                case "push" when words.Length == 2:
+                    var intent = new Intent(Android.App.Application.Context, _activity.GetType())
+                        .AddFlags(ActivityFlags.SingleTop)
+                        .PutExtra("pushUrl", words[1]);
+                    return () => NewIntent(intent);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Runs one step on the main thread, waits until the app has settled, and prints the screen.
+        /// </summary>
+        void Step(Action action)
+        {
+            _looper.Post(action);
+            _looper.RunUntilIdle(Quiet, Limit);
+            if (!_activity.IsFinishing)
+                Print();
+            else
+                _output.WriteLine("[the activity finished]");
+        }
+
+        /// <summary>
+        /// Back cancels a dialog, else closes the top popup unless it handles back itself, else it
+        /// goes to the activity.
+        /// </summary>
+        void Back()
+        {
+            var popups = PopupNavigation.Instance.PopupStack;
+            if (_dialog != null)
+                Close(_dialog.Cancel)();
+            else if (popups.Count == 0)
+                _activity.OnBackPressed();
+            else if (!popups[popups.Count - 1].SendBackButtonPressed())
+                PopupNavigation.Instance.PopAsync();
+        }
+
+        /// <summary>
+        /// An intent for the running activity reaches it through OnNewIntent, while it is paused.
+        /// </summary>
+        void NewIntent(Intent intent)
+        {
+            _activity.PerformPause();
+            _activity.PerformNewIntent(intent);
+            _activity.PerformResume();
+        }
+
+        /// <summary>
+        /// No other app answers here: an activity started for a result comes back cancelled.
+        /// </summary>
+        void OnStarting(Context context, Intent intent, int requestCode)
+        {
+            if (_activity != null && intent.ComponentType?.IsInstanceOfType(_activity) == true)
+            {
+                _looper.Post(() => NewIntent(intent));
+                return;
+            }
+            _output.WriteLine($"[device] start {intent.Action ?? intent.ComponentType?.Name} {intent.Data}".TrimEnd());
+            if (requestCode >= 0)
+                _looper.Post(() =>
+                {
+                    _activity.PerformPause();
+                    _activity.PerformActivityResult(requestCode, Result.Canceled, null);
+                    _activity.PerformResume();
+                });
+        }
+
+        void Print()
+        {
+            _items.Clear();
+            _output.WriteLine();
+            if (_dialog != null)
+            {
+                _output.WriteLine($"== dialog \"{_dialog.Title}\"");
+                if (_dialog.Message != null)
+                    _items.Add(new Item(null, $"label  \"{_dialog.Message}\"", null));
+                foreach (var (text, choose) in _dialog.Buttons)
+                    _items.Add(new Item(null, $"button [{text}]", Close(choose)));
+                PrintItems();
+                return;
+            }
+            var page = VisiblePage();
+            _output.WriteLine($"== {page?.GetType().FullName ?? "(no page)"} \"{page?.Title}\"");
+            if (page == null)
+                return;
+            foreach (var toolbarItem in page.ToolbarItems)
+                _items.Add(new Item(toolbarItem, $"toolbar [{toolbarItem.Text}]", ((IMenuItemController)toolbarItem).Activate));
+            Walk(page, null);
+            PrintItems();
+        }
+
+        void PrintItems()
+        {
+            for (var i = 0; i < _items.Count; i++)
+                _output.WriteLine($"{i + 1,3} {_items[i].Text}");
+        }
+
+        Action Close(Action answer) => () =>
+        {
+            _dialog = null;
+            answer();
+        };
+
+        /// <summary>
+        /// The top popup, else the top modal page, else the main page, down through navigation,
+        /// flyout and tabbed pages to the page shown.
+        /// </summary>
+        static Page VisiblePage()
+        {
+            var popups = PopupNavigation.Instance.PopupStack;
+            if (popups.Count > 0)
+                return popups[popups.Count - 1];
+            var app = Application.Current;
+            var page = app?.NavigationProxy.ModalStack.LastOrDefault() ?? app?.MainPage;
+            while (true)
+            {
+                if (page is FlyoutPage flyout)
+                    page = flyout.IsPresented ? flyout.Flyout : flyout.Detail;
+                else if (page is IPageContainer<Page> container && container.CurrentPage != null)
+                    page = container.CurrentPage;
+                else
+                    return page;
+            }
+        }
+
+        /// <summary>
+        /// Adds the visible labels, entries, buttons and list rows under element, in order. A label
+        /// taps its nearest tap gesture; a tappable view with no item of its own is an item itself.
+        /// </summary>
+        void Walk(Element element, Action tap)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+                return;
+            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer gesture)
+                tap = () => gesture.SendTapped(view);
+            var count = _items.Count;
+            switch (element)
+            {
+                case Label label:
+                    _items.Add(new Item(label, $"label  \"{label.Text ?? label.FormattedText?.ToString()}\"", tap));
+                    return;
+                case Button button:
+                    _items.Add(new Item(button, $"button [{button.Text}]", button.IsEnabled ? button.SendClicked : (Action)null));
+                    return;
+                case InputView input:
+                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));
+                    return;
+                case ListView list:
+                    var cells = list.TemplatedItems;
+                    for (var i = 0; i < cells.Count; i++)
+                    {
+                        var index = i;
+                        var cell = cells[i];
+                        _items.Add(new Item(cell, $"row    \"{RowText(cell)}\"", () => list.NotifyRowTapped(index, cell)));
+                    }
+                    return;
+                case ItemsView items:
+                    foreach (var item in items.ItemsSource ?? new object[0])
+                        if (item != null)
+                            AddRow(items, item);
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Walk(child, tap);
+            if (_items.Count == count && tap != null && element is View)
+                _items.Add(new Item(element, $"tap    ({element.GetType().Name})", tap));
+        }
+
+        /// <summary>
+        /// A row of a CollectionView or CarouselView: its template's content for the item. A tap
+        /// selects the item where the view selects, else taps the row's tap gesture.
+        /// </summary>
+        void AddRow(ItemsView items, object item)
+        {
+            var views = _rows.GetOrCreateValue(items);
+            if (!views.TryGetValue(item, out var view))
+            {
+                var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, items) : items.ItemTemplate;
+                view = template?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+                view.BindingContext = item;
+                view.Parent = items;
+                views[item] = view;
+            }
+            Action tap = null;
+            if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                tap = () => selectable.SelectedItem = item;
+            var count = _items.Count;
+            Walk(view, tap);
+            if (_items.Count == count)
+                return;
+            var text = string.Join(" | ", _items.Skip(count).Select(i => i.Element).OfType<Label>().Select(l => l.Text));
+            tap = _items.Skip(count).Select(i => i.Tap).FirstOrDefault(t => t != null);
+            _items.RemoveRange(count, _items.Count - count);
+            _items.Add(new Item(view, $"row    \"{text}\"", tap));
+        }
+
+        static string RowText(Cell cell)
+        {
+            switch (cell)
+            {
+                case TextCell text:
+                    return string.IsNullOrEmpty(text.Detail) ? text.Text : $"{text.Text} | {text.Detail}";
+                case ViewCell viewCell:
+                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text));
+                default:
+                    return cell.BindingContext?.ToString();
+            }
+        }
+
+        static IEnumerable<Label> Labels(Element element)
+            => element is Label label
+                ? new[] { label }
+                : element == null ? new Label[0] : ((IElementController)element).LogicalChildren.SelectMany(Labels);
+
+        /// <summary>
+        /// A Forms alert or action sheet: its buttons, and what back does.
+        /// </summary>
+        sealed class Dialog
+        {
+            public Dialog(string title, string message, Action cancel)
+            {
+                Title = title;
+                Message = message;
+                Cancel = cancel;
+            }
+
+            public string Title { get; }
+
+            public string Message { get; }
+
+            public Action Cancel { get; }
+
+            public List<(string Text, Action Choose)> Buttons { get; } = new List<(string, Action)>();
+
+            public Dialog With(string text, Action choose)
+            {
+                if (text != null)
+                    Buttons.Add((text, choose));
+                return this;
+            }
+        }
+
+        sealed class Item
+        {
+            public Item(Element element, string text, Action tap)
+            {
+                Element = element;
+                Text = text;
+                Tap = tap;
+            }
+
+            public Element Element { get; }
+
+            public string Text { get; }
+
+            public Action Tap { get; }
+        }
+    }
+}
