@@ -1,6 +1,5 @@
 using DLToolkit.Forms.Controls;
 using System.Collections;
-using ZendaLio.Forms.UI.Customizations;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Services;
 using Xamarin.Forms;
@@ -37,6 +36,11 @@ namespace ZendaLio.Forms.Controls
         #endregion
 
         #endregion
+
+        public GridView()
+        {
+            _scalingService = ((IContainer)Container.Instance).Retrieve<IScalingService>();
+        }
 
         #region Bindable Properties
 

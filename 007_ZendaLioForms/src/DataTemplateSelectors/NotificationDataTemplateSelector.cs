@@ -1,3 +1,4 @@
+using ZendaLio.Forms.Views;
 using ZendaLio.Forms.Views.Notification;
 using ZendaLio.Portable.ViewModels.Notification;
 using Xamarin.Forms;

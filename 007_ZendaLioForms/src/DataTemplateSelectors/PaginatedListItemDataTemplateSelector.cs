@@ -2,7 +2,7 @@ using ZendaLio.Forms.Views.ListItemViews;
 using ZendaLio.Forms.Views.ListItemViews.Feed;
 using ZendaLio.Forms.Views.ListItemViews.Gallery;
 using ZendaLio.Forms.Views.ListItemViews.Headline;
-using ZendaLio.Forms.Views.ListItemViews.Letterbox;
+using ZendaLio.Forms.Views;
 using ZendaLio.Forms.Views.ListItemViews.Medium;
 using ZendaLio.Forms.Views.ListItemViews.MiniPolaroid;
 using ZendaLio.Forms.Views.ListItemViews.Polaroid;

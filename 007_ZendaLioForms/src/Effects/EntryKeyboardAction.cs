@@ -8,6 +8,7 @@ namespace ZendaLio.Forms.Effects
         Default,
         Send,
         Next,
-        Done
+        Done,
+        Complete
     }
 }

@@ -5,7 +5,9 @@ using ZendaLio.Forms.Extensions;
 using ZendaLio.Forms.Views;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Authentication;
+using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Services;
+using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
 
@@ -18,6 +20,8 @@ namespace ZendaLio.Forms.Services
     {
         private readonly IAccountStore _accountStore;
 
+        private readonly ICacheContext _cacheContext;
+
         private static string _contentUrlKey;
 
         private static string _appGuidKey;
@@ -29,6 +33,12 @@ namespace ZendaLio.Forms.Services
             _contentUrlKey = "contentUrl";
             _appGuidKey = "appGuid";
             _lastTimeStored = "lastTimeStored";
+        }
+
+        public AppStateService(IAccountStore accountStore, ICacheContext cacheContext)
+        {
+            _accountStore = accountStore;
+            _cacheContext = cacheContext;
         }
 
         public async Task ClearState()
@@ -110,7 +120,7 @@ namespace ZendaLio.Forms.Services
                 Application.Current.Properties.Add(_appGuidKey, appGuid);
             }
 
-            var token = TabApiService.Token;
+            var token = _cacheContext.InMemoryCache.Get("Token");
 
             if(!string.IsNullOrEmpty(token))
             {
@@ -126,6 +136,17 @@ namespace ZendaLio.Forms.Services
             // The time is stored as Unix seconds in text form and written after the token step, so
             // it is only saved if every step above completed.
             Application.Current.Properties.Add(_lastTimeStored, DateTimeOffset.UtcNow.ToUnixSeconds().ToString());
+        }
+
+        /// <summary>
+        /// The app open on the main page, or on the current page of a navigation stack.
+        /// </summary>
+        public Guid? GetRunningAppGuid()
+        {
+            var viewModel = Application.Current?.MainPage?.BindingContext as AppViewModel
+                ?? (Application.Current?.MainPage as NavigationPage)?.CurrentPage?.BindingContext as AppViewModel;
+
+            return viewModel?.App?.Guid;
         }
 
         public async Task<AppState> RetrieveState()

@@ -10,7 +10,16 @@ namespace ZendaLio.Forms.Services
         private readonly IAppInfoService _appInfoService;
         private readonly ITabApiService _tabApiService;
         private readonly IAlertService _alertService;
+        private readonly IDeviceInfoService _deviceInfoService;
         private static bool WAITING_ON_DECISION;
+
+        public BinaryUpdateCheckService(IAppInfoService appInfoService, ITabApiService tabApiService, IAlertService alertService, IDeviceInfoService deviceInfoService)
+        {
+            _appInfoService = appInfoService;
+            _tabApiService = tabApiService;
+            _alertService = alertService;
+            _deviceInfoService = deviceInfoService;
+        }
 
         public async Task CheckForUpdateAndPromptIfAvailable()
         {

@@ -25,8 +25,8 @@ namespace ZendaLio.Forms.Services
         }
 
         /// <summary>
-        /// fallbackButtonText becomes the dialog's fallback title. Choosing it yields Fallback
-        /// rather than Failed. The default token never cancels.
+        /// fallbackButtonText becomes the dialog's fallback title. Choosing it yields
+        /// FallbackRequested rather than Failed. The default token never cancels.
         /// </summary>
         public async Task<BiometricResultStatus> AuthenticateAsync(string title, string reason, string fallbackButtonText, CancellationToken cancellationToken = new CancellationToken())
         {
@@ -42,9 +42,8 @@ namespace ZendaLio.Forms.Services
 
         public async Task<BiometricType> GetAuthenticationTypeAsync()
         {
-            // Detecting fingerprint or face is left to the device info service, which is given the
-            // plugin instance.
-            return await _deviceInfoService.GetBiometricsType(_fingerprint);
+            // The plugin tells whether the device authenticates by fingerprint or face.
+            return MapType(await _fingerprint.GetAuthenticationTypeAsync());
         }
 
         /// <summary>
@@ -112,7 +111,7 @@ namespace ZendaLio.Forms.Services
         }
 
         /// <summary>
-        /// Succeeded and FallbackRequested are renamed to Success and Fallback. Unknown and any
+        /// Each plugin status maps to the app's status of the same meaning. Unknown and any
         /// unlisted status both become Unknown, while UnknownError stays distinct.
         /// </summary>
         BiometricResultStatus MapAuthResult(FingerprintAuthenticationResult fingerprintAuthenticationResult)
@@ -120,15 +119,15 @@ namespace ZendaLio.Forms.Services
             switch (fingerprintAuthenticationResult.Status)
             {
                 case FingerprintAuthenticationResultStatus.Succeeded:
-                    return BiometricResultStatus.Success;
+                    return BiometricResultStatus.Succeeded;
                 case FingerprintAuthenticationResultStatus.Canceled:
-                    return BiometricResultStatus.Canceled;
+                    return BiometricResultStatus.Cancelled;
                 case FingerprintAuthenticationResultStatus.Denied:
                     return BiometricResultStatus.Denied;
                 case FingerprintAuthenticationResultStatus.Failed:
                     return BiometricResultStatus.Failed;
                 case FingerprintAuthenticationResultStatus.FallbackRequested:
-                    return BiometricResultStatus.Fallback;
+                    return BiometricResultStatus.FallbackRequested;
                 case FingerprintAuthenticationResultStatus.NotAvailable:
                     return BiometricResultStatus.NotAvailable;
                 case FingerprintAuthenticationResultStatus.TooManyAttempts:

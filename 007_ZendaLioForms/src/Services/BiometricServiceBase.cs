@@ -92,7 +92,7 @@ namespace ZendaLio.Forms.Services
             switch (fingerprintAuthenticationResult.Status)
             {
                 case FingerprintAuthenticationResultStatus.Succeeded:
-                    return BiometricResultStatus.Success;
+                    return BiometricResultStatus.Succeeded;
                 case FingerprintAuthenticationResultStatus.Canceled:
                     return BiometricResultStatus.Cancelled;
                 case FingerprintAuthenticationResultStatus.Denied:
@@ -100,13 +100,13 @@ namespace ZendaLio.Forms.Services
                 case FingerprintAuthenticationResultStatus.Failed:
                     return BiometricResultStatus.Failed;
                 case FingerprintAuthenticationResultStatus.FallbackRequested:
-                    return BiometricResultStatus.Fallback;
+                    return BiometricResultStatus.FallbackRequested;
                 case FingerprintAuthenticationResultStatus.NotAvailable:
                     // NotAvailable means the device could not attempt authentication, so it maps
-                    // to UnableToAuthenticate rather than Failed.
-                    return BiometricResultStatus.UnableToAuthenticate;
+                    // to NotAvailable rather than Failed.
+                    return BiometricResultStatus.NotAvailable;
                 case FingerprintAuthenticationResultStatus.TooManyAttempts:
-                    return BiometricResultStatus.FailedTooOften;
+                    return BiometricResultStatus.TooManyAttempts;
                 case FingerprintAuthenticationResultStatus.UnknownError:
                     return BiometricResultStatus.UnknownError;
             }

@@ -2,9 +2,7 @@ using Xamarin.Forms;
 using ZendaLio.Forms.Extensions;
 using ZendaLio.Portable.Services;
 using ZendaLio.Forms.Views;
-using ZendaLio.Forms.Renderers;
 using Xamarin.Forms.PlatformConfiguration;
-using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace ZendaLio.Forms.Services
 {

@@ -13,17 +13,19 @@ using ZendaLio.Forms.Views.TELVIDOR;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Services;
+using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.ViewModels;
 using Xamarin.Forms;
 
 namespace ZendaLio.Forms.Services
 {
-    public class NavigationService : INavigationService
+    public class NavigationService
     {
         private IViewFactory _viewFactory;
         private IInsightsService _insightsService;
         private ICacheService _cacheService;
         private IAppStateService _appStateService;
+        private ICacheContext _cacheContext;
         private IPopupNavigation _popupNavigation;
         private readonly IBackgroundAudioService _backgroundAudioService;
 
@@ -188,7 +190,7 @@ namespace ZendaLio.Forms.Services
                                 // parameter[0] must be an OnboardingViewType for these keys.
                                 // New-user onboarding replaces the main page; other flows push
                                 // onto the current stack.
-                                if ((OnboardingViewType)parameter[0] == OnboardingViewType.NewUserOnboarding)
+                                if ((OnboardingViewType)parameter[0] == OnboardingViewType.Onboarding)
                                 {
                                     Application.Current.MainPage = new TabNavigationPage(page);
                                 }
@@ -203,10 +205,10 @@ namespace ZendaLio.Forms.Services
                                 break;
                             case ViewKey.Login:
                                 var isLoggedOutCall = false;
-                                // Only a second parameter equal to PushNavigationWithMenus pushes
+                                // Only a second parameter equal to ForcePush pushes
                                 // the login page onto the existing stack; every other call makes
                                 // login the new main page.
-                                if (parameter.Length > 1 && parameter[1] is NavigationOverride navigationOverride && navigationOverride == NavigationOverride.PushNavigationWithMenus)
+                                if (parameter.Length > 1 && parameter[1] is NavigationOverride navigationOverride && navigationOverride == NavigationOverride.ForcePush)
                                 {
                                     isLoggedOutCall = true;
                                 }
@@ -453,7 +455,7 @@ namespace ZendaLio.Forms.Services
                         }
 
                         // if there's no login, lorbedor is not loaded, so we have to login/signup first
-                        if (TabApiService.Token == null)
+                        if (_cacheContext.InMemoryCache.Get("Token") == null)
                         {
                             await NavigateTo(ViewKey.BuildLoad, toolkitUrl).ConfigureAwait(false);
                             completionSource.TrySetResult(true);
@@ -469,7 +471,7 @@ namespace ZendaLio.Forms.Services
                         }
 
                         // we have a content id, so we should load the content in lorbedor
-                        await NavigateToContentInApp(toolkitUrl.AppGuid, toolkitUrl.ToApiUrl());
+                        await NavigateToContentInApp(toolkitUrl.AppGuid, toolkitUrl.ToApiUrlRelative());
                         completionSource.TrySetResult(true);
                     }
                     catch
@@ -508,7 +510,7 @@ namespace ZendaLio.Forms.Services
         {
             // The API base URL and the toolkit path are joined to form the content address for the
             // details page.
-            var appUrl = Settings.TabApiUrl + toolkitUrl.ToApiUrl();
+            var appUrl = Settings.TabApiUrl + toolkitUrl.ToApiUrlRelative();
 
             // The comment is awaited before navigating, so the details page receives the comment
             // itself.

@@ -4,6 +4,7 @@ namespace ZendaLio.Forms.ValueConverters
     using System.Globalization;
 
     using ZendaLio.Portable.ViewModels;
+    using ZendaLio.Portable.ViewModels.Notification;
 
     using Xamarin.Forms;
 
@@ -39,8 +40,8 @@ namespace ZendaLio.Forms.ValueConverters
             formattedString.Spans.Add(
                 new Span
                 {
-                    Text = (notification.IsMultiple ? "have " : "") + (notification.Type == Portable.Models.NotificationType.Like ? "liked your comment: " :
-                                                        notification.Type == Portable.Models.NotificationType.Comment ? "replied to your comment: " : " "),
+                    Text = (notification.IsMultiple ? "have " : "") + (notification.Type == Portable.Models.Notification.NotificationType.CommentLike ? "liked your comment: " :
+                                                        notification.Type == Portable.Models.Notification.NotificationType.Comment ? "replied to your comment: " : " "),
                     ForegroundColor = Application.Current.Resources.Get<Color>("MainTextColor"),
                     FontFamily = Application.Current.Resources.Get<OnPlatform<string>>("Lato"),
                     FontSize = Application.Current.Resources.Get<int>("CommentPrimaryTextSize"),

@@ -5,6 +5,7 @@ using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using GeneralStrings = ZendaLio.Portable.Localisation.General;
 
 namespace ZendaLio.Forms.Views
 {
@@ -25,6 +26,32 @@ namespace ZendaLio.Forms.Views
 		private IDeviceThemeService _themeService;
 
 		public AppViewModel ViewModel { get; set; }
+
+		public AppMasterPage(IViewFactory viewFactory, IBoundViewFactory boundViewFactory, IDeviceThemeService themeService, ILocalisationService localisationService)
+		{
+			_viewFactory = viewFactory;
+			_boundViewFactory = boundViewFactory;
+			_themeService = themeService;
+
+			InitializeComponent();
+
+			// The menu lists the app's entries; choosing one sets MenuViewModel.SelectedItem,
+			// which opens it as the detail. A spinner shows until the app's content is loaded.
+			var menuList = new ListView
+			{
+				ItemTemplate = new DataTemplate(() =>
+				{
+					var cell = new TextCell();
+					cell.SetBinding(TextCell.TextProperty, nameof(MenuListItemViewModel.Title));
+					return cell;
+				})
+			};
+			menuList.SetBinding(ListView.ItemsSourceProperty, nameof(MenuViewModel.MenuItems));
+			menuList.SetBinding(ListView.SelectedItemProperty, nameof(MenuViewModel.SelectedItem), BindingMode.TwoWay);
+
+			Master = new ContentPage { Title = localisationService.Get(GeneralStrings.Menu), Content = menuList };
+			Detail = new TabNavigationPage(new LoadingPage());
+		}
 
 		public event EventHandler MasterDetailSlide;
 

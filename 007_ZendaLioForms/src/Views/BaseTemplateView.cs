@@ -6,8 +6,8 @@ using Xamarin.Forms.Shapes;
 using Xamarin.Forms;
 using Rg.Plugins.Popup.Extensions;
 using ZendaLio.Portable.ViewModels.FormElements;
-using ZendaLio.Portable.ViewModels.Popups;
 using ZendaLio.Portable.Models;
+using Image = Xamarin.Forms.Image;
 
 namespace ZendaLio.Forms.Views
 {
@@ -130,7 +130,7 @@ namespace ZendaLio.Forms.Views
                         FontFamily = Styles.ThriveIconFontFamily,
                         Glyph = "\uE80E",
                         Size = 11
-                    }.SetDynamicResourceFluent(FontImageSource.ColorProperty, nameof(Theme.MetaTextColor));
+                    }.SetDynamicResourceFluent(FontImageSource.ColorProperty, nameof(Styles.MetaTextColor));
                     b.Clicked += (sender, args) =>
                     {
                         // Sends the bound result as the item so listeners know which file to

@@ -6,6 +6,11 @@ namespace ZendaLio.Forms.Views
 {
     public partial class BuildLoadPage : TABContentPage
     {
+        public BuildLoadPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Null unless BindingContext is a BuildViewModel.
         /// </summary>

@@ -3,7 +3,6 @@ using ZendaLio.Portable.Models;
 using System.Threading.Tasks;
 using System;
 using Xamarin.Forms;
-using ZendaLio.Forms.Views.CircleImages;
 using Xamarin.Essentials;
 using System.Linq;
 using Xamarin.Forms.Markup;
@@ -14,11 +13,18 @@ using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Forms.Effects;
 using Xamarin.Forms.Shapes;
+using Image = Xamarin.Forms.Image;
 
 namespace ZendaLio.Forms.Views
 {
     public class CommentContentView : ContentView
     {
+        public CommentContentView(IChangeableCommandFactory commandFactory)
+        {
+            _commandFactory = commandFactory;
+            Build();
+        }
+
         /// <summary>
         /// This is null whenever the binding context is not a SocialCommentViewModel. The tap
         /// handlers dereference it without a check.
@@ -670,7 +676,7 @@ namespace ZendaLio.Forms.Views
             // also passed through unresized.
             if (newValue != defaultImage)
             {
-                newValue = new ZendaLio.Portable.ImageUrl(newValue).WithSize(ImageSize.Small).ToString();
+                newValue = new ZendaLio.Portable.ImageUrl(newValue).WithSize(ImageSize.S).ToString();
             }
             
             return newValue;

@@ -6,11 +6,18 @@ using ZendaLio.Portable.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Markup;
+using Image = Xamarin.Forms.Image;
 
 namespace ZendaLio.Forms.Views
 {
     public class ContactContentView : ContentView
     {
+        public ContactContentView(IChangeableCommandFactory commandFactory)
+        {
+            _commandFactory = commandFactory;
+            Build();
+        }
+
         IChangeableCommandFactory _commandFactory;
         TapGestureRecognizer _tappedCallButtonClicked;
         TapGestureRecognizer _tappedEmailButtonClicked;
@@ -44,14 +51,14 @@ namespace ZendaLio.Forms.Views
         Label _countryField;
         Label _postalCodeField;
 
-        IContactViewModel ViewModel
+        IContactDataViewModel ViewModel
         {
-            get { return (BindingContext as IContactViewModel); }
+            get { return (BindingContext as IContactDataViewModel); }
         }
 
         /// <summary>
         /// Fills the prebuilt controls from the new view model, so Build must have run first or the
-        /// fields are still null. If the context is null or not an IContactViewModel, ViewModel is
+        /// fields are still null. If the context is null or not an IContactDataViewModel, ViewModel is
         /// null and the controls keep whatever they showed before.
         /// </summary>
         protected override void OnBindingContextChanged()

@@ -5,5 +5,9 @@ namespace ZendaLio.Forms.Views
 {
     public partial class FeedListViewCell : NoHighlightViewCell
     {
+        public FeedListViewCell()
+        {
+            InitializeComponent();
+        }
     }
 }

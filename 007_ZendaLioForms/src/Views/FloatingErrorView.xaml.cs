@@ -8,5 +8,9 @@ namespace ZendaLio.Forms.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FloatingErrorView : ContentView
     {
+        public FloatingErrorView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -35,10 +35,43 @@ namespace ZendaLio.Forms.Views
 			return view;
 		}
 
+		/// <summary>
+		/// Places the view at (x, y) at its own size; without arguments, at the top left.
+		/// </summary>
+		public static T AbsoluteBounds<T>(this T view, double x = 0, double y = 0) where T : BindableObject
+		{
+			return AbsoluteBounds(view, new Rectangle(x, y, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize));
+		}
+
+		/// <summary>
+		/// Without flags every bound value is proportional.
+		/// </summary>
+		public static T AbsoluteFlags<T>(this T view) where T : BindableObject
+		{
+			return AbsoluteFlags(view, AbsoluteLayoutFlags.All);
+		}
+
 		public static T AbsoluteFlags<T>(this T view, AbsoluteLayoutFlags flags) where T : BindableObject
 		{
 			AbsoluteLayout.SetLayoutFlags(view, flags);
 			return view;
+		}
+
+		/// <summary>
+		/// The Android value on Android and every other platform but iOS, which gets its own.
+		/// </summary>
+		public static T OnPlatform<T>(T android, T ios)
+		{
+			return Device.RuntimePlatform == Device.iOS ? ios : android;
+		}
+
+		/// <summary>
+		/// Gives a card frame its drop shadow.
+		/// </summary>
+		public static T FrameShadows<T>(this T frame) where T : Frame
+		{
+			frame.HasShadow = true;
+			return frame;
 		}
     }
 }

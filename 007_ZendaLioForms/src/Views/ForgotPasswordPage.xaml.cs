@@ -9,6 +9,11 @@ namespace ZendaLio.Forms.Views
 {
     public partial class ForgotPasswordPage : BaseContentPage
     {
+        public ForgotPasswordPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Null when BindingContext is not a ForgotPasswordViewModel.
         /// </summary>

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using ZendaLio.Portable.Model;
 
 namespace ZendaLio.Forms.Views
 {

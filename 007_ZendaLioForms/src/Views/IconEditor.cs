@@ -8,6 +8,7 @@ using ZendaLio.Portable.Services;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using PreserveAttribute = Xamarin.Forms.Internals.PreserveAttribute;
 
 #endregion
 

@@ -4,6 +4,7 @@ using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable;
 using ZendaLio.Portable.ViewModels.Content;
 using ZendaLio.Portable.Models;
+using Image = Xamarin.Forms.Image;
 namespace ZendaLio.Forms.Views
 {
     public class ImageCloseView : ContentView

@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views
 
 	public partial class LargeListItemView : ContentView
 	{
+		public LargeListItemView()
+		{
+			InitializeComponent();
+		}
+
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();

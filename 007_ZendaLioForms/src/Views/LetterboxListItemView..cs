@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views
 {
 	public partial class LetterboxListItemView : ContentView
     {
+        public LetterboxListItemView()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Refreshes the featured picture source each time the entry is bound to a different item.
         /// </summary>

@@ -1,15 +1,8 @@
 using Rg.Plugins.Popup.Contracts;
 using ZendaLio.Forms.Controls;
-using ZendaLio.Forms.ExtensionMethods;
-using ZendaLio.Forms.Facades;
-using ZendaLio.Portable.ExtensionMethods;
 using ZendaLio.Portable.Interfaces;
 using ZendaLio.Portable.Models;
-using ZendaLio.Portable.Models.ListModels;
-using ZendaLio.Portable.Models.Social;
-using ZendaLio.Portable.Navigation;
 using ZendaLio.Portable.ViewModels.Content;
-using ZendaLio.Portable.ViewModels.Popups;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
@@ -20,6 +13,38 @@ namespace ZendaLio.Forms.Views
 {
     public partial class ListContentView : ContentView
     {
+        public ListContentView()
+        {
+            InitializeComponent();
+            PropertyChanged += ListContentView_PropertyChanged;
+            ItemList.ItemTapped += ItemList_ItemTapped;
+            ItemList.ItemAppearing += ItemList_ItemAppearing;
+        }
+
+        ListContentParentViewModel ViewModel => BindingContext as ListContentParentViewModel;
+
+        /// <summary>
+        /// A tapped row runs its own tapped command with itself as the parameter.
+        /// </summary>
+        void ItemList_ItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            var item = e.Item as ListItemViewModel;
+            if (item?.HandleTappedCommand?.CanExecute(item) == true)
+                item.HandleTappedCommand.Execute(item);
+        }
+
+        /// <summary>
+        /// The last row coming into view asks for the next page.
+        /// </summary>
+        void ItemList_ItemAppearing(object sender, ItemVisibilityEventArgs e)
+        {
+            var items = ViewModel?.ItemsViewModel;
+            if (items?.ItemViewModels == null || items.ItemViewModels.Count == 0)
+                return;
+            if (e.Item == (object)items.ItemViewModels[items.ItemViewModels.Count - 1] && items.LoadMoreItemsCommand.CanExecute(null))
+                items.LoadMoreItemsCommand.Execute(null);
+        }
+
         /// <summary>
         /// OneWayToSource: the view only pushes IsLastPage out to its binding source, and the
         /// default of false keeps the more-items footer showing until set.
@@ -45,11 +70,11 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// Does nothing when the binding context is not a ListContentViewModel.
+        /// Does nothing when the binding context is not a ListContentParentViewModel.
         /// </summary>
         public void Appearing()
         {
-            (BindingContext as ListContentViewModel)?.AppearingCommand?.Execute(null);
+            ViewModel?.AppearingCommand?.Execute(null);
         }
     }
 }

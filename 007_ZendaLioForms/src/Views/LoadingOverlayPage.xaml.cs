@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views
 {
     public partial class LoadingOverlayPage : Rg.Plugins.Popup.Pages.PopupPage, IHasTitleBarColour
     {
+        public LoadingOverlayPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Borrows the main page's colour; null when there is no app or the page lacks one.
         /// </summary>

@@ -6,6 +6,15 @@ namespace ZendaLio.Forms.Views
 {
     public partial class LoginPage : ChangeWorkspacePage
     {
+        public LoginPage()
+        {
+            InitializeComponent();
+
+            // The error view shows the view model's error content, while its visibility stays
+            // bound to the login view model.
+            ErrorContentView.Content.SetBinding(BindingContextProperty, nameof(ViewModel.ErrorContentViewModel));
+        }
+
         public LoginViewModel ViewModel => BindingContext as LoginViewModel;
 
         protected override void OnAppearing()

@@ -6,7 +6,6 @@ using ZendaLio.Portable.ViewModels.Content;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable;
 
-using static ZendaLio.Forms.Services.ServiceContainer;
 using ZendaLio.Forms.Services;
 using ZendaLio.Portable.Services;
 
@@ -15,6 +14,11 @@ namespace ZendaLio.Forms.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MediumListViewCell : NoHighlightViewCell
     {
+        public MediumListViewCell()
+        {
+            InitializeComponent();
+        }
+
 		protected override void OnBindingContextChanged()
 		{
 

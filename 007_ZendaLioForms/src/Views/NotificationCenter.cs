@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using ZendaLio.Portable.ViewModels;
+using ZendaLio.Portable.ViewModels.Notification;
+using ZendaLio.Forms.DataTemplateSelectors;
 using ZendaLio.Forms.Extensions;
 using ZendaLio.Portable.Extensions;
 using Xamarin.Forms;
@@ -12,6 +14,11 @@ namespace ZendaLio.Forms.Views
 {
     public class NotificationCenter : BaseContentPage, IHasTitleBarColour
     {
+        public NotificationCenter()
+        {
+            Build();
+        }
+
         CollectionView _notificationListView;
         BoxView _backgroundBlock;
         View _pageLoadingView;
@@ -248,7 +255,7 @@ namespace ZendaLio.Forms.Views
             // Offset over list height, times 0.6, clamped to 0..1, then scaled by the band height.
             // With a 600 list and 140 band, scrolling 500 gives 500/600*0.6 = 0.5, so the band
             // moves up 70; from 1000 onward it stays fully hidden at 140.
-            var animAmount = (e.VerticalOffset / totalHeight * .6).Clamp(0, 1) * _backgroundBlock.Height;
+            var animAmount = System.Math.Clamp(e.VerticalOffset / totalHeight * .6, 0, 1) * _backgroundBlock.Height;
             _backgroundBlock.TranslationY = animAmount * -1;
         }
     }

@@ -1,14 +1,23 @@
 using System.ComponentModel;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.ViewModels;
+using ZendaLio.Portable.Models.Notification;
+using ZendaLio.Portable.ViewModels.Notification;
+using ZendaLio.Forms.Resources;
 using Xamarin.Forms;
 using Xamarin.Forms.Markup;
 using static ZendaLio.Forms.Views.FluentLayoutHelpers;
+using Image = Xamarin.Forms.Image;
 
 namespace ZendaLio.Forms.Views
 {
     public abstract class NotificationView : ContentView
     {
+        protected NotificationView()
+        {
+            Build();
+        }
+
         protected Label _displayTextLabel;
 
         protected Image _notificationTypeIcon;
@@ -158,17 +167,17 @@ namespace ZendaLio.Forms.Views
             {
                 case NotificationType.Comment:
                     return ThriveIconColors.SocialComment;
-                case NotificationType.Like:
+                case NotificationType.CommentLike:
                     return ThriveIconColors.SocialLike;
-                case NotificationType.Competition:
+                case NotificationType.AcknowledgementCompetition:
                     return ThriveIconColors.Competition;
-                case NotificationType.Compliance:
+                case NotificationType.AcknowledgementCompliance:
                     return ThriveIconColors.Compliance;
-                case NotificationType.Event:
+                case NotificationType.AcknowledgementEvent:
                     return ThriveIconColors.Event;
-                case NotificationType.Ugc:
+                case NotificationType.UserGeneratedContent:
                     return ThriveIconColors.Ugc;
-                case NotificationType.Mentions:
+                case NotificationType.CommentAtMention:
                     return ThriveIconColors.Mentions;
             }
             return ThriveIconColors.SocialComment;
@@ -183,17 +192,17 @@ namespace ZendaLio.Forms.Views
             {
                 case NotificationType.Comment:
                     return "\uE807";
-                case NotificationType.Like:
+                case NotificationType.CommentLike:
                     return "\uE802";
-                case NotificationType.Competition:
+                case NotificationType.AcknowledgementCompetition:
                     return "\uE806";
-                case NotificationType.Compliance:
+                case NotificationType.AcknowledgementCompliance:
                     return "\uE805";
-                case NotificationType.Event:
+                case NotificationType.AcknowledgementEvent:
                     return "\uE804";
-                case NotificationType.Ugc:
+                case NotificationType.UserGeneratedContent:
                     return "\uE800";
-                case NotificationType.Mentions:
+                case NotificationType.CommentAtMention:
                     return "\uE801";
             }
             return "\uE807";

@@ -24,7 +24,7 @@ namespace ZendaLio.Forms.Views
                 IsVisible = true,
                 FuncSource = () => 
                 {
-                    return ViewModel?.CreatedBy1?.ProfilePictureDisplayUrl;
+                    return ViewModel?.CreatedBy1?.ProfilePictureUrl;
                 }
             }
             .Assign(out _profileImage)
@@ -37,7 +37,7 @@ namespace ZendaLio.Forms.Views
                 IsVisible = false,
                 FuncSource = () =>
                 {
-                    return ViewModel?.CreatedBy1?.ProfilePictureDisplayUrl;
+                    return ViewModel?.CreatedBy1?.ProfilePictureUrl;
                 }
             }
             .Assign(out _profileImageSmall1)
@@ -50,7 +50,7 @@ namespace ZendaLio.Forms.Views
                 IsVisible = false,
                 FuncSource = () =>
                 {
-                    return ViewModel?.CreatedBy2?.ProfilePictureDisplayUrl;
+                    return ViewModel?.CreatedBy2?.ProfilePictureUrl;
                 }
             }
             .Assign(out _profileImageSmall2)

@@ -4,5 +4,9 @@ namespace ZendaLio.Forms.Views
 {
 	public partial class OfflineBanner : ContentView
 	{
+		public OfflineBanner()
+		{
+			InitializeComponent();
+		}
 	}
 }

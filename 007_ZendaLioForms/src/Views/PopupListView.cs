@@ -35,7 +35,7 @@ namespace ZendaLio.Forms.Views
                     HasShadow = false;
                 }
 
-                TapOutsideBehaviourHelper.SetTappedOutside(_selectableListView, null);
+                TapOutsideEffect.SetTappedOutside(_selectableListView, null);
                 await this.ScaleTo(0, 250, Easing.SpringIn);
                 // On Android the view is never made invisible, so the scale alone hides it there.
                 IsVisible = IsVisible && Device.RuntimePlatform != Device.Android;
@@ -126,7 +126,7 @@ namespace ZendaLio.Forms.Views
                 HasShadow = true;
             }
 
-            TapOutsideBehaviourHelper.SetTappedOutside(_selectableListView, () =>
+            TapOutsideEffect.SetTappedOutside(_selectableListView, () =>
             {
                 _hundFunc.Invoke();
             });

@@ -9,6 +9,11 @@ namespace ZendaLio.Forms.Views
 {
     public partial class PopupListView : Frame
     {
+        public PopupListView()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Two-way by default, so the item picked in the list is written back to whatever is bound
         /// to SelectedItem.

@@ -6,6 +6,15 @@ namespace ZendaLio.Forms.Views
 {
     public partial class PostFormPage : BaseContentPage, IHasTitleBarColour
     {
+        public PostFormPage()
+        {
+            InitializeComponent();
+
+            _webView = new EmbeddedWebView();
+            _webView.OnExit += WebViewOnOnExit;
+            Content = _webView;
+        }
+
         private EmbeddedWebView _webView;
 
         /// <summary>

@@ -4,6 +4,11 @@ namespace ZendaLio.Forms.Views
 {
     public partial class RegisterPage : BaseContentPage
     {
+        public RegisterPage()
+        {
+            InitializeComponent();
+        }
+
         private RegisterViewModel ViewModel => BindingContext as RegisterViewModel;
 
         private void WebViewOnOnExit(object sender, bool value)

@@ -27,8 +27,9 @@ namespace ZendaLio.Forms.Views
         /// </summary>
         public string TitleBarColor => (Application.Current?.MainPage as IHasTitleBarColour)?.TitleBarColor;
 
-        public SettingsPage()
+        public SettingsPage(ILocalisationService localisationService)
         {
+            _localisationService = localisationService;
             InitializeComponent();
         }
 
@@ -73,7 +74,7 @@ namespace ZendaLio.Forms.Views
             // instance.
             _setPasswordRecoveryCell = new SettingsViewCell
             {
-                Text = _localisationService.Get(Onboarding.ResetPassword),
+                Text = _localisationService.Get(ZendaLio.Portable.Localisation.Onboarding.ResetPassword),
                 Command = ViewModel.NavigateToSetRecoveryCommand,
                 StyleId = "disclosure",
                 IconSource = "settingsrecoverymethod"

@@ -4,5 +4,9 @@ namespace ZendaLio.Forms.Views
 {
     public partial class ShareLayoutView : ContentView
     {
+        public ShareLayoutView()
+        {
+            InitializeComponent();
+        }
     }
 }

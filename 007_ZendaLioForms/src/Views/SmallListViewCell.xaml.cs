@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SmallListViewCell : NoHighlightViewCell
 	{
+		public SmallListViewCell()
+		{
+			InitializeComponent();
+		}
+
 
 		/// <summary>
 		/// Rows are reused across items, so the thumbnail must reload on each new binding context.

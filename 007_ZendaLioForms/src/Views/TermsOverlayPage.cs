@@ -14,6 +14,11 @@ namespace ZendaLio.Forms.Views
     /// </summary>
     public class TermsOverlayPage : PopupPage, IHasTitleBarColour
     {
+        public TermsOverlayPage()
+        {
+            Build();
+        }
+
         ModularWebView _termsWebView;
         Image _closeImage;
         Button _acceptTAndCsButton;

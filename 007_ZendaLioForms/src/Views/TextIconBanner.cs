@@ -9,6 +9,11 @@ namespace ZendaLio.Forms.Views
     /// </summary>
     public class TextIconBanner : ContentView, ILoadable
     {
+        public TextIconBanner()
+        {
+            Build();
+        }
+
         public static readonly BindableProperty TextProperty = BindableProperty.Create(
           propertyName: "Text",
           returnType: typeof(string),

@@ -16,6 +16,11 @@ namespace ZendaLio.Forms.Views
     /// </summary>
     public class ToggleButton : ContentView
     {
+        public ToggleButton()
+        {
+            Build();
+        }
+
         private Button UntoggleButton;
         private Button ToggleOnButton;
         private Label UntoggleLabel;
@@ -310,8 +315,8 @@ namespace ZendaLio.Forms.Views
             }
 
             // A boxed enum unboxes to the nullable type. Any other value, including null, falls
-            // back to Disabled.
-            var value = newValue as ToggleButtonState? ?? ToggleButtonState.Disabled;
+            // back to Inactive.
+            var value = newValue as ToggleButtonState? ?? ToggleButtonState.Inactive;
 
             switch (value)
             {
@@ -321,7 +326,7 @@ namespace ZendaLio.Forms.Views
                 case ToggleButtonState.Toggled:
                     ToggleViewVisibility(bindable, false);
                     break;
-                // Disabled and any undefined enum value land here. ToggleViewVisibility(false)
+                // Inactive, Unset and any undefined enum value land here. ToggleViewVisibility(false)
                 // shows the floating button, so it is also disabled to stay inert. Only
                 // OnIsBusyPropertyChanged enables it again.
                 default:

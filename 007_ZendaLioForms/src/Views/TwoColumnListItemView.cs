@@ -1,10 +1,10 @@
 using System;
 using System.Text;
 
+using ZendaLio.Forms.Resources;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable;
 using ZendaLio.Portable.ViewModels.Content;
-using ZendaLio.Portable.ViewModels.Extensions;
 
 using Xamarin.Forms;
 
@@ -26,6 +26,49 @@ namespace ZendaLio.Forms.Views
 		readonly GraduatedFillView _backgroundColorShade;
 
 		ListItemViewModel ViewModel => BindingContext as ListItemViewModel;
+
+		/// <summary>
+		/// One tile of a two-column list: the picture fills it, with the title and date over a
+		/// shade at the bottom and the type and download icons on top.
+		/// </summary>
+		public TwoColumnListItemView()
+		{
+			_clockHeight = 20;
+			_iconNameConverter = new LayoutIconNameConverter();
+			_acknowledgementIconNameConverter = new LayoutAcknowledgementIconNameConverter();
+
+			_image = new TabImageView { Aspect = Aspect.AspectFill, AspectRatio = 1 };
+			_image.SetDynamicResource(BackgroundColorProperty, "SoftBackgroundColor");
+			_graduatedFillView = new GraduatedFillView { Style = Styles.LightToDarkScrim };
+			_backgroundColorShade = new GraduatedFillView { Style = Styles.LightToDarkScrim, VerticalOptions = LayoutOptions.End, HeightRequest = 60 };
+			_icon = new Image { Style = Styles.LightListIcon, HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start, Margin = 8 };
+			_fileDownloadIcon = new Image { Style = Styles.LightListIcon, Source = ThriveImages.Doc, HorizontalOptions = LayoutOptions.End, VerticalOptions = LayoutOptions.Start, Margin = 8, IsVisible = false };
+			_titleLabel = new Label { Style = Styles.LightListTitleLabel, MaxLines = 3, LineBreakMode = LineBreakMode.TailTruncation, VerticalOptions = LayoutOptions.End, Margin = 8 };
+			_timeLabel = new Label { Style = Styles.LightListTypeLabel, VerticalOptions = LayoutOptions.End, Margin = new Thickness(8, 0, 8, 4), HeightRequest = _clockHeight };
+
+			Padding = new Thickness(4);
+			Content = new Grid
+			{
+				Children =
+				{
+					_image,
+					_graduatedFillView,
+					_backgroundColorShade,
+					_icon,
+					_fileDownloadIcon,
+					_titleLabel,
+					_timeLabel
+				}
+			};
+			GestureRecognizers.Add(new TapGestureRecognizer
+			{
+				Command = new Xamarin.Forms.Command(() =>
+				{
+					if (ViewModel?.HandleTappedCommand?.CanExecute(ViewModel) == true)
+						ViewModel.HandleTappedCommand.Execute(ViewModel);
+				})
+			});
+		}
 
 		/// <summary>
 		/// Binding a recycled tile resets every part it shows, so a tile reused for another item

@@ -1,12 +1,7 @@
-using ZendaLio.Forms.Reactive;
-using ZendaLio.Portable.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaLio.Forms.Partials;
 using ZendaLio.Portable.Extensions;
-using ZendaLio.Portable.Relay.RelayData;
-using static ZendaLio.Forms.Partials.VideoView;
-using static ZendaLio.Forms.Partials.WebViewContent;
+using static ZendaLio.Forms.Views.VideoView;
 using ZendaLio.Forms.Controls;
 
 namespace ZendaLio.Forms.Views

@@ -5,7 +5,6 @@ using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.Widgets;
 using ZendaLio.Portable.NavParams;
-using ZendaLio.Portable.Resources;
 using ZendaLio.Portable.ViewModels.Content;
 using ZendaLio.Portable.ViewModels.Widgets;
 using Xamarin.CommunityToolkit.Markup;

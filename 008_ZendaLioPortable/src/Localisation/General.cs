@@ -191,6 +191,8 @@ namespace ZendaLio.Portable.Localisation
         MarkAllAsRead,
         AllCaughtUp,
         MarkAllNotificationsAsRead, 
-        AllowPushNotification
+        AllowPushNotification,
+
+        Continue
     }
 }

@@ -185,6 +185,42 @@ namespace ZendaLio.Portable.Localisation
 
         EnableBiometrics,
 
-        EnableBiometricsDescription
+        EnableBiometricsDescription,
+
+        EnterWorkspaceDescription,
+
+        EnterWorkspaceTitle,
+
+        WorkspaceNameLabel,
+
+        WorkspaceNamePlaceholder,
+
+        ForgotPasswordDescription,
+
+        ForgotPasswordTitle,
+
+        ForgottenPassword,
+
+        SignIn,
+
+        MobileConfirmationTitle,
+
+        ResendCode,
+
+        AlreadyRegisteredButton,
+
+        CreateAccountButton,
+
+        MustRegisterBody,
+
+        MustRegisterTitle,
+
+        ConfirmPassword,
+
+        NewPasswordDescription,
+
+        NewPasswordTitle,
+
+        AlreadyHaveAccount
     }
 }

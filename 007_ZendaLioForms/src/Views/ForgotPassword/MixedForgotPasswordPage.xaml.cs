@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views.ForgotPassword
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MixedForgotPasswordPage : TABContentPage
     {
+        public MixedForgotPasswordPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Null when BindingContext is unset or of another type; the lifecycle overrides then
         /// throw, so the binding context must be assigned before the page appears.

@@ -8,6 +8,11 @@ namespace ZendaLio.Forms.Views.ForgotPassword
 {
     public partial class PasswordRecoveryResultPage : TABContentPage
     {
+        public PasswordRecoveryResultPage()
+        {
+            InitializeComponent();
+        }
+
         public PasswordRecoveryResultViewModel ViewModel
         {
             // Null whenever the BindingContext isn't this view model type.

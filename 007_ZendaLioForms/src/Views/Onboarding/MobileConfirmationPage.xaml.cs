@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views.Onboarding
 {
     public partial class MobileConfirmationPage : TABContentPage
     {
+        public MobileConfirmationPage()
+        {
+            InitializeComponent();
+        }
+
         public MobileConfirmationViewModel ViewModel {
             get {
                 // Null when the binding context is not a MobileConfirmationViewModel.

@@ -8,7 +8,6 @@ using ZendaLio.Portable.Localisation;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaLio.Portable.Models.Responses;
 using ZendaLio.Portable.ViewModels.Onboarding;
 using ZendaLio.Portable.ViewModels;
 
@@ -17,6 +16,11 @@ namespace ZendaLio.Forms.Views.Onboarding
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewPasswordPage : TABContentPage
     {
+        public NewPasswordPage()
+        {
+            InitializeComponent();
+        }
+
         public NewPasswordViewModel ViewModel => BindingContext as NewPasswordViewModel;
         protected override void OnAppearing()
         {

@@ -1,7 +1,4 @@
-using ZendaLio.Forms.ViewElements;
-using ZendaLio.Forms.ViewElements.Social;
 using ZendaLio.Forms.Extensions;
-using ZendaLio.Portable.Converters;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Social;
@@ -75,6 +72,11 @@ namespace ZendaLio.Forms.Views.Social {
 
             return $"{totalcomments.Value} Comment{(totalcomments.Value == 1 ? "" : "s")}";
         });
+
+        public LikeCommentBar(IChangeableCommandFactory commandFactory) {
+            _commandFactory = commandFactory;
+            Build();
+        }
 
         void Build() {
             Content = new StackLayout {

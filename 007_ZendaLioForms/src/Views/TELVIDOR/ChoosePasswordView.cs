@@ -56,8 +56,8 @@ namespace ZendaLio.Forms.Views.TELVIDOR
                     new Button { Margin = new Thickness(40,8), Text = "Confirm Password", HeightRequest = 60, Style = Styles.RoundedButton }
                             .Assign(out _choosePasswordButton)
                             .Bind(Button.CommandProperty, nameof(ViewModel.ChoosePasswordCommand))
-                            .SetDynamicResourceFluent(VisualElement.BackgroundColorProperty, Styles.ButtonBackgroundColor)
-                            .SetDynamicResourceFluent(Button.TextColorProperty, Styles.ButtonTextColor)
+                            .SetDynamicResourceFluent(VisualElement.BackgroundColorProperty, nameof(Styles.ButtonBackgroundColor))
+                            .SetDynamicResourceFluent(Button.TextColorProperty, nameof(Styles.ButtonTextColor))
                 }
             };
         }

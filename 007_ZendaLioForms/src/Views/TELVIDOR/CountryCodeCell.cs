@@ -66,10 +66,10 @@ namespace ZendaLio.Forms.Views.TELVIDOR
                     {
                         new Span()
                             .Assign(out _countryFlagSpan)
-                            .SetDynamicResourceFluent(Label.TextColorProperty, Styles.PrimaryBodyColor),
+                            .SetDynamicResourceFluent(Label.TextColorProperty, nameof(Styles.PrimaryBodyColor)),
                         new Span()
                             .Assign(out _phoneCodeSpan)
-                            .SetDynamicResourceFluent(Label.TextColorProperty, Styles.SecondaryBodyColor)
+                            .SetDynamicResourceFluent(Label.TextColorProperty, nameof(Styles.SecondaryBodyColor))
                     }
                 }
             };

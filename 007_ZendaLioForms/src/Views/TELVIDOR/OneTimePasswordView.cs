@@ -7,7 +7,7 @@ using ZendaLio.Portable.ViewModels.TELVIDOR;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Markup;
-using static ZendaLio.Forms.FluentLayoutHelpers;
+using static ZendaLio.Forms.Views.FluentLayoutHelpers;
 
 namespace ZendaLio.Forms.Views.TELVIDOR
 {
@@ -17,6 +17,11 @@ namespace ZendaLio.Forms.Views.TELVIDOR
     /// </summary>
     public class OneTimePasswordView : SectionView
     {
+        public OneTimePasswordView()
+        {
+            Build();
+        }
+
         OneTimePasswordViewModel ViewModel => BindingContext as OneTimePasswordViewModel;
 
         Button _tappedConfirm;

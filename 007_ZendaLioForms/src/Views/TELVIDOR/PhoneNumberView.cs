@@ -19,6 +19,11 @@ namespace ZendaLio.Forms.Views.TELVIDOR
     /// </summary>
     public class PhoneNumberView: SectionView
     {
+        public PhoneNumberView()
+        {
+            Build();
+        }
+
        
         public IEnumerable<CountryCode> CountryCodes;
 

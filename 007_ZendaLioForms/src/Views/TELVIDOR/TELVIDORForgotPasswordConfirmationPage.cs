@@ -9,6 +9,11 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 {
     public class TELVIDORForgotPasswordConfirmationPage: ChangeWorkspacePage
     {
+        public TELVIDORForgotPasswordConfirmationPage()
+        {
+            Build();
+        }
+
         
 		private Label _descriptionLabel;
 

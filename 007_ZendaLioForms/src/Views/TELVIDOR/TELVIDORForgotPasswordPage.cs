@@ -7,6 +7,11 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 {
     public class TELVIDORForgotPasswordPage : ChangeWorkspacePage
     {
+        public TELVIDORForgotPasswordPage()
+        {
+            Build();
+        }
+
         /// <summary>
         /// Yields null when the binding context is not a TELVIDORForgotPasswordViewModel, and
         /// everything that dereferences it then throws.

@@ -13,6 +13,12 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 {
     public class TELVIDORRegistrationPage : ChangeWorkspacePage
     {
+        public TELVIDORRegistrationPage(IViewFactory viewFactory)
+        {
+            this.viewFactory = viewFactory;
+            Build();
+        }
+
         IList<SectionView> Sections;
         IViewFactory viewFactory;
         RelativeLayout _relativeLayout;
@@ -99,13 +105,13 @@ namespace ZendaLio.Forms.Views.TELVIDOR
         {
             switch (section)
             {
-                case TELVIDORSection.Details:
+                case TELVIDORSection.validationDetails:
                     return typeof(ValidationDetailsView);
-                case TELVIDORSection.Password:
+                case TELVIDORSection.password:
                     return typeof(ChoosePasswordView);
-                case TELVIDORSection.PhoneNumber:
+                case TELVIDORSection.phoneNumber:
                     return typeof(PhoneNumberView);
-                case TELVIDORSection.VerificationCode:
+                case TELVIDORSection.oneTimePassword:
                     return typeof(OneTimePasswordView);
                 default:
                     // Every section listed by the view model must have a view here, or building

@@ -5,7 +5,6 @@ using System.Linq;
 using Rg.Plugins.Popup.Extensions;
 using ZendaLio.Forms.Effects;
 using ZendaLio.Forms.Extensions;
-using ZendaLio.Forms.Pages.Popups;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.TELVIDOR;
@@ -18,6 +17,11 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 	
 	public class ValidationDetailsView : SectionView
 	{
+		public ValidationDetailsView()
+		{
+			Build();
+		}
+
 		Dictionary<ValidationDetailsViewModel.TELVIDORField, IconEntry> fieldEntries = new Dictionary<ValidationDetailsViewModel.TELVIDORField, IconEntry>();
 		TapGestureRecognizer _tappedTermsAndConditions, _tappedLogin;
 		StackLayout _authenticationFieldsLayout;
@@ -288,7 +292,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 					    }
 				    }
 			    }
-				    .SetDynamicResourceFluent(Label.TextColorProperty, nameof(BarTextColor))
+				    .SetDynamicResourceFluent(Label.TextColorProperty, nameof(Styles.BarTextColor))
 		    }
 	    };
 
@@ -332,7 +336,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 					    }
 				    }
 			    }
-				    .SetDynamicResourceFluent(Label.TextColorProperty, nameof(BarTextColor))
+				    .SetDynamicResourceFluent(Label.TextColorProperty, nameof(Styles.BarTextColor))
 		    }
 	    };
 	}

@@ -1,0 +1,49 @@
+using ZendaLio.Portable;
+using ZendaLio.Portable.ViewModels.Content;
+using Xamarin.CommunityToolkit.Markup;
+using Xamarin.Forms;
+
+namespace ZendaLio.Forms.Views.ListItemViews.Feed
+{
+    /// <summary>
+    /// Feed column card: the item's picture across the full width, its title and its date and type
+    /// row below.
+    /// A tap runs the item's HandleTappedCommand.
+    /// </summary>
+    public class FeedListItemView : ContentView
+    {
+        readonly TabImageView _image;
+
+        public FeedListItemView()
+        {
+            Content = new StackLayout
+            {
+                Padding = new Thickness(Styles.HorizontalMargin, Styles.GeneralPadding),
+                Spacing = 8,
+                Children =
+                {
+                    new TabImageView { Aspect = Aspect.AspectFill, HeightRequest = 200, FuncSource = FeaturedImageUrl }
+                        .Assign(out _image)
+                        .SetDynamicResourceFluent(BackgroundColorProperty, "SoftBackgroundColor"),
+                    new Label { Style = Styles.DarkListTitleLabel }
+                        .Bind(Label.TextProperty, nameof(ListItemViewModel.Title)),
+                    new DateAndContentLayout()
+                }
+            }.BindTapGesture(nameof(ListItemViewModel.HandleTappedCommand));
+        }
+
+        ListItemViewModel ViewModel => BindingContext as ListItemViewModel;
+
+        string FeaturedImageUrl()
+        {
+            var url = ViewModel?.FeaturedImage?.Url;
+            return string.IsNullOrEmpty(url) ? null : new ImageUrl(url).ToString();
+        }
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            _image.OnReloadFuncSource();
+        }
+    }
+}

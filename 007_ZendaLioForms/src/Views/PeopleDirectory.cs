@@ -1,0 +1,59 @@
+using ZendaLio.Portable.Services;
+using ZendaLio.Portable.ViewModels;
+using Xamarin.CommunityToolkit.Markup;
+using Xamarin.Forms;
+using PeopleDirectoryStrings = ZendaLio.Portable.Localisation.PeopleDirectory;
+
+namespace ZendaLio.Forms.Views
+{
+    /// <summary>
+    /// The people of the workspace, page by page, as a user list view model gives them: name and
+    /// job role, the next page when the end of the list is reached.
+    /// </summary>
+    public sealed class PeopleDirectory : BaseContentPage
+    {
+        UserListViewModel ViewModel => BindingContext as UserListViewModel;
+
+        public PeopleDirectory(ILocalisationService localisationService)
+        {
+            Build();
+
+            Title = localisationService.Get(PeopleDirectoryStrings.People);
+        }
+
+        void Build() => Content = new StackLayout
+        {
+            Children =
+            {
+                new OfflineBannerView(),
+                new ActivityIndicator()
+                    .Bind(ActivityIndicator.IsRunningProperty, nameof(UserListViewModel.IsBusy))
+                    .Bind(IsVisibleProperty, nameof(UserListViewModel.IsBusy)),
+                new ListView
+                {
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    ItemTemplate = new DataTemplate(() => new ImageCell()
+                        .Bind(ImageCell.ImageSourceProperty, nameof(UserViewModel.ProfilePictureUrl))
+                        .Bind(TextCell.TextProperty, nameof(UserViewModel.DisplayName))
+                        .Bind(TextCell.DetailProperty, nameof(UserViewModel.JobRole)))
+                }
+                .Bind(ListView.ItemsSourceProperty, nameof(UserListViewModel.ItemViewModels))
+                .Invoke(list => list.ItemAppearing += (sender, e) =>
+                {
+                    // The last row coming into view asks for the next page.
+                    if (list.ItemsSource is System.Collections.IList items && items.Count > 0 && e.Item == items[items.Count - 1])
+                    {
+                        ViewModel?.LoadMoreItemsCommand.Execute(null);
+                    }
+                })
+            }
+        };
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            ViewModel?.LoadItemsCommand.Execute(null);
+        }
+    }
+}

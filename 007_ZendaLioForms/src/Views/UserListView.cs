@@ -1,0 +1,43 @@
+using System.Collections;
+using System.Linq;
+using System.Windows.Input;
+using ZendaLio.Forms.Views.ViewCells;
+using Xamarin.Forms;
+
+namespace ZendaLio.Forms.Views
+{
+    /// <summary>
+    /// Paged list of users (for example who liked a post). It binds to its context's
+    /// ItemViewModels and runs LoadMoreItemsCommand when the last row appears.
+    /// </summary>
+    public class UserListView : NoHighlightListView
+    {
+        public static readonly BindableProperty LoadMoreItemsCommandProperty =
+            BindableProperty.Create(nameof(LoadMoreItemsCommand), typeof(ICommand), typeof(UserListView));
+
+        public ICommand LoadMoreItemsCommand
+        {
+            get => (ICommand)GetValue(LoadMoreItemsCommandProperty);
+            set => SetValue(LoadMoreItemsCommandProperty, value);
+        }
+
+        public UserListView() : base(ListViewCachingStrategy.RecycleElement)
+        {
+            SeparatorVisibility = SeparatorVisibility.None;
+            RowHeight = 64;
+            ItemTemplate = new DataTemplate(typeof(UserViewCell));
+            this.SetBinding(ItemsSourceProperty, "ItemViewModels");
+            this.SetBinding(LoadMoreItemsCommandProperty, "LoadMoreItemsCommand");
+            ItemAppearing += OnItemAppearing;
+        }
+
+        void OnItemAppearing(object sender, ItemVisibilityEventArgs e)
+        {
+            var last = (ItemsSource as IEnumerable)?.Cast<object>().LastOrDefault();
+            if (last != null && e.Item == last && LoadMoreItemsCommand?.CanExecute(null) == true)
+            {
+                LoadMoreItemsCommand.Execute(null);
+            }
+        }
+    }
+}
