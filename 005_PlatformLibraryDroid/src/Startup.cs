@@ -56,7 +56,7 @@ namespace Platform.Library.Droid
             containerBuilder.RegisterSingleton<ISystemColorService, SystemColorService>();
             containerBuilder.RegisterSingleton<IScalingService, ScalingService>();
             containerBuilder.RegisterSingleton<ILocalise, Localise>();
-            containerBuilder.RegisterSingleton<IWebBrowserService, WebBrowserService>();
+            containerBuilder.RegisterSingleton<IWebBrowserService, Services.WebBrowserService>();
 
             containerBuilder.RegisterSingleton<IAppBadgeIconSetter, AndroidAppBadgeIconSetter>();
             containerBuilder.RegisterSingleton<IBadgeIconPushHandler, AndroidBadgeIconPushHander>();

@@ -31,6 +31,18 @@ namespace ZendaLio.Portable
         public static string OrgShortName => Get("OrgShortName");
         public static string LoginTextColor => Get("LoginTextColor");
 
+        /// <summary>
+        /// The accent colour of the app's notifications; the default when the file sets none.
+        /// </summary>
+        public static string NotificationColor => Get("NotificationColor") ?? DefaultNotificationColor;
+        public const string DefaultNotificationColor = "#000000";
+
+        /// <summary>
+        /// The push service's app key and secret; none are shipped.
+        /// </summary>
+        public static string PushAppKey => Get("PushAppKey");
+        public static string PushAppSecret => Get("PushAppSecret");
+
         private static string Get(string name) => Values.Value<string>(name);
 
         private static JObject Load()

@@ -3,10 +3,11 @@
 using System;
 using Android.App;
 using Android.OS;
+using Android.Runtime;
 
 namespace AndroidHost
 {
-    static class Program
+    public static class Program
     {
         static void Main()
         {
@@ -16,11 +17,13 @@ namespace AndroidHost
 
         /// <summary>
         /// What Android does before the main activity's OnCreate: it creates the application and
-        /// calls its OnCreate, then creates the activity. The app's own classes go here.
+        /// calls its OnCreate, then creates the activity.
         /// </summary>
-        static Activity Start()
+        public static Activity Start()
         {
-            throw new NotImplementedException("the app is not plugged in yet: ZendaLio.Droid.MainApplication and MainActivity go here");
+            var app = new ZendaLio.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            app.OnCreate();
+            return new ZendaLio.Droid.MainActivity();
         }
     }
 }

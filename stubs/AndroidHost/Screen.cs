@@ -2,9 +2,9 @@
 // once the main thread has had nothing to do for a moment, it prints the page on screen (its type
 // and title, then its visible labels, entries, buttons and list rows, numbered) and reads one
 // command: tap N, type N text, back, push URL (a tapped notification) or quit. Forms' alerts and
-// action sheets show above the page as a dialog. Activities that the app starts (a link to open,
-// a number to dial) and the Essentials stand-in's device requests are printed: there are no other
-// apps here.
+// action sheets, and Android's alert dialogs, show above the page as a dialog. Activities that the
+// app starts (a link to open, a number to dial) and the Essentials stand-in's device requests are
+// printed: there are no other apps here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -60,6 +60,13 @@ namespace AndroidHost
                 foreach (var button in (args.Buttons ?? new string[0]).Append(args.Destruction).Append(args.Cancel))
                     _dialog.With(button, () => args.SetResult(button));
             });
+
+            AlertDialog.Showing = alert =>
+            {
+                _dialog = new Dialog(alert.Title, alert.Message, alert.Cancel);
+                foreach (var (text, press) in alert.Buttons)
+                    _dialog.With(text, press);
+            };
 
             Step(() =>
             {

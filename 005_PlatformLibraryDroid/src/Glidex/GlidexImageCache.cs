@@ -20,8 +20,8 @@ namespace Platform.Library.Droid.Glidex
         /// </summary>
         private static readonly IAppInfoService _appInfoService = Container.Instance.Retrieve<IAppInfoService>();
 
-        private static readonly IDirectorySizeService _directorySizeService =
-            Container.Instance.Retrieve<IDirectorySizeService>();
+        private static readonly ZendaLio.Portable.Services.Storage.IDirectorySizeService _directorySizeService =
+            Container.Instance.Retrieve<ZendaLio.Portable.Services.Storage.IDirectorySizeService>();
 
         /// <inheritdoc />
         public Task Clear()

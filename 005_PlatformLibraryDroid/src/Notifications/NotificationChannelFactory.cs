@@ -32,6 +32,8 @@ namespace Platform.Library.Droid.Notifications
 				// high-importance Urgent channel.
 				case NotificationChannelType.AudioTrack:
 					return new MediaNotificationChannelAccessor(_notificaitonManagerWrapper, _contextAccessor, _featureSupport);
+				case NotificationChannelType.Standard:
+					return new StandardNotificationChannelAccessor(_notificaitonManagerWrapper, _contextAccessor, _featureSupport);
 				case NotificationChannelType.AbuseReporting:
 					return new UrgentNotificationChannelAccessor(_notificaitonManagerWrapper, _contextAccessor, _featureSupport);
 				default:

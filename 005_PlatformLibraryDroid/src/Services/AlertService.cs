@@ -12,7 +12,6 @@ using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Services;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
-using StringExtensions = Xamarin.Essentials.StringExtensions;
 
 namespace Platform.Library.Droid.Services
 {

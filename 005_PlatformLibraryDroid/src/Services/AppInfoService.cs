@@ -12,5 +12,6 @@ namespace Platform.Library.Droid.Services
         /// </summary>
         public string PackageName => CurrentActivity.PackageName;
         public string AppName => Xamarin.Essentials.AppInfo.Name;
+        public bool IsThrive() => string.IsNullOrWhiteSpace(ZendaLio.Portable.Settings.OrgShortName);
     }
 }

@@ -151,7 +151,7 @@ namespace Platform.Library.Droid.Services
         {
             if (iconUrl != null)
             {
-                iconUrl = new ImageUrl(iconUrl).WithSize(ImageSize.XXLarge).ToString();
+                iconUrl = new ImageUrl(iconUrl).WithSize(ImageSize.XXL).ToString();
             }
 
             var trackNumber = _nextTrackNumber++;

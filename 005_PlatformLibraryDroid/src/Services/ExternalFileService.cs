@@ -1,6 +1,7 @@
 using System.IO;
 using System.Threading.Tasks;
 using ZendaLio.Portable;
+using ZendaLio.Portable.Services;
 using Android.App;
 using Android.Content;
 
@@ -62,6 +63,14 @@ namespace Platform.Library.Droid.Services
                 });
 
             return Task.CompletedTask;
+        }
+
+        public void DeleteFileFromDevice(string localFilePath)
+        {
+            if (File.Exists(localFilePath))
+            {
+                File.Delete(localFilePath);
+            }
         }
     }
 }

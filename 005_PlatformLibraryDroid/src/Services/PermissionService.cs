@@ -8,6 +8,7 @@ using Android.OS;
 using ZendaLio.Forms.Services;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Services;
+using Localisation = ZendaLio.Portable.Localisation;
 
 namespace Platform.Library.Droid.Services
 {

@@ -19,7 +19,7 @@ using Xamarin.Forms;
 
 namespace ZendaLio.Forms.Services
 {
-    public class NavigationService
+    public partial class NavigationService : INavigationService
     {
         private IViewFactory _viewFactory;
         private IInsightsService _insightsService;

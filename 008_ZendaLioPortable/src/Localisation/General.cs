@@ -192,6 +192,8 @@ namespace ZendaLio.Portable.Localisation
         AllCaughtUp,
         MarkAllNotificationsAsRead, 
         AllowPushNotification,
+        NotificationPermissionButton,
+        CallPermissionMessage,
 
         Continue
     }

@@ -20,6 +20,7 @@ namespace ZendaLio.Portable.Models
         Purple2,
         Black,
         Blue4,
-        Greys
+        Greys,
+        None
     }
 }

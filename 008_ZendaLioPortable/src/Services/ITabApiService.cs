@@ -181,13 +181,9 @@ namespace ZendaLio.Portable.Services
 
         IObservable<RecoveryResponse> GetRecovery();
         Task<bool> RemoveRecoveryPhone();
-        /// <summary>
-        /// The token is nullable and has no default, so callers without one must pass null
-        /// explicitly.
-        /// </summary>
         Task<byte[]> GetImage(
             string url,
-            System.Threading.CancellationToken? cancellationToken,
+            System.Threading.CancellationToken? cancellationToken = null,
             bool isPrefetch = false);
 
         Task<bool> SetModalSeen(bool seen);

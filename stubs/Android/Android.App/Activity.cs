@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
+using Android.Views;
 
 namespace Android.App {
 	public enum Result {
@@ -19,6 +20,23 @@ namespace Android.App {
 		protected Activity (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
 		public Intent Intent { get; set; }
+
+		public Window Window { get; private set; }
+
+		// No layout is inflated here: no view is found by its id.
+		public T FindViewById<T> (int id) where T : View => null;
+
+		public View FindViewById (int id) => null;
+
+		// No permission prompts here: a permission stands granted (as in the Essentials stand-in).
+		public Permission CheckSelfPermission (string permission) => Permission.Granted;
+
+		public bool ShouldShowRequestPermissionRationale (string permission) => false;
+
+		public void RequestPermissions (string [] permissions, int requestCode)
+		{
+			OnRequestPermissionsResult (requestCode, permissions, Array.ConvertAll (permissions, p => Permission.Granted));
+		}
 
 		public bool IsFinishing { get; private set; }
 
@@ -54,6 +72,7 @@ namespace Android.App {
 		internal void PerformCreate (Intent intent, Bundle savedInstanceState)
 		{
 			Intent = intent;
+			Window = new Window (this);
 			OnCreate (savedInstanceState);
 		}
 

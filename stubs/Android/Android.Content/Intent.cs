@@ -1,6 +1,7 @@
 // Stands in for Mono.Android (Android.Content.Intent): an intent names an action, data or an
 // activity class, and carries extras. There is no JVM here: it holds them itself.
 using System;
+using System.Collections.Generic;
 using Android.OS;
 using Android.Runtime;
 
@@ -18,6 +19,10 @@ namespace Android.Content {
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionDial = "android.intent.action.DIAL";
 		public const string ActionSendto = "android.intent.action.SENDTO";
+		public const string ActionCreateDocument = "android.intent.action.CREATE_DOCUMENT";
+		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
+		public const string CategoryOpenable = "android.intent.category.OPENABLE";
+		public const string ExtraTitle = "android.intent.extra.TITLE";
 
 		public Intent () {}
 		public Intent (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
@@ -32,7 +37,7 @@ namespace Android.Content {
 			Data = uri;
 		}
 
-		public Intent (Context packageContext, Type type)
+		public Intent (Context packageContext, System.Type type)
 		{
 			ComponentType = type;
 		}
@@ -47,7 +52,29 @@ namespace Android.Content {
 		public Bundle Extras { get; private set; }
 
 		// The activity class that the intent names, if it names one.
-		internal Type ComponentType { get; }
+		internal System.Type ComponentType { get; }
+
+		public string Type { get; private set; }
+
+		public List<string> Categories { get; } = new List<string> ();
+
+		public Intent SetType (string type)
+		{
+			Type = type;
+			return this;
+		}
+
+		public Intent AddCategory (string category)
+		{
+			Categories.Add (category);
+			return this;
+		}
+
+		public Intent SetFlags (ActivityFlags flags)
+		{
+			Flags = flags;
+			return this;
+		}
 
 		public Intent AddFlags (ActivityFlags flags)
 		{

@@ -31,4 +31,7 @@ namespace Java.Lang {
 		public Exception () {}
 		public Exception (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}
+
+	public class NoSuchMethodException : Exception {
+	}
 }

@@ -24,6 +24,7 @@ namespace Xamarin.Forms.Platform.Android {
 		{
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
 			Application.SetCurrentApplication (application);
+			application.NavigationProxy.Inner = new PlatformNavigation ();
 			Looper.MainLooper.Idle += ShowPages;
 		}
 

@@ -8,6 +8,12 @@ namespace ZendaLio.Portable.Device.Droid
         Unknown,
         Silent,
         Media,
-        Urgent
+        Urgent,
+        Standard,
+        // Names that the Android code uses for the same channels.
+        Low = Silent,
+        AudioTrack = Media,
+        Playback = Media,
+        AbuseReporting = Urgent
     }
 }

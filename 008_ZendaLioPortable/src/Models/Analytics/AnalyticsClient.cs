@@ -7,6 +7,7 @@ namespace ZendaLio.Portable.Models.Analytics
     {
         Ios,
         Android,
-        Web
+        Web,
+        ADOBE
     }
 }

@@ -1530,7 +1530,7 @@ namespace ZendaLio.Portable.Services.ApiServices
         /// Both branches are identical except that one passes the caller's cancellation token to
         /// the image client. The bytes go through the insecure cache.
         /// </summary>
-        public Task<byte[]> GetImage(string url, CancellationToken? cancellationToken, bool isPrefetch = false)
+        public Task<byte[]> GetImage(string url, CancellationToken? cancellationToken = null, bool isPrefetch = false)
         {
             if (cancellationToken != null)
             {
