@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.AppDetailsPage), typeof(ZendaLio.Droid.AppDetailsPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

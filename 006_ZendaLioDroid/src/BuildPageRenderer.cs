@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.BuildLoadPage), typeof(ZendaLio.Droid.BuildPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

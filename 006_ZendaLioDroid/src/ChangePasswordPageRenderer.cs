@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.ChangePasswordPage), typeof(ZendaLio.Droid.ChangePasswordPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.Locker.LockerFilePage), typeof(ZendaLio.Droid.LockerFilePageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

@@ -64,7 +64,7 @@ namespace ZendaLio.Droid {
 
             Xamarin.Essentials.Platform.Init( this, savedInstanceState );
             CrossCurrentActivity.Current.Init( this, savedInstanceState );
-            global::Xamarin.Forms.Platform.Android.Forms.Init( this, savedInstanceState );
+            global::Xamarin.Forms.Forms.Init( this, savedInstanceState );
 
             LoadApplication( new App( ConfigureNativeServices ) );
 

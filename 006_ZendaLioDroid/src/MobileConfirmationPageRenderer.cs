@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.Onboarding.MobileConfirmationPage), typeof(ZendaLio.Droid.MobileConfirmationPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

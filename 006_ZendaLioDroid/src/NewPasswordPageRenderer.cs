@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.Onboarding.NewPasswordPage), typeof(ZendaLio.Droid.NewPasswordPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

@@ -4,6 +4,8 @@ using Android.Views;
 using Xamarin.Forms.Platform.Android;
 using ZendaLio.Forms.Views;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.PostFormPage), typeof(ZendaLio.Droid.PostFormPageRenderer))]
+
 namespace ZendaLio.Droid
 {
     public class PostFormPageRenderer : PageRenderer
@@ -45,7 +47,7 @@ namespace ZendaLio.Droid
             // Resize mode shrinks the window when the keyboard opens, so the form's lower fields
             // stay reachable.
             Activity.Window.SetSoftInputMode(SoftInput.AdjustResize);
-            AndroidBug5497WorkaroundForXamarinAndroid.AssistActivity(Activity);
+            ActivityResizerForKeyboard.AssistActivity(Activity);
         }
 
         protected override void OnDetachedFromWindow()

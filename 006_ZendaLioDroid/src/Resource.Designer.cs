@@ -12,6 +12,71 @@ namespace ZendaLio.Droid {
 		static Resource() {
 			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
+
+		public partial class Color {
+			// aapt resource value: 0x7F020000
+			public const int comment_body = 2130837504;
+			// aapt resource value: 0x7F020001
+			public const int comment_composition_main_color = 2130837505;
+		}
+
+		public partial class Drawable {
+			// aapt resource value: 0x7F030035
+			public const int mediacontroller_exit_fullscreen = 2130903093;
+			// aapt resource value: 0x7F030036
+			public const int mediacontroller_fullscreen = 2130903094;
+		}
+
+		public partial class Id {
+			// aapt resource value: 0x7F040000
+			public const int container = 2130968576;
+			// aapt resource value: 0x7F040001
+			public const int controllerAnchor = 2130968577;
+			// aapt resource value: 0x7F040002
+			public const int rootToolbar = 2130968578;
+			// aapt resource value: 0x7F040003
+			public const int search_src_text = 2130968579;
+			// aapt resource value: 0x7F040004
+			public const int splash_logo = 2130968580;
+			// aapt resource value: 0x7F040005
+			public const int toolbar = 2130968581;
+			// aapt resource value: 0x7F040006
+			public const int toolbar_filter = 2130968582;
+			// aapt resource value: 0x7F040007
+			public const int toolbar_search = 2130968583;
+			// aapt resource value: 0x7F040008
+			public const int videoView = 2130968584;
+		}
+
+		public partial class Layout {
+			// aapt resource value: 0x7F050000
+			public const int splash_view_mountain_legacy = 2131034112;
+			// aapt resource value: 0x7F050001
+			public const int splash_view_moutain = 2131034113;
+			// aapt resource value: 0x7F050002
+			public const int Toolbar = 2131034114;
+			// aapt resource value: 0x7F050003
+			public const int view_fullscreen_videoview = 2131034115;
+		}
+
+		public partial class Menu {
+			// aapt resource value: 0x7F060000
+			public const int search_menu = 2131099648;
+		}
+
+		public partial class String {
+			// aapt resource value: 0x7F070000
+			public const int app_name = 2131165184;
+			// aapt resource value: 0x7F070001
+			public const int filter = 2131165185;
+			// aapt resource value: 0x7F070002
+			public const int search = 2131165186;
+		}
+
+		public partial class Style {
+			// aapt resource value: 0x7F080000
+			public const int MainTheme = 2131230720;
+		}
 	}
 }
 #pragma warning restore 1591

@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.Onboarding.SetMobileRecoveryPage), typeof(ZendaLio.Droid.SetMobileRecoveryPageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

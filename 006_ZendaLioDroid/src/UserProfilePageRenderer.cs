@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.UserProfilePage), typeof(ZendaLio.Droid.UserProfilePageRenderer))]
+
 namespace ZendaLio.Droid {
     using Android.Content;
 

@@ -1,3 +1,6 @@
+[assembly: Xamarin.Forms.ResolutionGroupName("ZendaLio")]
+[assembly: Xamarin.Forms.ExportEffect(typeof(Platform.Library.Droid.Effects.ShadowColorEffect), "ShadowColorEffect")]
+
 namespace Platform.Library.Droid.Effects
 {
     using System.Linq;

@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using static Android.Graphics.Bitmap;
 
+[assembly: ExportImageSourceHandler(typeof(StreamImageSource), typeof(Platform.Library.Droid.Handlers.ExifAwareStreamImageSourceHandler))]
+
 namespace Platform.Library.Droid.Handlers
 {
     /// <summary>

@@ -14,6 +14,9 @@ using ZendaLio.Forms.Views;
 using Platform.Library.Droid.Extensions;
 using ZendaLio.Forms.Resources.Fonts;
 using Platform.Library.Droid.Services;
+using RelativeLayout = Android.Widget.RelativeLayout;
+
+[assembly: ExportRenderer(typeof(AudioView), typeof(Platform.Library.Droid.Renderers.AudioViewRenderer))]
 
 namespace Platform.Library.Droid.Renderers
 {

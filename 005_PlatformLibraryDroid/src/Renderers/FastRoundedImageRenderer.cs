@@ -11,6 +11,8 @@ using ZendaLio.Forms.Views;
 using ZendaLio.Forms.Views.Images;
 
 
+[assembly: ExportRenderer(typeof(FastRoundedImageView), typeof(Platform.Library.Droid.Renderers.FastRoundedImageRenderer))]
+
 namespace Platform.Library.Droid.Renderers
 {
 	/// <summary>

@@ -5,6 +5,8 @@ using Flurl;
 using ZendaLio.Forms.Views;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PDFReaderWebView), typeof(Platform.Library.Droid.Renderers.PDFReaderWebViewRenderer))]
+
 namespace Platform.Library.Droid.Renderers
 {
     /// <summary>

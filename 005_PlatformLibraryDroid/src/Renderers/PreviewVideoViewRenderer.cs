@@ -4,6 +4,8 @@ using ZendaLio.Forms.Views;
 using Xamarin.Forms.Platform.Android;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PreviewVideoView), typeof(Platform.Library.Droid.Renderers.PreviewVideoViewRenderer))]
+
 namespace Platform.Library.Droid.Renderers
 {
     /// <summary>

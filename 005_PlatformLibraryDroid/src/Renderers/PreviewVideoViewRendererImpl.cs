@@ -29,6 +29,7 @@ using Xamarin.Forms.Platform.Android;
 using static Xamarin.Forms.Forms;
 using Color = Android.Graphics.Color;
 using ImageButton = Android.Widget.ImageButton;
+using Build = Android.OS.Build;
 
 #endregion
 
@@ -285,7 +286,7 @@ namespace Platform.Library.Droid.Renderers
             {
                 SetSource(element);
             }
-            else if (propertyName == nameof(MediaView.IsPlaying))
+            else if (propertyName == nameof(PreviewVideoView.IsPlaying))
             {
                 SetPlayState(element.IsPlaying);
             }

@@ -3,6 +3,8 @@ using Android.Widget;
 using ZendaLio.Forms.Views;
 using VideoView = ZendaLio.Forms.Views.VideoView;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(VideoView), typeof(Platform.Library.Droid.Renderers.VideoViewRenderer))]
+
 namespace Platform.Library.Droid.Renderers
 {
     /// <summary>

@@ -24,6 +24,7 @@ using View = Android.Views.View;
 using RelativeLayout = Android.Widget.RelativeLayout;
 using ImageButton = Android.Widget.ImageButton;
 using VideoView = ZendaLio.Forms.Views.VideoView;
+using Build = Android.OS.Build;
 using Com.Google.Android.Exoplayer2.UI;
 using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Util;

@@ -4,7 +4,6 @@ using Android.Graphics.Drawables;
 using Android.Widget;
 using Platform.Library.Droid.Effects;
 using System;
-using ZendaLio.Forms.Renderers;
 using ZendaLio.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

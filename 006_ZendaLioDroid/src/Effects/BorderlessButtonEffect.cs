@@ -2,6 +2,8 @@ using Android.Graphics.Drawables;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.BorderlessButtonEffect), ZendaLio.Droid.Effects.Constants.BorderlessButtonEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class BorderlessButtonEffect : PlatformEffect

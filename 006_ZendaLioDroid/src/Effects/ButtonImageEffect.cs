@@ -1,11 +1,14 @@
 using System.ComponentModel;
 using System.Linq;
 using Android.Widget;
+using Platform.Library.Droid;
 using ZendaLio.Forms.Effects;
 using ZendaLio.Portable.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Graphics = Android.Graphics;
+
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.ButtonImageEffect), ZendaLio.Droid.Effects.Constants.ButtonImageEffect)]
 
 namespace ZendaLio.Droid.Effects
 {

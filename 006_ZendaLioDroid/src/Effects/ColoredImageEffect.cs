@@ -7,7 +7,7 @@ using ZendaLio.Forms.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportEffect (typeof (ColoredImageEffect), Constants.ColoredImageEffect)]
+[assembly: ExportEffect (typeof (ZendaLio.Droid.Effects.ColoredImageEffect), Constants.ColoredImageEffect)]
 
 namespace ZendaLio.Droid.Effects
 {

@@ -6,6 +6,8 @@ using Android.Widget;
 using ZendaLio.Forms.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.EntryKeyboardEffect), ZendaLio.Droid.Effects.Constants.EntryKeyboardEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class EntryKeyboardEffect : PlatformEffect

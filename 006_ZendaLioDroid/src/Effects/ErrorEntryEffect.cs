@@ -4,6 +4,8 @@ using ZendaLio.Forms.Effects;
 using Android.Widget;
 using System.ComponentModel;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.ErrorEntryEffect), ZendaLio.Droid.Effects.Constants.ErrorEntryEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     internal class ErrorEntryEffect : PlatformEffect

@@ -10,6 +10,7 @@ using ZendaLio.Forms.Effects;
 using ZendaLio.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
 
 [assembly: ExportEffect(typeof(KeyboardResizeEffect), Constants.KeyboardResizeEffect)]
 

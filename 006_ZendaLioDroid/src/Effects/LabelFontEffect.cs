@@ -4,6 +4,8 @@ using Android.Widget;
 using Plugin.CurrentActivity;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.LabelFontEffect), ZendaLio.Droid.Effects.Constants.LabelFontEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class LabelFontEffect : PlatformEffect

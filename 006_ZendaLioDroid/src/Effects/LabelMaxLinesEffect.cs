@@ -9,6 +9,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.LabelMaxLinesEffect), ZendaLio.Droid.Effects.Constants.LabelMaxLinesEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class LabelMaxLinesEffect : PlatformEffect

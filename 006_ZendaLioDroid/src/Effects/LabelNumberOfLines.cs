@@ -2,6 +2,8 @@ using Android.Widget;
 using ZendaLio.Forms.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.LabelNumberOfLines), ZendaLio.Droid.Effects.Constants.LabelNumberOfLines)]
+
 namespace ZendaLio.Droid.Effects
 {
     /// <summary>

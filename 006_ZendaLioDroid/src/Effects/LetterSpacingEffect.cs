@@ -3,6 +3,8 @@ using Android.Widget;
 using ZendaLio.Forms.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.LetterSpacingEffect), ZendaLio.Droid.Effects.Constants.LetterSpacingEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class LetterSpacingEffect : PlatformEffect

@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using ZendaLio.Forms.Effects;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.LineHeightEffect), ZendaLio.Droid.Effects.Constants.LineHeightEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class LineHeightEffect : PlatformEffect

@@ -1,6 +1,8 @@
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.NoCapsButtonEffect), ZendaLio.Droid.Effects.Constants.NoCapsButtonEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class NoCapsButtonEffect : PlatformEffect

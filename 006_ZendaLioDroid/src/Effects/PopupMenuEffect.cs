@@ -5,6 +5,7 @@ using AndroidX.AppCompat.Widget;
 using Android.Content;
 using Java.Lang;
 using ZendaLio.Droid.Effects;
+using Constants = ZendaLio.Droid.Effects.Constants;
 using ZendaLio.Portable.ViewModels.Social;
 using ZendaLio.Portable.Models;
 using Xamarin.Forms;

@@ -8,7 +8,9 @@ using Android.Graphics.Drawables;
 using Android.Graphics.Drawables.Shapes;
 using Android.Graphics;
 using ZendaLio.Portable.Services;
-using ZendaLio.Droid.Services;
+using Platform.Library.Droid.Services;
+
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.RoundedButtonEffect), ZendaLio.Droid.Effects.Constants.RoundedButtonEffect)]
 
 namespace ZendaLio.Droid.Effects
 {

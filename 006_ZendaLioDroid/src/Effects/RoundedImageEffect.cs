@@ -7,6 +7,8 @@ using Android.Widget;
 using ZendaLio.Forms.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.RoundedImageEffect), ZendaLio.Droid.Effects.Constants.RoundedImageEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class RoundedImageEffect : PlatformEffect

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(ZendaLio.Droid.Effects.TapOutsideEffect), ZendaLio.Droid.Effects.Constants.TapOutsideEffect)]
+
 namespace ZendaLio.Droid.Effects
 {
     public class TapOutsideEffect : PlatformEffect

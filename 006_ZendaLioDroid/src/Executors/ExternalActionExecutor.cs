@@ -21,17 +21,17 @@ namespace ZendaLio.Droid.Executors {
 
         public void StartExternalAction (ExternalActionType externalActionType, string url) {
             switch (externalActionType) {
-                case ExternalActionType.SendEmail:
+                case ExternalActionType.Mail:
                     // SENDTO and DIAL need a URL with a mailto: or tel: scheme; the dial action
                     // only fills in the number and never places the call.
                     _view.Context.StartActivity (new Intent (Intent.ActionSendto, Uri.Parse (url)));
                     break;
 
-                case ExternalActionType.MakeCall:
+                case ExternalActionType.Phone:
                     _view.Context.StartActivity (new Intent (Intent.ActionDial, Uri.Parse (url)));
                     break;
 
-                case ExternalActionType.OpenWebsite:
+                case ExternalActionType.Browser:
                     // Not awaited, so StartExternalAction returns before the browser opens.
                     _deviceInfoService.OpenUri (url).FireAndForgetSafeAsync ();
                     break;

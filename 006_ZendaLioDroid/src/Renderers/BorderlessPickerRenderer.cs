@@ -6,6 +6,8 @@ using static Android.Views.ViewGroup;
 using Android.Graphics.Drawables;
 using Android.Views;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.BorderlessPicker), typeof(ZendaLio.Droid.Renderers.BorderlessPickerRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

@@ -10,6 +10,8 @@ using ZendaLio.Droid.Views;
 using Xamarin.Forms.Platform.Android;
 using VS = ZendaLio.Forms.Views.Styles;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.CircleImage), typeof(ZendaLio.Droid.Renderers.CircleImageRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

@@ -15,6 +15,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using OS = Android.OS;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.EmbeddedWebView), typeof(ZendaLio.Droid.Renderers.EmbeddedWebViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     public sealed class EmbeddedWebViewRenderer : WebViewRenderer, ILoadedRenderer

@@ -20,6 +20,8 @@ using Xamarin.Forms.Platform.Android;
 using Color = Xamarin.Forms.Color;
 using View = Xamarin.Forms.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.ListItemViews.Gallery.GalleryListItemView), typeof(ZendaLio.Droid.Renderers.GalleryListItemViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

@@ -8,6 +8,8 @@ using AColor = Android.Graphics.Color;
 using AView = Android.Views.View;
 using ColorExtensions = Xamarin.Forms.Platform.Android.ColorExtensions;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.GraduatedFillView), typeof(ZendaLio.Droid.Renderers.GraduatedFillRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
 	public class GraduatedFillRenderer : BoxRenderer

@@ -9,6 +9,8 @@ using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Models;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Controls.GridView), typeof(ZendaLio.Droid.Renderers.GridViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
 	public class GridViewRenderer : ViewRenderer<GridView, RecyclerView>

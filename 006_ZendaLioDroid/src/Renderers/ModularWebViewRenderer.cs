@@ -2,14 +2,13 @@ using System;
 using Android.Content;
 using Android.Webkit;
 using AndroidX.WebKit;
-using ZendaLio.Android.Additions;
 using ZendaLio.Forms.Views;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using ILoadedRenderer = ZendaLio.Droid.Renderers.ILoadedRenderer;
+using ILoadedRenderer = ZendaLio.Droid.ILoadedRenderer;
 using MotionEventActions = Android.Views.MotionEventActions;
 
 [assembly: ExportRenderer(typeof(ModularWebView), typeof(ModularWebViewRenderer))]

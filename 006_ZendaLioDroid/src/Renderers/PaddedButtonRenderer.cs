@@ -10,6 +10,8 @@ using ZendaLio.Portable.Services;
 using Android.Views;
 using Android.Graphics.Drawables.Shapes;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.PaddedButton), typeof(ZendaLio.Droid.Renderers.PaddedButtonRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     public class PaddedButtonRenderer : ButtonRenderer

@@ -10,6 +10,8 @@ using ZendaLio.Portable;
 using ZendaLio.Portable.Services;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.SplashView), typeof(ZendaLio.Droid.Renderers.SplashViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

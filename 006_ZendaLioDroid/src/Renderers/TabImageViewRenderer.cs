@@ -1,7 +1,10 @@
 using Android.Content;
 using Android.Views;
+using Platform.Library.Droid;
 using ZendaLio.Forms.Views;
 using ImageView = ZendaLio.Droid.Views.CachedImageView;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.TabImageView), typeof(ZendaLio.Droid.Renderers.TabImageViewRenderer))]
 
 namespace ZendaLio.Droid.Renderers
 {

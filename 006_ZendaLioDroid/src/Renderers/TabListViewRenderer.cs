@@ -5,6 +5,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Content;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.NoHighlightListView), typeof(ZendaLio.Droid.Renderers.TabListViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
     public class TabListViewRenderer : ListViewRenderer

@@ -6,6 +6,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Graphics;
 using ColorExtensions = Xamarin.Forms.Platform.Android.ColorExtensions;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.TintedTabImageView), typeof(ZendaLio.Droid.Renderers.TintedTabImageViewRenderer))]
+
 namespace ZendaLio.Droid.Renderers
 {
 	public class TintedTabImageViewRenderer : TabImageViewRenderer

@@ -14,6 +14,9 @@ using ZendaLio.Portable.ViewModels.Content;
 using Xamarin.Forms.Platform.Android;
 using VS = ZendaLio.Forms.Views.Styles;
 using ZendaLio.Droid.Views;
+using Platform.Library.Droid.Extensions;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.TwoColumnListItemView), typeof(ZendaLio.Droid.Renderers.TwoColumnListItemViewRenderer))]
 
 namespace ZendaLio.Droid.Renderers
 {

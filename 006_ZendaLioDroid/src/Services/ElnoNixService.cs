@@ -7,6 +7,7 @@ using ZendaLio.Portable.Models;
 using ElnoNix;
 using Xamarin.Forms.Platform.Android;
 using ElnoNix.Push.Notifications;
+using ContextExtensions = Platform.Library.Droid.ContextExtensions;
 
 namespace ZendaLio.Droid.Services
 {

@@ -58,7 +58,7 @@ namespace ZendaLio.Forms.Views
 
         #region Sizes
 
-        public static double ScreenDensity = 1;
+        public static float ScreenDensity = 1;
         public static double ScreenWidth => DeviceDisplay.MainDisplayInfo.Width / ScreenDensity;
 
         public static readonly double HorizontalMargin = 20;

@@ -15,7 +15,7 @@ namespace Android.App {
 		Ok = -1,
 	}
 
-	public class Activity : Context {
+	public partial class Activity : Context {
 		public Activity () {}
 		protected Activity (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 

@@ -164,7 +164,7 @@ namespace Android.App {
 		Retry = 2,
 	}
 
-	public abstract class Service : Context {
+	public abstract partial class Service : Context {
 		protected Service () {}
 		protected Service (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
@@ -207,6 +207,7 @@ namespace Android.App {
 		public string [] Actions { get; }
 		public string [] Categories { get; set; }
 		public string DataScheme { get; set; }
+		public string [] DataSchemes { get; set; }
 		public string DataHost { get; set; }
 	}
 }

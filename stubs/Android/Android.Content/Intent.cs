@@ -22,6 +22,8 @@ namespace Android.Content {
 		public const string ActionCreateDocument = "android.intent.action.CREATE_DOCUMENT";
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 		public const string CategoryOpenable = "android.intent.category.OPENABLE";
+		public const string CategoryDefault = "android.intent.category.DEFAULT";
+		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 		public const string ExtraTitle = "android.intent.extra.TITLE";
 
 		public Intent () {}
@@ -99,5 +101,7 @@ namespace Android.Content {
 		public string GetStringExtra (string name) => Extras?.GetString (name);
 
 		public int GetIntExtra (string name, int defaultValue) => Extras?.GetInt (name, defaultValue) ?? defaultValue;
+
+		public long GetLongExtra (string name, long defaultValue) => Extras?.GetLong (name, defaultValue) ?? defaultValue;
 	}
 }

@@ -14,7 +14,7 @@ using Android.Runtime;
 using Android.Views;
 
 namespace Android.Content {
-	public abstract class Context : Java.Lang.Object {
+	public abstract partial class Context : Java.Lang.Object {
 		public const string DisplayService = "display";
 		public const string NotificationService = "notification";
 		public const string WindowService = "window";

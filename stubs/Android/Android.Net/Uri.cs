@@ -21,6 +21,9 @@ namespace Android.Net {
 			}
 		}
 
+		// The path, decoded (null for a URI that isn't absolute).
+		public string Path => System.Uri.TryCreate (uriString, UriKind.Absolute, out var uri) ? System.Uri.UnescapeDataString (uri.AbsolutePath) : null;
+
 		// The path's segments, decoded.
 		public IList<string> PathSegments {
 			get {

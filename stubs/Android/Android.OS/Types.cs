@@ -18,6 +18,8 @@ namespace Android.OS {
 
 		public int GetInt (string key, int defaultValue) => values.TryGetValue (key, out var value) && value is int i ? i : defaultValue;
 
+		public long GetLong (string key, long defaultValue) => values.TryGetValue (key, out var value) && value is long l ? l : defaultValue;
+
 		public void PutString (string key, string value) => values [key] = value;
 
 		public void PutInt (string key, int value) => values [key] = value;

@@ -10,7 +10,7 @@ using Android.Runtime;
 
 namespace Android.Views {
 	// A view keeps what the app sets on it; nothing draws it, and no layout pass measures it.
-	public class View : Java.Lang.Object {
+	public partial class View : Java.Lang.Object {
 		public View (Context context)
 		{
 			Context = context;
@@ -38,7 +38,10 @@ namespace Android.Views {
 			BackgroundColor = color;
 		}
 
-		public void SetPadding (int left, int top, int right, int bottom) {}
+		public void SetPadding (int left, int top, int right, int bottom)
+		{
+			(PaddingLeft, PaddingTop, PaddingRight, PaddingBottom) = (left, top, right, bottom);
+		}
 
 		// The whole screen is visible: no keyboard or system bars cover it.
 		public void GetWindowVisibleDisplayFrame (Rect outRect)
@@ -52,7 +55,7 @@ namespace Android.Views {
 		}
 	}
 
-	public class ViewGroup : View {
+	public partial class ViewGroup : View {
 		readonly List<View> children = new List<View> ();
 
 		public ViewGroup (Context context) : base (context) {}
@@ -65,6 +68,7 @@ namespace Android.Views {
 		public virtual void AddView (View child)
 		{
 			children.Add (child);
+			child.Parent = this;
 		}
 
 		public class LayoutParams : Java.Lang.Object {
@@ -83,7 +87,7 @@ namespace Android.Views {
 		}
 	}
 
-	public sealed class ViewTreeObserver : Java.Lang.Object {
+	public sealed partial class ViewTreeObserver : Java.Lang.Object {
 		readonly List<IOnGlobalLayoutListener> listeners = new List<IOnGlobalLayoutListener> ();
 
 		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener) => listeners.Add (listener);
@@ -113,6 +117,8 @@ namespace Android.Views {
 		CenterVertical = 16,
 		Left = 3,
 		Start = 8388611,
+		Right = 5,
+		End = 8388613,
 	}
 
 	[Flags]
@@ -120,16 +126,18 @@ namespace Android.Views {
 		Fullscreen = 0x400,
 		ForceNotFullscreen = 0x800,
 		KeepScreenOn = 0x80,
+		TranslucentStatus = 0x4000000,
+		DrawsSystemBarBackgrounds = unchecked ((int) 0x80000000),
 	}
 
-	public class WindowManagerLayoutParams : ViewGroup.LayoutParams {
+	public partial class WindowManagerLayoutParams : ViewGroup.LayoutParams {
 		public WindowManagerLayoutParams () : base (MatchParent, MatchParent) {}
 
 		public WindowManagerFlags Flags { get; set; }
 	}
 
 	// The activity's window: its decor view and flags.
-	public class Window : Java.Lang.Object {
+	public partial class Window : Java.Lang.Object {
 		public Window (Context context)
 		{
 			DecorView = new FrameLayoutView (context);
@@ -189,17 +197,19 @@ namespace Android.Widget {
 
 		public Orientation Orientation { get; set; }
 
-		public new class LayoutParams : Android.Views.ViewGroup.LayoutParams {
+		public new class LayoutParams : Android.Views.ViewGroup.MarginLayoutParams {
 			public LayoutParams (int width, int height) : base (width, height) {}
+
+			public Android.Views.GravityFlags Gravity { get; set; }
 		}
 	}
 
-	public class FrameLayout : Android.Views.ViewGroup {
+	public partial class FrameLayout : Android.Views.ViewGroup {
 		public FrameLayout (Context context) : base (context) {}
 		protected FrameLayout (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}
 
-	public class TextView : Android.Views.View {
+	public partial class TextView : Android.Views.View {
 		public TextView (Context context) : base (context) {}
 		protected TextView (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
@@ -227,7 +237,7 @@ namespace Android.Widget {
 		protected Button (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}
 
-	public class ImageView : Android.Views.View {
+	public partial class ImageView : Android.Views.View {
 		public ImageView (Context context) : base (context) {}
 		protected ImageView (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
@@ -284,7 +294,7 @@ namespace Android.Util {
 
 namespace Android.Graphics {
 	// A colour as Android passes it: an ARGB int.
-	public struct Color {
+	public partial struct Color {
 		readonly int argb;
 
 		public Color (int argb)
@@ -308,7 +318,7 @@ namespace Android.Graphics {
 		public static implicit operator int (Color color) => color.argb;
 	}
 
-	public sealed class Rect : Java.Lang.Object {
+	public sealed partial class Rect : Java.Lang.Object {
 		public int Left, Top, Right, Bottom;
 
 		public void Set (int left, int top, int right, int bottom)
@@ -321,7 +331,7 @@ namespace Android.Graphics {
 	}
 
 	// Text measured with a font that has every glyph: each character is half an em wide.
-	public class Paint : Java.Lang.Object {
+	public partial class Paint : Java.Lang.Object {
 		public float TextSize { get; set; } = 12;
 
 		public bool HasGlyph (string text) => !string.IsNullOrEmpty (text);
@@ -353,7 +363,7 @@ namespace Android.Graphics {
 	}
 
 	// An image's size and pixel format; nothing decodes pixels here.
-	public sealed class Bitmap : Java.Lang.Object {
+	public sealed partial class Bitmap : Java.Lang.Object {
 		internal Bitmap (int width, int height)
 		{
 			Width = width;
@@ -370,8 +380,8 @@ namespace Android.Graphics {
 		}
 	}
 
-	public static class BitmapFactory {
-		public sealed class Options : Java.Lang.Object {
+	public static partial class BitmapFactory {
+		public sealed partial class Options : Java.Lang.Object {
 			public Bitmap.Config InPreferredConfig { get; set; }
 		}
 
@@ -383,7 +393,7 @@ namespace Android.Graphics {
 }
 
 namespace Android.Graphics.Drawables {
-	public class Drawable : Java.Lang.Object {
+	public partial class Drawable : Java.Lang.Object {
 		public ColorFilter ColorFilter { get; private set; }
 
 		public void SetColorFilter (ColorFilter colorFilter)

@@ -6,7 +6,7 @@ using System.IO;
 using Android.Content;
 
 namespace Android.Webkit {
-	public class WebSettings : Java.Lang.Object {
+	public partial class WebSettings : Java.Lang.Object {
 		public static string GetDefaultUserAgent (Context context)
 			=> "Mozilla/5.0 (Linux; Android 13) AppleWebKit/537.36 (KHTML, like Gecko) Version/4.0 Chrome/120.0.0.0 Mobile Safari/537.36";
 	}

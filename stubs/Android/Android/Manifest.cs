@@ -6,7 +6,7 @@ namespace Android {
 		}
 	}
 
-	public sealed class Resource {
+	public sealed partial class Resource {
 		public sealed class Id {
 			public const int Content = 16908290;
 		}

@@ -6,7 +6,7 @@ using Android.Content;
 using Android.Graphics;
 
 namespace AndroidX.AppCompat.Widget {
-	public class Toolbar : Android.Views.ViewGroup {
+	public partial class Toolbar : Android.Views.ViewGroup {
 		public Toolbar (Context context) : base (context) {}
 	}
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Widget;
@@ -183,6 +184,17 @@ namespace Bumptech.Glide.Request.Target {
 namespace Android.Glide {
 	public interface IGlideHandler {
 		bool Build (ImageView imageView, ImageSource source, Bumptech.Glide.RequestBuilder builder, CancellationToken token);
+	}
+
+	// Loads a Forms image source into an Android image view: the app's handler builds the request
+	// (nothing is fetched or drawn here).
+	public class ImageViewHandler {
+		public Task LoadImageAsync (ImageSource source, ImageView imageView, CancellationToken token = default)
+		{
+			if (source != null)
+				Forms.GlideHandler?.Build (imageView, source, new Bumptech.Glide.RequestBuilder (), token);
+			return Task.CompletedTask;
+		}
 	}
 
 	public static class Forms {

@@ -72,9 +72,16 @@ namespace Com.Google.Android.Exoplayer2 {
 	}
 
 	public interface IExoPlayer : IPlayer {
+		float Volume { get; set; }
+		int RepeatMode { get; set; }
+		MediaItem CurrentMediaItem { get; }
+		void SetMediaSource (IMediaSource mediaSource);
+		void RemoveMediaItem (int index);
+		void Play ();
+		void Pause ();
 	}
 
-	public class SimpleExoPlayer : Java.Lang.Object, IExoPlayer {
+	public partial class SimpleExoPlayer : Java.Lang.Object, IExoPlayer {
 		readonly List<IPlayer.IListener> listeners = new List<IPlayer.IListener> ();
 		int playbackState = Player.StateIdle;
 
@@ -121,6 +128,8 @@ namespace Com.Google.Android.Exoplayer2 {
 
 			public Builder SetTrackSelector (DefaultTrackSelector trackSelector) => this;
 
+			public Builder SetLoadControl (DefaultLoadControl loadControl) => this;
+
 			public SimpleExoPlayer Build () => new SimpleExoPlayer ();
 		}
 	}
@@ -139,10 +148,13 @@ namespace Com.Google.Android.Exoplayer2 {
 
 		public global::Android.Net.Uri Uri { get; }
 
+		public MediaMetadata MediaMetadata { get; } = new MediaMetadata ();
+
 		public static MediaItem FromUri (global::Android.Net.Uri uri) => new MediaItem (uri);
 	}
 
 	public sealed class MediaMetadata : Java.Lang.Object {
+		public global::Android.Net.Uri MediaUri { get; set; }
 	}
 
 	public sealed class PlaybackParameters : Java.Lang.Object {

@@ -16,6 +16,11 @@ namespace Java.Lang {
 		public String (string value) { this.value = value; }
 
 		public override string ToString () { return value; }
+
+		// Java compares strings by their characters (a cache keyed by a string finds it again).
+		public override bool Equals (object obj) => obj is String other && other.value == value;
+
+		public override int GetHashCode () => value?.GetHashCode () ?? 0;
 	}
 
 	public class Throwable : System.Exception, IJavaObject {

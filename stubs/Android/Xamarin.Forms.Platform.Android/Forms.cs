@@ -16,7 +16,7 @@ using Android.Content;
 using Android.OS;
 using Xamarin.Forms.Internals;
 
-namespace Xamarin.Forms.Platform.Android {
+namespace Xamarin.Forms {
 	public static class Forms {
 		public static bool IsInitialized { get; private set; }
 
@@ -80,7 +80,8 @@ namespace Xamarin.Forms.Platform.Android {
 
 			public Task<Stream> GetStreamAsync (Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync (uri, cancellationToken);
 
-			public IIsolatedStorageFile GetUserStoreForApplication () => throw new NotSupportedException ();
+			// The app's own store (Forms keeps its image cache there): a folder beside the app's files.
+			public IIsolatedStorageFile GetUserStoreForApplication () => new UserStore (Path.Combine (Path.GetDirectoryName (context.FilesDir.AbsolutePath), "isolated"));
 
 			public void OpenUriAction (Uri uri) => context.StartActivity (new Intent (Intent.ActionView, global::Android.Net.Uri.Parse (uri.ToString ())).AddFlags (ActivityFlags.NewTask));
 
@@ -100,6 +101,30 @@ namespace Xamarin.Forms.Platform.Android {
 		}
 
 		// No screen: animations run as on a device with animations turned off, to their end at once.
+		sealed class UserStore : IIsolatedStorageFile {
+			readonly string root;
+
+			public UserStore (string root)
+			{
+				this.root = root;
+				Directory.CreateDirectory (root);
+			}
+
+			string Full (string path) => Path.Combine (root, path);
+
+			public Task CreateDirectoryAsync (string path) => Task.FromResult (Directory.CreateDirectory (Full (path)));
+
+			public Task<bool> GetDirectoryExistsAsync (string path) => Task.FromResult (Directory.Exists (Full (path)));
+
+			public Task<bool> GetFileExistsAsync (string path) => Task.FromResult (File.Exists (Full (path)));
+
+			public Task<DateTimeOffset> GetLastWriteTimeAsync (string path) => Task.FromResult (new DateTimeOffset (File.GetLastWriteTimeUtc (Full (path))));
+
+			public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access) => Task.FromResult<Stream> (File.Open (Full (path), mode, access));
+
+			public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream> (File.Open (Full (path), mode, access, share));
+		}
+
 		sealed class HeadlessTicker : Ticker {
 			public override bool SystemEnabled => false;
 

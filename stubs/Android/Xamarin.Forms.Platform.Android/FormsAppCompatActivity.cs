@@ -23,7 +23,7 @@ namespace Xamarin.Forms.Platform.Android {
 		protected void LoadApplication (Application application)
 		{
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
-			Application.SetCurrentApplication (application);
+			Xamarin.Forms.Application.SetCurrentApplication (application);
 			application.NavigationProxy.Inner = new PlatformNavigation ();
 			Looper.MainLooper.Idle += ShowPages;
 		}

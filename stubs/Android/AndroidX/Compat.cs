@@ -1,0 +1,93 @@
+// Stands in for Xamarin.AndroidX.AppCompat and Xamarin.AndroidX.Core (SwitchCompat, DrawableCompat,
+// ViewCompat, ResourcesCompat): the switch's drawables and the tints and backgrounds set on views.
+// Nothing draws them.
+using Android.Content.Res;
+using Android.Graphics.Drawables;
+
+namespace AndroidX.AppCompat.Widget {
+	public class SwitchCompat : Android.Widget.Button {
+		public SwitchCompat (Android.Content.Context context) : base (context) {}
+
+		public Drawable ThumbDrawable { get; set; } = new Drawable ();
+
+		public Drawable TrackDrawable { get; set; } = new Drawable ();
+	}
+}
+
+namespace AndroidX.Core.Graphics.Drawable {
+	public static class DrawableCompat {
+		public static void SetTintList (Android.Graphics.Drawables.Drawable drawable, ColorStateList tint)
+		{
+			if (drawable != null)
+				drawable.TintList = tint;
+		}
+	}
+}
+
+namespace AndroidX.Core.View {
+	public static class ViewCompat {
+		public static void SetBackground (Android.Views.View view, Drawable background) => view.Background = background;
+	}
+}
+
+namespace AndroidX.Core.Content.Res {
+	public static class ResourcesCompat {
+		// The app's drawables are blank placeholders here: each id gives a blank drawable.
+		public static Drawable GetDrawable (Resources res, int id, Java.Lang.Object theme) => new Drawable ();
+	}
+}
+
+namespace Android.Graphics.Drawables {
+	public partial class Drawable {
+		public ColorStateList TintList { get; internal set; }
+	}
+}
+
+namespace AndroidX.AppCompat.Widget {
+	public partial class Toolbar {
+		public int ContentInsetStart { get; private set; }
+
+		public int ContentInsetEnd { get; private set; }
+
+		public void SetContentInsetsAbsolute (int contentInsetLeft, int contentInsetRight)
+			=> (ContentInsetStart, ContentInsetEnd) = (contentInsetLeft, contentInsetRight);
+	}
+
+	// A menu shown over its anchor. No one touches the screen here: it is shown and stays open
+	// until dismissed.
+	public class PopupMenu : Java.Lang.Object {
+		public PopupMenu (Android.Content.Context context, Android.Views.View anchor)
+		{
+			Anchor = anchor;
+		}
+
+		public Android.Views.View Anchor { get; }
+
+		public Android.Views.IMenu Menu { get; } = new Android.Views.Menu ();
+
+		public int Gravity { get; set; }
+
+		public bool IsShowing { get; private set; }
+
+		public event System.EventHandler<MenuItemClickEventArgs> MenuItemClick;
+
+		public event System.EventHandler<DismissEventArgs> DismissEvent;
+
+		public void Show () => IsShowing = true;
+
+		public class MenuItemClickEventArgs : System.EventArgs {
+			public MenuItemClickEventArgs (bool handled, Android.Views.IMenuItem item)
+			{
+				Handled = handled;
+				Item = item;
+			}
+
+			public bool Handled { get; set; }
+
+			public Android.Views.IMenuItem Item { get; }
+		}
+
+		public class DismissEventArgs : System.EventArgs {
+		}
+	}
+}
