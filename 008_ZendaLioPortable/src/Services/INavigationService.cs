@@ -34,6 +34,8 @@ namespace ZendaLio.Portable.Services
         /// Pops the given number of levels, 1 by default; ensureRefresh asks for the page shown
         /// afterwards to refresh.
         /// </summary>
+        Task GoBack(bool ensureRefresh = false, int levels = 1);
+
         /// <summary>
         /// Opens the screen of the key; the parameters go to its view model.
         /// </summary>
@@ -42,8 +44,6 @@ namespace ZendaLio.Portable.Services
         Task PushModal(ViewKey pageKey, params object[] parameter);
 
         Task PushPopupAsync(ViewKey pageKey, params object[] parameter);
-
-        Task GoBack(bool ensureRefresh = false, int levels = 1);
 
         Task CloseModal();
 

@@ -19,8 +19,8 @@ namespace ZendaLio.Portable.ViewModels
         public IDeviceInfoService Device { get; set; }
 
         /// <summary>
-        /// Setting a new service re-raises IsReachable; a listener registered on the old service
-        /// moves to the new one.
+        /// A listener registered on the old service moves to the new one. Nothing is raised here:
+        /// view models set it in their constructors, before their commands exist.
         /// </summary>
         public IWeakConnectivity ConnectivityService
         {
@@ -31,7 +31,6 @@ namespace ZendaLio.Portable.ViewModels
                 _connectivityService = value;
                 if (wasListening)
                     RegisterConnectivityListener();
-                OnPropertyChanged(nameof(IsReachable));
             }
         }
 

@@ -14,7 +14,11 @@ namespace ZendaLio.Forms.Views.ListItemViews.Feed
     {
         readonly TabImageView _image;
 
-        public FeedListItemView()
+        public FeedListItemView() : this(200)
+        {
+        }
+
+        protected FeedListItemView(double imageHeight, double? titleFontSize = null)
         {
             Content = new StackLayout
             {
@@ -22,14 +26,18 @@ namespace ZendaLio.Forms.Views.ListItemViews.Feed
                 Spacing = 8,
                 Children =
                 {
-                    new TabImageView { Aspect = Aspect.AspectFill, HeightRequest = 200, FuncSource = FeaturedImageUrl }
+                    new TabImageView { Aspect = Aspect.AspectFill, HeightRequest = imageHeight, FuncSource = FeaturedImageUrl }
                         .Assign(out _image)
                         .SetDynamicResourceFluent(BackgroundColorProperty, "SoftBackgroundColor"),
                     new Label { Style = Styles.DarkListTitleLabel }
+                        .Assign(out Label title)
                         .Bind(Label.TextProperty, nameof(ListItemViewModel.Title)),
                     new DateAndContentLayout()
                 }
             }.BindTapGesture(nameof(ListItemViewModel.HandleTappedCommand));
+
+            if (titleFontSize.HasValue)
+                title.FontSize = titleFontSize.Value;
         }
 
         ListItemViewModel ViewModel => BindingContext as ListItemViewModel;

@@ -13,7 +13,11 @@ namespace ZendaLio.Forms.Views.ListItemViews.Medium
     {
         readonly TabImageView _image;
 
-        public MediumListItemView()
+        public MediumListItemView() : this(140, 105)
+        {
+        }
+
+        protected MediumListItemView(double imageWidth, double imageHeight)
         {
             Content = new StackLayout
             {
@@ -22,7 +26,7 @@ namespace ZendaLio.Forms.Views.ListItemViews.Medium
                 Spacing = 12,
                 Children =
                 {
-                    new TabImageView { Aspect = Aspect.AspectFill, WidthRequest = 140, HeightRequest = 105, FuncSource = FeaturedImageUrl }
+                    new TabImageView { Aspect = Aspect.AspectFill, WidthRequest = imageWidth, HeightRequest = imageHeight, FuncSource = FeaturedImageUrl }
                         .Assign(out _image)
                         .SetDynamicResourceFluent(BackgroundColorProperty, "SoftBackgroundColor"),
                     new StackLayout

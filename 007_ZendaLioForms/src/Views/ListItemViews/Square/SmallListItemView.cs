@@ -1,7 +1,4 @@
-using ZendaLio.Portable;
-using ZendaLio.Portable.ViewModels.Content;
-using Xamarin.CommunityToolkit.Markup;
-using Xamarin.Forms;
+using ZendaLio.Forms.Views.ListItemViews.Medium;
 
 namespace ZendaLio.Forms.Views.ListItemViews.Square
 {
@@ -9,50 +6,10 @@ namespace ZendaLio.Forms.Views.ListItemViews.Square
     /// Small list row: a square thumbnail beside the item's title and its date and type row.
     /// A tap runs the item's HandleTappedCommand.
     /// </summary>
-    public class SmallListItemView : ContentView
+    public class SmallListItemView : MediumListItemView
     {
-        readonly TabImageView _image;
-
-        public SmallListItemView()
+        public SmallListItemView() : base(80, 80)
         {
-            Content = new StackLayout
-            {
-                Orientation = StackOrientation.Horizontal,
-                Padding = new Thickness(Styles.HorizontalMargin, Styles.GeneralPadding),
-                Spacing = 12,
-                Children =
-                {
-                    new TabImageView { Aspect = Aspect.AspectFill, WidthRequest = 80, HeightRequest = 80, FuncSource = FeaturedImageUrl }
-                        .Assign(out _image)
-                        .SetDynamicResourceFluent(BackgroundColorProperty, "SoftBackgroundColor"),
-                    new StackLayout
-                    {
-                        Spacing = 4,
-                        VerticalOptions = LayoutOptions.Center,
-                        HorizontalOptions = LayoutOptions.FillAndExpand,
-                        Children =
-                        {
-                            new Label { Style = Styles.DarkListTitleLabel, MaxLines = 3, LineBreakMode = LineBreakMode.TailTruncation }
-                                .Bind(Label.TextProperty, nameof(ListItemViewModel.Title)),
-                            new DateAndContentLayout()
-                        }
-                    }
-                }
-            }.BindTapGesture(nameof(ListItemViewModel.HandleTappedCommand));
-        }
-
-        ListItemViewModel ViewModel => BindingContext as ListItemViewModel;
-
-        string FeaturedImageUrl()
-        {
-            var url = ViewModel?.FeaturedImage?.Url;
-            return string.IsNullOrEmpty(url) ? null : new ImageUrl(url).ToString();
-        }
-
-        protected override void OnBindingContextChanged()
-        {
-            base.OnBindingContextChanged();
-            _image.OnReloadFuncSource();
         }
     }
 }
