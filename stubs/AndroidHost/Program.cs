@@ -1,0 +1,29 @@
+// Stands in for Android starting the app: it creates the application and the main activity, and
+// Screen runs them on the main thread and stands in for the screen and the touch.
+using System;
+using Android.App;
+using Android.OS;
+using Android.Runtime;
+
+namespace AndroidHost
+{
+    public static class Program
+    {
+        static void Main()
+        {
+            Looper.PrepareMainLooper();
+            new Screen(Console.In, Console.Out).Run(Start);
+        }
+
+        /// <summary>
+        /// What Android does before the main activity's OnCreate: it creates the application and
+        /// calls its OnCreate, then creates the activity.
+        /// </summary>
+        public static Activity Start()
+        {
+            var app = new ZendaLio.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            app.OnCreate();
+            return new ZendaLio.Droid.MainActivity();
+        }
+    }
+}
