@@ -181,6 +181,7 @@ namespace ZendaLio.Forms
             builder.RegisterSingleton<IFingerprint>(CrossFingerprint.Current);
             builder.RegisterSingleton<IBiometricService, BiometricService>();
             builder.RegisterSingleton<IAppLogoutCommand, AppLogoutCommand>();
+            builder.RegisterSingleton<ILogoutCommand, ConfirmedLogoutCommand>();
             builder.RegisterSingleton<ILockerLogoutCommand, LockerLogoutCommand>();
             builder.RegisterSingleton<IQuitApps, ProcessAppQuitter>();
             builder.RegisterSingleton<IStepsManager, StepsManager>();

@@ -7,7 +7,9 @@ namespace ZendaLio.Portable
 {
     /// <summary>
     /// The app's build settings, read once from the settings.json shipped inside this assembly.
-    /// A setting missing from the file reads as null, false or a pattern that matches nothing.
+    /// A setting missing from the file reads as null, false or a pattern that matches nothing. An
+    /// environment variable ZENDALIO_ and the setting's name in capitals (ZENDALIO_TABAPIURL)
+    /// overrides a text setting, so that a run can point the app at another server.
     /// </summary>
     public static class Settings
     {
@@ -43,7 +45,7 @@ namespace ZendaLio.Portable
         public static string PushAppKey => Get("PushAppKey");
         public static string PushAppSecret => Get("PushAppSecret");
 
-        private static string Get(string name) => Values.Value<string>(name);
+        private static string Get(string name) => System.Environment.GetEnvironmentVariable("ZENDALIO_" + name.ToUpperInvariant()) ?? Values.Value<string>(name);
 
         private static JObject Load()
         {

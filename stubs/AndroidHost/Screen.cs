@@ -1,16 +1,19 @@
 // Stands in for the phone's screen and touch, and for Android's part in them. After each step,
-// once the main thread has had nothing to do for a moment, it prints the page on screen (its type
-// and title, then its visible labels, entries, buttons and list rows, numbered) and reads one
-// command: tap N, type N text, back, push URL (a tapped notification) or quit. Forms' alerts and
-// action sheets, and Android's alert dialogs, show above the page as a dialog. Activities that the
-// app starts (a link to open, a number to dial) and the Essentials stand-in's device requests are
-// printed: there are no other apps here.
+// once the main thread has had nothing to do for a moment and no request to a server is under
+// way, it prints the page on screen (its type and title, then its visible labels and their
+// tappable spans, entries, buttons and list rows, numbered, and a flyout page's menu button) and
+// reads one command: tap N, type N text, back, push URL (a tapped notification), quit, or an
+// empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
+// Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
+// to open, a number to dial) and the Essentials stand-in's device requests are printed: there are
+// no other apps here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -26,6 +29,7 @@ namespace AndroidHost
     {
         static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
         static readonly TimeSpan Limit = TimeSpan.FromSeconds(15);
+        static int _requests;
 
         readonly TextReader _input;
         readonly TextWriter _output;
@@ -34,6 +38,24 @@ namespace AndroidHost
         Looper _looper;
         Activity _activity;
         Dialog _dialog;
+
+        /// <summary>
+        /// Counts the HTTP requests under way, as HttpClient reports them to its diagnostic listener.
+        /// </summary>
+        static Screen()
+        {
+            System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(listener =>
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener")
+                    listener.Subscribe(e =>
+                    {
+                        if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+                            Interlocked.Increment(ref _requests);
+                        else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+                            Interlocked.Decrement(ref _requests);
+                    });
+            });
+        }
 
         public Screen(TextReader input, TextWriter output)
         {
@@ -78,11 +100,9 @@ namespace AndroidHost
             for (string line; !_activity.IsFinishing && (line = _input.ReadLine()) != null;)
             {
                 var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length == 0)
-                    continue;
-                if (words[0] == "quit")
+                if (words.Length > 0 && words[0] == "quit")
                     break;
-                var command = Command(words);
+                var command = words.Length == 0 ? () => { } : Command(words);
                 if (command == null)
                     _output.WriteLine("not a command here; commands: tap N | type N text | back | push URL | quit");
                 else
@@ -91,7 +111,7 @@ namespace AndroidHost
             _activity.PerformPause();
             _activity.PerformStop();
             _activity.PerformDestroy();
-            _looper.RunUntilIdle(Quiet, Limit);
+            Settle();
         }
 
         Action Command(string[] words)
@@ -122,11 +142,23 @@ namespace AndroidHost
         void Step(Action action)
         {
             _looper.Post(action);
-            _looper.RunUntilIdle(Quiet, Limit);
+            Settle();
             if (!_activity.IsFinishing)
                 Print();
             else
                 _output.WriteLine("[the activity finished]");
+        }
+
+        /// <summary>
+        /// Runs the main thread until it has had nothing to do for a moment with no request under
+        /// way, or for the time limit.
+        /// </summary>
+        void Settle()
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            do
+                _looper.RunUntilIdle(Quiet, Limit);
+            while (Volatile.Read(ref _requests) > 0 && watch.Elapsed < Limit);
         }
 
         /// <summary>
@@ -188,10 +220,12 @@ namespace AndroidHost
                 PrintItems();
                 return;
             }
-            var page = VisiblePage();
+            var page = VisiblePage(out var flyout);
             _output.WriteLine($"== {page?.GetType().FullName ?? "(no page)"} \"{page?.Title}\"");
             if (page == null)
                 return;
+            if (flyout?.IsPresented == false)
+                _items.Add(new Item(flyout, "toolbar [menu]", () => flyout.IsPresented = true));
             foreach (var toolbarItem in page.ToolbarItems)
                 _items.Add(new Item(toolbarItem, $"toolbar [{toolbarItem.Text}]", ((IMenuItemController)toolbarItem).Activate));
             Walk(page, null);
@@ -212,10 +246,12 @@ namespace AndroidHost
 
         /// <summary>
         /// The top popup, else the top modal page, else the main page, down through navigation,
-        /// flyout and tabbed pages to the page shown.
+        /// flyout and tabbed pages to the page shown; flyout is the last flyout page on the way,
+        /// whose menu button opens its flyout.
         /// </summary>
-        static Page VisiblePage()
+        static Page VisiblePage(out FlyoutPage flyout)
         {
+            flyout = null;
             var popups = PopupNavigation.Instance.PopupStack;
             if (popups.Count > 0)
                 return popups[popups.Count - 1];
@@ -223,8 +259,8 @@ namespace AndroidHost
             var page = app?.NavigationProxy.ModalStack.LastOrDefault() ?? app?.MainPage;
             while (true)
             {
-                if (page is FlyoutPage flyout)
-                    page = flyout.IsPresented ? flyout.Flyout : flyout.Detail;
+                if (page is FlyoutPage flyoutPage)
+                    page = (flyout = flyoutPage).IsPresented ? flyoutPage.Flyout : flyoutPage.Detail;
                 else if (page is IPageContainer<Page> container && container.CurrentPage != null)
                     page = container.CurrentPage;
                 else
@@ -234,7 +270,8 @@ namespace AndroidHost
 
         /// <summary>
         /// Adds the visible labels, entries, buttons and list rows under element, in order. A label
-        /// taps its nearest tap gesture; a tappable view with no item of its own is an item itself.
+        /// taps its nearest tap gesture, and each of its spans with a tap gesture is an item after
+        /// it; a tappable view with no item of its own is an item itself.
         /// </summary>
         void Walk(Element element, Action tap)
         {
@@ -247,9 +284,12 @@ namespace AndroidHost
             {
                 case Label label:
                     _items.Add(new Item(label, $"label  \"{label.Text ?? label.FormattedText?.ToString()}\"", tap));
+                    foreach (var span in label.FormattedText?.Spans ?? Enumerable.Empty<Span>())
+                        if (span.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer spanTap)
+                            _items.Add(new Item(span, $"span   \"{span.Text}\"", () => spanTap.SendTapped(label)));
                     return;
                 case Button button:
-                    _items.Add(new Item(button, $"button [{button.Text}]", button.IsEnabled ? button.SendClicked : (Action)null));
+                    _items.Add(new Item(button, $"button [{button.Text}]{(button.IsEnabled ? "" : " (disabled)")}", button.IsEnabled ? button.SendClicked : (Action)null));
                     return;
                 case InputView input:
                     _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));

@@ -1,24 +1,20 @@
-using System;
-using System.IO;
-using Android.OS;
-using AndroidHost;
 using Xunit;
 
 namespace ZendaLio.Tests
 {
+    [Collection(Phone.Name)]
     public class AppStartTests
     {
+        readonly Phone _phone;
+
+        public AppStartTests(Phone phone) => _phone = phone;
+
         [Fact]
         public void TheAppStartsOnTheWorkspacePageAsTheHostStartsIt()
         {
-            Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
-            Looper.PrepareMainLooper();
-            var screen = new StringWriter();
+            var text = _phone.Run()[0];
 
-            new Screen(new StringReader("quit\n"), screen).Run(Program.Start);
-
-            var text = screen.ToString();
-            Assert.Contains("== ZendaLio.Forms.Views.BuildLoadPage", text);
+            Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", text);
             Assert.Matches(@"\d+ entry  ", text);
             Assert.Matches(@"\d+ button \[", text);
         }

@@ -1,5 +1,6 @@
 using System;
 using ZendaLio.Forms.Factories;
+using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
@@ -27,7 +28,7 @@ namespace ZendaLio.Forms.Views
 
 		public AppViewModel ViewModel { get; set; }
 
-		public AppMasterPage(IViewFactory viewFactory, IBoundViewFactory boundViewFactory, IDeviceThemeService themeService, ILocalisationService localisationService)
+		public AppMasterPage(IViewFactory viewFactory, IBoundViewFactory boundViewFactory, IDeviceThemeService themeService, ILocalisationService localisationService, ILogoutCommand logoutCommand)
 		{
 			_viewFactory = viewFactory;
 			_boundViewFactory = boundViewFactory;
@@ -36,7 +37,8 @@ namespace ZendaLio.Forms.Views
 			InitializeComponent();
 
 			// The menu lists the app's entries; choosing one sets MenuViewModel.SelectedItem,
-			// which opens it as the detail. A spinner shows until the app's content is loaded.
+			// which opens it as the detail. Below them, logout asks first, then logs out. A
+			// spinner shows until the app's content is loaded.
 			var menuList = new ListView
 			{
 				ItemTemplate = new DataTemplate(() =>
@@ -49,7 +51,9 @@ namespace ZendaLio.Forms.Views
 			menuList.SetBinding(ListView.ItemsSourceProperty, nameof(MenuViewModel.MenuItems));
 			menuList.SetBinding(ListView.SelectedItemProperty, nameof(MenuViewModel.SelectedItem), BindingMode.TwoWay);
 
-			Master = new ContentPage { Title = localisationService.Get(GeneralStrings.Menu), Content = menuList };
+			var logoutButton = new Button { Text = localisationService.Get(GeneralStrings.Logout), Command = logoutCommand };
+
+			Master = new ContentPage { Title = localisationService.Get(GeneralStrings.Menu), Content = new StackLayout { Children = { menuList, logoutButton } } };
 			Detail = new TabNavigationPage(new LoadingPage());
 		}
 

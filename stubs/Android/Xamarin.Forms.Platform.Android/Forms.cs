@@ -80,7 +80,7 @@ namespace Xamarin.Forms.Platform.Android {
 
 			public Task<Stream> GetStreamAsync (Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync (uri, cancellationToken);
 
-			public IIsolatedStorageFile GetUserStoreForApplication () => throw new NotSupportedException ();
+			public IIsolatedStorageFile GetUserStoreForApplication () => new IsolatedStorageFile ();
 
 			public void OpenUriAction (Uri uri) => context.StartActivity (new Intent (Intent.ActionView, global::Android.Net.Uri.Parse (uri.ToString ())).AddFlags (ActivityFlags.NewTask));
 
@@ -113,17 +113,38 @@ namespace Xamarin.Forms.Platform.Android {
 			public IResourceDictionary GetSystemResources () => new ResourceDictionary ();
 		}
 
-		// Application.Properties, kept in PropertyStore.forms in the app's data folder: the one that
-		// XAMARIN_ESSENTIALS_DATA names, else the app's folder of the user's local application data.
-		sealed class Deserializer : IDeserializer {
-			static string FilePath {
-				get {
-					var folder = Environment.GetEnvironmentVariable ("XAMARIN_ESSENTIALS_DATA");
-					if (string.IsNullOrEmpty (folder))
-						folder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app");
-					return Path.Combine (folder, "PropertyStore.forms");
-				}
+		// The app's data folder: the one that XAMARIN_ESSENTIALS_DATA names, else the app's folder of
+		// the user's local application data.
+		static string DataFolder {
+			get {
+				var folder = Environment.GetEnvironmentVariable ("XAMARIN_ESSENTIALS_DATA");
+				if (string.IsNullOrEmpty (folder))
+					folder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app");
+				return folder;
 			}
+		}
+
+		// The app's isolated storage (where Forms caches downloaded images): the folder
+		// IsolatedStorage in the app's data folder.
+		sealed class IsolatedStorageFile : IIsolatedStorageFile {
+			static string FullPath (string path) => Path.Combine (DataFolder, "IsolatedStorage", path);
+
+			public Task CreateDirectoryAsync (string path) => Task.FromResult (Directory.CreateDirectory (FullPath (path)));
+
+			public Task<bool> GetDirectoryExistsAsync (string path) => Task.FromResult (Directory.Exists (FullPath (path)));
+
+			public Task<bool> GetFileExistsAsync (string path) => Task.FromResult (File.Exists (FullPath (path)));
+
+			public Task<DateTimeOffset> GetLastWriteTimeAsync (string path) => Task.FromResult (new DateTimeOffset (File.GetLastWriteTimeUtc (FullPath (path))));
+
+			public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access) => OpenFileAsync (path, mode, access, FileShare.Read);
+
+			public Task<Stream> OpenFileAsync (string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream> (new FileStream (FullPath (path), mode, access, share));
+		}
+
+		// Application.Properties, kept in PropertyStore.forms in the app's data folder.
+		sealed class Deserializer : IDeserializer {
+			static string FilePath => Path.Combine (DataFolder, "PropertyStore.forms");
 
 			public Task<IDictionary<string, object>> DeserializePropertiesAsync ()
 			{
