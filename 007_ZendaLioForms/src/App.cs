@@ -244,6 +244,7 @@ namespace ZendaLio.Forms
             foreach (var viewModelType in new[]
             {
                 typeof(ErrorContentViewModel), typeof(ListItemsViewModel), typeof(MentionsUserListViewModel),
+                typeof(ListContentParentViewModel), typeof(VideoContentViewModel), typeof(WebContentViewModel),
                 typeof(AcknowledgementContentViewModel), typeof(AudioViewModel), typeof(ImageViewModel), typeof(VideoViewModel), typeof(RssItemsViewModel),
                 typeof(ImageContentPreviewItemsViewModel), typeof(ListContentPreviewItemsViewModel), typeof(PageContentPreviewItemsViewModel), typeof(StaticContentPreviewItemsViewModel),
                 typeof(ValidationDetailsViewModel), typeof(ChoosePasswordViewModel), typeof(PhoneNumberViewModel), typeof(OneTimePasswordViewModel),

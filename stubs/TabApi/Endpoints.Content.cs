@@ -24,7 +24,7 @@ namespace TabApi
 
         /// <summary>
         /// The content as the app reads it; a list carries the page of its items that skip and
-        /// top ask for.
+        /// top ask for, as "items" (the app's content cache reads them by that name).
         /// </summary>
         private static JsonObject ContentOut(Store store, HttpContext context, JsonObject content)
         {
@@ -32,7 +32,7 @@ namespace TabApi
             if ((string)content["Type"] == "List")
             {
                 var items = content["ItemIds"].AsArray().Select(i => (JsonNode)Store.Public(store.Content((int)i))).ToList();
-                foreach (var field in Store.Page(context, items, "Items"))
+                foreach (var field in Store.Page(context, items, "items"))
                 {
                     result[field.Key] = field.Value?.DeepClone();
                 }
