@@ -181,6 +181,7 @@ namespace ZendaLio.Forms
             builder.RegisterSingleton<IFingerprint>(CrossFingerprint.Current);
             builder.RegisterSingleton<IBiometricService, BiometricService>();
             builder.RegisterSingleton<IAppLogoutCommand, AppLogoutCommand>();
+            builder.RegisterSingleton<ILogoutCommand, ConfirmedLogoutCommand>();
             builder.RegisterSingleton<ILockerLogoutCommand, LockerLogoutCommand>();
             builder.RegisterSingleton<IQuitApps, ProcessAppQuitter>();
             builder.RegisterSingleton<IStepsManager, StepsManager>();
@@ -243,6 +244,7 @@ namespace ZendaLio.Forms
             foreach (var viewModelType in new[]
             {
                 typeof(ErrorContentViewModel), typeof(ListItemsViewModel), typeof(MentionsUserListViewModel),
+                typeof(ListContentParentViewModel), typeof(VideoContentViewModel), typeof(WebContentViewModel),
                 typeof(AcknowledgementContentViewModel), typeof(AudioViewModel), typeof(ImageViewModel), typeof(VideoViewModel), typeof(RssItemsViewModel),
                 typeof(ImageContentPreviewItemsViewModel), typeof(ListContentPreviewItemsViewModel), typeof(PageContentPreviewItemsViewModel), typeof(StaticContentPreviewItemsViewModel),
                 typeof(ValidationDetailsViewModel), typeof(ChoosePasswordViewModel), typeof(PhoneNumberViewModel), typeof(OneTimePasswordViewModel),
