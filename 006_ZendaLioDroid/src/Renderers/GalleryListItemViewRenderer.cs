@@ -10,6 +10,7 @@ using Android.Widget;
 using Platform.Library.Droid.Extensions;
 using ZendaLio.Droid.Renderers;
 using ZendaLio.Forms;
+using ZendaLio.Forms.Resources;
 using ZendaLio.Forms.Resources.Fonts;
 using ZendaLio.Forms.Views;
 using ZendaLio.Forms.Views.ListItemViews.Gallery;
@@ -121,7 +122,7 @@ namespace ZendaLio.Droid.Renderers
 
                 // The overlay is raised one step above the picture's shadow elevation so it draws
                 // on top of the picture.
-                _innerLayout.SetElevation(Styles.ShadowElevation + 1);
+                _innerLayout.SetElevation((float)Styles.ShadowElevation + 1);
 
                 rootLayout.AddView(_image, imageLayoutParameters);
                 rootLayout.AddView(_innerLayout, rootParams);
@@ -236,7 +237,7 @@ namespace ZendaLio.Droid.Renderers
             // The acknowledgement icon takes priority over the content-type icon when
             // acknowledgements are enabled.
             string icon = ViewModel?.AcknowledgementsEnable == true ?
-                ThriveIcon.IconFromType(ViewModel?.AcknowledgementsType ?? Portable.Models.Acknowledgements.AcknowledgementType.None) :
+                ThriveIcon.IconFromType(ViewModel?.AcknowledgementsType ?? Portable.Models.Acknowledgements.AcknowledgementType.Unset) :
                 ThriveIcon.IconFromType(ViewModel?.ItemContentType ?? Portable.Models.ContentType.ThriveArticle);
             var bitmap = await Element?.TypeIconSource(icon).GetBitmap(Context);
 

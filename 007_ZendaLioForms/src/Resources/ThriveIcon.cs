@@ -198,5 +198,19 @@ namespace ZendaLio.Forms.Resources
 		/// thriveicons
 		/// </summary>
 		public const string Ugc = "\uE81A";
+
+
+		/// <summary>
+		/// The icon image name of a content type, as the list cells show it (LayoutIconNameConverter).
+		/// </summary>
+		public static string IconFromType(ZendaLio.Portable.Models.ContentType type) =>
+			(string)new ValueConverters.LayoutIconNameConverter().Convert(type, typeof(string), null, null);
+
+
+		/// <summary>
+		/// The icon image name of an acknowledgement post; empty when it has none.
+		/// </summary>
+		public static string IconFromType(ZendaLio.Portable.Models.Acknowledgements.AcknowledgementType type) =>
+			(string)new ValueConverters.LayoutAcknowledgementIconNameConverter().Convert(type, typeof(string), null, null);
 	}
 }

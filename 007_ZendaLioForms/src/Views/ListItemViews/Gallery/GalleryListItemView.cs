@@ -45,6 +45,11 @@ namespace ZendaLio.Forms.Views.ListItemViews.Gallery
             set => ((Frame)Content).Margin = value;
         }
 
+        /// <summary>
+        /// The type icon image named by <paramref name="icon"/>; null when there is none.
+        /// </summary>
+        public ImageSource TypeIconSource(string icon) => string.IsNullOrEmpty(icon) ? null : ImageSource.FromFile(icon);
+
         ListItemViewModel ViewModel => BindingContext as ListItemViewModel;
 
         string FeaturedImageUrl()
