@@ -4,7 +4,7 @@ using ZendaLio.Droid.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android.AppCompat;
 
-[assembly: ExportRenderer(typeof(TabMasterDetailPage), typeof(TabMasterDetailPageRenderer))]
+[assembly: ExportRenderer(typeof(AppMasterPage), typeof(TabMasterDetailPageRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>
@@ -31,7 +31,7 @@ namespace ZendaLio.Droid.Renderers
 
         private void TabMasterDetailPageRenderer_DrawerSlide(object sender, DrawerLayout.DrawerSlideEventArgs e)
         {
-            (this._element as AppPage)?.OnFlyoutSlide();
+            (this._element as AppMasterPage)?.OnMasterDetailSlide();
         }
     }
 }

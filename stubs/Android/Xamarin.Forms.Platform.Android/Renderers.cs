@@ -128,3 +128,21 @@ namespace Xamarin.Forms.Platform.Android {
 		}
 	}
 }
+
+namespace Xamarin.Forms.Platform.Android.AppCompat {
+	// A master-detail page's renderer: the drawer that holds its master and detail.
+	public class MasterDetailPageRenderer : AndroidX.DrawerLayout.Widget.DrawerLayout {
+		public MasterDetailPageRenderer (Context context) : base (context) {}
+
+		public VisualElement Element { get; private set; }
+
+		public void SetElement (VisualElement element)
+		{
+			var oldElement = Element;
+			Element = element;
+			OnElementChanged (oldElement, element);
+		}
+
+		protected virtual void OnElementChanged (VisualElement oldElement, VisualElement newElement) {}
+	}
+}
