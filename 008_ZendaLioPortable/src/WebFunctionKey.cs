@@ -10,6 +10,9 @@ namespace ZendaLio.Portable
         Loaded,
         HeightChanged,
         Home,
-        Ok
+        Ok,
+        Normal,
+        Close,
+        CloseAll
     }
 }

@@ -11,7 +11,7 @@ using Xamarin.Forms.Platform.Android;
 using ILoadedRenderer = ZendaLio.Droid.ILoadedRenderer;
 using MotionEventActions = Android.Views.MotionEventActions;
 
-[assembly: ExportRenderer(typeof(ModularWebView), typeof(ModularWebViewRenderer))]
+[assembly: ExportRenderer(typeof(ModularWebView), typeof(ZendaLio.Droid.Renderers.ModularWebViewRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

@@ -101,6 +101,12 @@ namespace Android.App {
 			}
 
 			public AlertDialog Create () => dialog;
+
+			public AlertDialog Show ()
+			{
+				dialog.Show ();
+				return dialog;
+			}
 		}
 	}
 

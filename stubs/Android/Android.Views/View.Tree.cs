@@ -21,6 +21,8 @@ namespace Android.Views {
 
 	public interface IViewParent : IJavaObject {
 		IViewParent Parent { get; }
+
+		void RequestDisallowInterceptTouchEvent (bool disallowIntercept);
 	}
 
 	public partial class View {
@@ -61,12 +63,18 @@ namespace Android.Views {
 
 		public virtual bool OnTouchEvent (MotionEvent e) => false;
 
+		// Nothing scrolls here.
+		public void StopNestedScroll () {}
+
 		protected virtual void OnDraw (Canvas canvas) {}
 
 		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) {}
 	}
 
 	public partial class ViewGroup : IViewParent {
+		// Nothing is touched here.
+		public virtual void RequestDisallowInterceptTouchEvent (bool disallowIntercept) {}
+
 		public void RemoveView (View view)
 		{
 			if (children.Remove (view))

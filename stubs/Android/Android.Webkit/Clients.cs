@@ -66,3 +66,22 @@ namespace Android.Webkit {
 		}
 	}
 }
+
+namespace Android.Webkit {
+	// The client that hears a page's loads: there is no web engine here, so no page loads.
+	public class WebViewClient : Java.Lang.Object {
+		public virtual void OnPageFinished (WebView view, string url) {}
+
+		public virtual bool ShouldOverrideUrlLoading (WebView view, string url) => false;
+
+		public virtual bool ShouldOverrideUrlLoading (WebView view, IWebResourceRequest request) => false;
+	}
+
+	public interface IWebResourceRequest : Android.Runtime.IJavaObject {
+		Android.Net.Uri Url { get; }
+	}
+
+	public interface IDownloadListener : Android.Runtime.IJavaObject {
+		void OnDownloadStart (string url, string userAgent, string contentDisposition, string mimetype, long contentLength);
+	}
+}

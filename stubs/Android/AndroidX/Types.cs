@@ -59,6 +59,19 @@ namespace AndroidX.WebKit {
 
 		public static bool IsFeatureSupported (string feature) => false;
 	}
+
+	// Dark rendering of web pages: no WebView here, so nothing is darkened.
+	public static class WebSettingsCompat {
+		public const int ForceDarkOff = 0;
+		public const int ForceDarkOn = 2;
+		public const int DarkStrategyWebThemeDarkeningOnly = 1;
+
+		public static void SetForceDark (Android.Webkit.WebSettings settings, int forceDarkMode) {}
+
+		public static void SetForceDarkStrategy (Android.Webkit.WebSettings settings, int forceDarkBehavior) {}
+
+		public static void SetAlgorithmicDarkeningAllowed (Android.Webkit.WebSettings settings, bool allow) {}
+	}
 }
 
 namespace AndroidX.Browser.CustomTabs {
