@@ -44,7 +44,7 @@ namespace ZendaLio.Tests
             _server.StartAsync().GetAwaiter().GetResult();
             var url = _server.Urls.Single() + "/";
             foreach (var setting in new[] { "TABAPIURL", "LOCKERAPIURL", "ANALYTICSAPIURL" })
-                Environment.SetEnvironmentVariable("ZENDALIO_" + setting, url);
+                System.Environment.SetEnvironmentVariable("ZENDALIO_" + setting, url);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace ZendaLio.Tests
         /// </summary>
         public string[] Run(params string[] commands)
         {
-            Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
+            System.Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
             var screen = new StringWriter();
             var ran = new TaskCompletionSource();
             MainThread.Add(() =>

@@ -7,7 +7,6 @@ using AndroidX.WebKit;
 using Java.Interop;
 using ZendaLio.Droid.Executors;
 using ZendaLio.Forms.Views;
-using ZendaLio.Forms.Views.Habits;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewWrappers;

@@ -26,6 +26,54 @@ namespace Android.App {
 			return completed.Count;
 		}
 
+		readonly List<Request> enqueued = new List<Request> ();
+
+		// The request is kept, and its id returned; nothing downloads here, so it never completes.
+		public long Enqueue (Request request)
+		{
+			enqueued.Add (request);
+			return enqueued.Count;
+		}
+
+		public class Request : Java.Lang.Object {
+			public Request (Android.Net.Uri uri)
+			{
+				Uri = uri;
+			}
+
+			public Android.Net.Uri Uri { get; }
+			public string Title { get; private set; }
+			public string Description { get; private set; }
+			public string DestinationDirectory { get; private set; }
+			public string DestinationSubPath { get; private set; }
+			public DownloadVisibility NotificationVisibility { get; private set; }
+
+			public Request SetTitle (string title)
+			{
+				Title = title;
+				return this;
+			}
+
+			public Request SetDescription (string description)
+			{
+				Description = description;
+				return this;
+			}
+
+			public Request SetDestinationInExternalPublicDir (string dirType, string subPath)
+			{
+				DestinationDirectory = dirType;
+				DestinationSubPath = subPath;
+				return this;
+			}
+
+			public Request SetNotificationVisibility (DownloadVisibility visibility)
+			{
+				NotificationVisibility = visibility;
+				return this;
+			}
+		}
+
 		public class Query : Java.Lang.Object {
 			public long [] FilterById { get; private set; }
 
@@ -43,6 +91,13 @@ namespace Android.App {
 			public long GetLong (int columnIndex) => 0;
 			public string GetString (int columnIndex) => null;
 		}
+	}
+
+	public enum DownloadVisibility {
+		Visible = 0,
+		VisibleNotifyCompleted = 1,
+		Hidden = 2,
+		VisibleNotifyOnlyCompletion = 3,
 	}
 
 	public enum DownloadStatus {

@@ -60,6 +60,12 @@ namespace Android.Content {
 
 		public List<string> Categories { get; } = new List<string> ();
 
+		public Intent SetData (Android.Net.Uri data)
+		{
+			Data = data;
+			return this;
+		}
+
 		public Intent SetType (string type)
 		{
 			Type = type;

@@ -18,6 +18,7 @@ namespace Android.Content {
 		public const string DisplayService = "display";
 		public const string NotificationService = "notification";
 		public const string WindowService = "window";
+		public const string DownloadService = "download";
 
 		// One device: the system services, the package's state and its files are shared by all
 		// contexts.
@@ -54,12 +55,22 @@ namespace Android.Content {
 			}
 		}
 
+		// The app's cache on external storage: a folder beside its files folder.
+		public virtual Java.IO.File ExternalCacheDir {
+			get {
+				var folder = Path.Combine (Path.GetDirectoryName (FilesDir.AbsolutePath), "external-cache");
+				Directory.CreateDirectory (folder);
+				return new Java.IO.File (folder);
+			}
+		}
+
 		public virtual Java.Lang.Object GetSystemService (string name)
 		{
 			switch (name) {
 			case NotificationService: return notificationManager;
 			case DisplayService: return displayManager;
 			case WindowService: return windowManager;
+			case DownloadService: return Android.App.DownloadManager.FromContext (this);
 			default: return null;
 			}
 		}

@@ -43,3 +43,10 @@ namespace Android.OS {
 	public interface IParcelableCreator : IJavaObject {
 	}
 }
+
+namespace Android.OS {
+	// The names of the shared storage folders.
+	public static class Environment {
+		public const string DirectoryDownloads = "Download";
+	}
+}

@@ -43,5 +43,36 @@ namespace Android.Webkit {
 		}
 
 		public string GetMimeTypeFromExtension (string extension) => extension != null && types.TryGetValue (extension, out var type) ? type : null;
+
+		public string GetExtensionFromMimeType (string mimeType)
+		{
+			foreach (var type in types)
+				if (string.Equals (type.Value, mimeType, StringComparison.OrdinalIgnoreCase))
+					return type.Key;
+			return null;
+		}
+	}
+}
+
+namespace Android.Webkit {
+	public static class URLUtil {
+		// The file name that a download gets: the content disposition's filename, else the URL's
+		// last path segment, else "downloadfile"; a name without an extension gets the MIME type's.
+		public static string GuessFileName (string url, string contentDisposition, string mimeType)
+		{
+			string name = null;
+			var match = System.Text.RegularExpressions.Regex.Match (contentDisposition ?? "", "filename\\s*=\\s*\"?([^\";]+)\"?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			if (match.Success)
+				name = match.Groups [1].Value.Trim ();
+			else if (System.Uri.TryCreate (url, System.UriKind.Absolute, out var uri))
+				name = System.Uri.UnescapeDataString (System.IO.Path.GetFileName (uri.AbsolutePath));
+			if (string.IsNullOrEmpty (name))
+				name = "downloadfile";
+			if (!name.Contains ('.')) {
+				var extension = MimeTypeMap.Singleton.GetExtensionFromMimeType (mimeType);
+				name += "." + (extension ?? "bin");
+			}
+			return name;
+		}
 	}
 }

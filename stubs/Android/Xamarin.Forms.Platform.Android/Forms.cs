@@ -143,9 +143,9 @@ namespace Xamarin.Forms {
 		sealed class Deserializer : IDeserializer {
 			static string FilePath {
 				get {
-					var folder = Environment.GetEnvironmentVariable ("XAMARIN_ESSENTIALS_DATA");
+					var folder = System.Environment.GetEnvironmentVariable ("XAMARIN_ESSENTIALS_DATA");
 					if (string.IsNullOrEmpty (folder))
-						folder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app");
+						folder = Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData), Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app");
 					return Path.Combine (folder, "PropertyStore.forms");
 				}
 			}
