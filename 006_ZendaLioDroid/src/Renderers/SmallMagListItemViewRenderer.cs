@@ -9,10 +9,12 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
+using Platform.Library.Droid.Extensions;
 using Plugin.CurrentActivity;
 using ZendaLio.Droid.Views;
 using ZendaLio.Forms.ValueConverters;
 using ZendaLio.Forms.Views;
+using ZendaLio.Portable;
 using ZendaLio.Portable.Extensions;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Services;
@@ -23,6 +25,7 @@ using Color = Xamarin.Forms.Color;
 using RelativeLayout = Android.Widget.RelativeLayout;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(SmallMagListItemView), typeof(ZendaLio.Droid.Renderers.SmallMagListItemViewRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
 	/// <summary>

@@ -33,6 +33,7 @@ namespace Android.Views {
 
 	public partial class View {
 		public float TranslationZ { get; set; }
+		public float RotationX { get; set; }
 
 		public event EventHandler<TouchEventArgs> Touch;
 
