@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using Xamarin.Forms;
 using ZendaLio.Forms.Views;
 
@@ -8,6 +9,22 @@ namespace ZendaLio.Forms.Extensions
 {
     public static class ViewExtensions
     {
+        /// <summary>
+        /// The last row coming into view asks for the next page: the command is read when the row
+        /// appears, so it may come from a binding context set later.
+        /// </summary>
+        public static ListView LoadsMoreAtLastRow(this ListView list, Func<ICommand> loadMoreItemsCommand)
+        {
+            list.ItemAppearing += (sender, e) =>
+            {
+                var last = (list.ItemsSource as System.Collections.IEnumerable)?.Cast<object>().LastOrDefault();
+                var command = loadMoreItemsCommand();
+                if (last != null && e.Item == last && command?.CanExecute(null) == true)
+                    command.Execute(null);
+            };
+            return list;
+        }
+
         /// <summary>
         /// True when the element, or any view inside it, satisfies the predicate.
         /// </summary>

@@ -2,6 +2,7 @@ using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
+using ZendaLio.Forms.Extensions;
 using PeopleDirectoryStrings = ZendaLio.Portable.Localisation.PeopleDirectory;
 
 namespace ZendaLio.Forms.Views
@@ -38,14 +39,7 @@ namespace ZendaLio.Forms.Views
                         .Bind(TextCell.DetailProperty, nameof(UserViewModel.JobRole)))
                 }
                 .Bind(ListView.ItemsSourceProperty, nameof(UserListViewModel.ItemViewModels))
-                .Invoke(list => list.ItemAppearing += (sender, e) =>
-                {
-                    // The last row coming into view asks for the next page.
-                    if (list.ItemsSource is System.Collections.IList items && items.Count > 0 && e.Item == items[items.Count - 1])
-                    {
-                        ViewModel?.LoadMoreItemsCommand.Execute(null);
-                    }
-                })
+                .LoadsMoreAtLastRow(() => ViewModel?.LoadMoreItemsCommand)
             }
         };
 

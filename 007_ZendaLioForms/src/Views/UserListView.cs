@@ -1,6 +1,5 @@
-using System.Collections;
-using System.Linq;
 using System.Windows.Input;
+using ZendaLio.Forms.Extensions;
 using ZendaLio.Forms.Views.ViewCells;
 using Xamarin.Forms;
 
@@ -28,16 +27,7 @@ namespace ZendaLio.Forms.Views
             ItemTemplate = new DataTemplate(typeof(UserViewCell));
             this.SetBinding(ItemsSourceProperty, "ItemViewModels");
             this.SetBinding(LoadMoreItemsCommandProperty, "LoadMoreItemsCommand");
-            ItemAppearing += OnItemAppearing;
-        }
-
-        void OnItemAppearing(object sender, ItemVisibilityEventArgs e)
-        {
-            var last = (ItemsSource as IEnumerable)?.Cast<object>().LastOrDefault();
-            if (last != null && e.Item == last && LoadMoreItemsCommand?.CanExecute(null) == true)
-            {
-                LoadMoreItemsCommand.Execute(null);
-            }
+            this.LoadsMoreAtLastRow(() => LoadMoreItemsCommand);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using ZendaLio.Portable.ViewModels.Locker;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
+using ZendaLio.Forms.Extensions;
 
 namespace ZendaLio.Forms.Views.Locker
 {
@@ -55,14 +56,7 @@ namespace ZendaLio.Forms.Views.Locker
                         .Bind(TextCell.CommandProperty, nameof(LockerFileDataViewModel.OpenFileOptionsCommand)))
                 }
                 .Bind(ListView.ItemsSourceProperty, nameof(LockerViewModel.ItemViewModels))
-                .Invoke(list => list.ItemAppearing += (sender, e) =>
-                {
-                    // The last row coming into view asks for the next page.
-                    if (list.ItemsSource is System.Collections.IList items && items.Count > 0 && e.Item == items[items.Count - 1])
-                    {
-                        ViewModel?.LoadMoreItemsCommand.Execute(null);
-                    }
-                })
+                .LoadsMoreAtLastRow(() => ViewModel?.LoadMoreItemsCommand)
             }
         };
 
