@@ -17,6 +17,7 @@ using AView = Android.Views.View;
 using Color = Android.Graphics.Color;
 using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.Social.CommentCompositionEditor), typeof(ZendaLio.Droid.Renderers.CommentCompositionEditorRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
     public class CommentCompositionEditorRenderer : EditorRenderer
@@ -160,13 +161,13 @@ namespace ZendaLio.Droid.Renderers
                 bool shouldReenableEvent = true;
                 switch (state.State)
                 {
-                    case MentionState.Create:
+                    case MentionState.Open:
                         (control?.BindingContext as SocialViewModel).OnMentionRequest(string.Empty, cursorPosition);
                         editableText.SetSpan(new ForegroundColorSpan(LinkColor), state.Mention.StartIndex, state.Mention.StartIndex + 1, SpanTypes.ExclusiveInclusive);
                         Control.SetText(editableText, TextView.BufferType.Editable);
                         Control.SetSelection(cursorPosition);
                         break;
-                    case MentionState.Update:
+                    case MentionState.Search:
                         string mentionSearchFilter = mentionWorker.GetSearchValueBeforeCursorPosition(cursorPosition, state);
                         (control?.BindingContext as SocialViewModel).OnMentionRequest(mentionSearchFilter, cursorPosition);
                         break;

@@ -26,6 +26,8 @@ using FontImageSource = Xamarin.Forms.FontImageSource;
 using NavigationPage = Xamarin.Forms.NavigationPage;
 using Switch = Xamarin.Forms.Switch;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
+using Container = ZendaLio.Portable.Container;
+using ImageButton = Android.Widget.ImageButton;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
 
 [assembly: ExportRenderer(typeof(TabSearchPage), typeof(TabSearchPageRenderer))]
@@ -334,7 +336,7 @@ public sealed class TabSearchPageRenderer : PageRenderer
                     searchPage.Effects.Add(Effect.Resolve("ZendaLio.KeyboardResizeEffect"));
 
                     // When the side menu opens or closes, the keyboard is dismissed.
-                    MessagingCenter.Subscribe<AppPage>(this, MessagingCenterService.IsMenuPresentedChangedMessage, IsMenuPresentedChanged);
+                    MessagingCenter.Subscribe<AppMasterPage>(this, MessagingCenterService.IsMenuPresentedChangedMessage, IsMenuPresentedChanged);
                 }
             }
         }
@@ -439,7 +441,7 @@ public sealed class TabSearchPageRenderer : PageRenderer
         }
     }
 
-    private void IsMenuPresentedChanged(AppPage appMasterPage)
+    private void IsMenuPresentedChanged(AppMasterPage appMasterPage)
     {
         ClearKeyboard();
     }
@@ -493,7 +495,7 @@ public sealed class TabSearchPageRenderer : PageRenderer
         _keyboardInteractionService.Unsubscribe();
         _keyboardHeightSubscription?.Dispose();
 
-        MessagingCenter.Unsubscribe<AppPage>(this, MessagingCenterService.IsMenuPresentedChangedMessage);
+        MessagingCenter.Unsubscribe<AppMasterPage>(this, MessagingCenterService.IsMenuPresentedChangedMessage);
     }
 
     /// <summary>

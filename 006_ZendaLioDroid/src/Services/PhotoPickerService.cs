@@ -8,6 +8,7 @@ using Plugin.Media.Abstractions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using MediaFile = ZendaLio.Portable.Models.MediaFile;
+using File = System.IO.File;
 
 namespace ZendaLio.Droid.Services
 {

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Xamarin.Essentials;
 
 namespace ZendaLio.Portable.Services
 {
@@ -8,6 +9,7 @@ namespace ZendaLio.Portable.Services
         /// Returns whether the permission ended up granted.
         /// </summary>
         Task<bool> CheckAndRequestPermissionAsync(DevicePermission permission);
+        Task<bool> CheckAndRequestPermissionAsync<T>() where T : Permissions.BasePermission, new();
         Task CheckAndRequestPushNotificationsPermissionAsync();
     }
 }

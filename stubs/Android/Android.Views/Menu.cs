@@ -1,5 +1,5 @@
 // Stands in for Mono.Android (Android.Views.IMenu, IMenuItem): a menu's items as the app adds
-// them.
+// them, with their icons, states and action views.
 using System.Collections.Generic;
 using Java.Lang;
 
@@ -13,6 +13,16 @@ namespace Android.Views {
 	public interface IMenuItem : Android.Runtime.IJavaObject {
 		int ItemId { get; }
 		ICharSequence TitleFormatted { get; }
+
+		View ActionView { get; }
+
+		bool ExpandActionView ();
+
+		IMenuItem SetIcon (Android.Graphics.Drawables.Drawable icon);
+
+		IMenuItem SetVisible (bool visible);
+
+		IMenuItem SetEnabled (bool enabled);
 	}
 
 	sealed class Menu : Object, IMenu {
@@ -42,5 +52,36 @@ namespace Android.Views {
 		public int ItemId { get; }
 
 		public ICharSequence TitleFormatted { get; }
+
+		public View ActionView { get; set; }
+
+		public bool IsActionViewExpanded { get; private set; }
+
+		public Android.Graphics.Drawables.Drawable Icon { get; private set; }
+
+		public bool IsVisible { get; private set; } = true;
+
+		public bool IsEnabled { get; private set; } = true;
+
+		// Only an item with an action view expands.
+		public bool ExpandActionView () => IsActionViewExpanded = ActionView != null;
+
+		public IMenuItem SetIcon (Android.Graphics.Drawables.Drawable icon)
+		{
+			Icon = icon;
+			return this;
+		}
+
+		public IMenuItem SetVisible (bool visible)
+		{
+			IsVisible = visible;
+			return this;
+		}
+
+		public IMenuItem SetEnabled (bool enabled)
+		{
+			IsEnabled = enabled;
+			return this;
+		}
 	}
 }

@@ -227,7 +227,7 @@ namespace Android.Widget {
 		}
 	}
 
-	public class EditText : TextView {
+	public partial class EditText : TextView {
 		public EditText (Context context) : base (context) {}
 		protected EditText (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}

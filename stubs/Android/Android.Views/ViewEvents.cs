@@ -155,3 +155,20 @@ namespace Android.Graphics.Drawables {
 		public void SetColorFilter (Color color, PorterDuff.Mode mode) => SetColorFilter (new PorterDuffColorFilter (color, mode));
 	}
 }
+
+namespace Android.Views {
+	public partial class View {
+		public interface IOnFocusChangeListener : Android.Runtime.IJavaObject {
+			void OnFocusChange (View v, bool hasFocus);
+		}
+
+		public class FocusChangeEventArgs : EventArgs {
+			public FocusChangeEventArgs (bool hasFocus)
+			{
+				HasFocus = hasFocus;
+			}
+
+			public bool HasFocus { get; }
+		}
+	}
+}

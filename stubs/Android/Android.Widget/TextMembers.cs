@@ -114,3 +114,46 @@ namespace Android.Widget {
 		public void ClearColorFilter () => ColorFilter = null;
 	}
 }
+
+namespace Android.Widget {
+	// The text an edit text keeps as an editable, and the change it reports to its listeners.
+	public partial class TextView {
+		EditableFactory editableFactory = new EditableFactory ();
+
+		public IEditable EditableText { get; private set; }
+
+		public Color HintTextColor { get; private set; }
+
+		public event EventHandler<TextChangedEventArgs> TextChanged;
+
+		public void SetHintTextColor (Color color) => HintTextColor = color;
+
+		public void SetEditableFactory (EditableFactory factory) => editableFactory = factory;
+
+		public void SetText (Java.Lang.ICharSequence text, BufferType type)
+		{
+			var before = Text?.Length ?? 0;
+			EditableText = type == BufferType.Editable ? editableFactory.NewEditable (text) : null;
+			Text = text?.ToString () ?? string.Empty;
+			TextChanged?.Invoke (this, new TextChangedEventArgs (Text, 0, before, Text.Length));
+		}
+
+		public sealed class BufferType : Java.Lang.Object {
+			BufferType () {}
+
+			public static BufferType Normal { get; } = new BufferType ();
+			public static BufferType Editable { get; } = new BufferType ();
+		}
+	}
+
+	public partial class EditText {
+		public int SelectionStart { get; private set; }
+
+		public void SetSelection (int index)
+		{
+			if (index < 0 || index > (Text?.Length ?? 0))
+				throw new IndexOutOfRangeException ($"setSelection {index} is out of bounds");
+			SelectionStart = index;
+		}
+	}
+}

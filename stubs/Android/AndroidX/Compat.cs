@@ -91,3 +91,78 @@ namespace AndroidX.AppCompat.Widget {
 		}
 	}
 }
+
+namespace AndroidX.AppCompat.Widget {
+	// The app bar's title and menu. No menu resources are packed here, so inflating one adds no
+	// item.
+	public partial class Toolbar {
+		public string Title { get; set; }
+
+		public Android.Views.IMenu Menu { get; } = new Android.Views.Menu ();
+
+		public event System.EventHandler<MenuItemClickEventArgs> MenuItemClick;
+
+		public void InflateMenu (int resId) {}
+
+		public class MenuItemClickEventArgs : System.EventArgs {
+			public MenuItemClickEventArgs (bool handled, Android.Views.IMenuItem item)
+			{
+				Handled = handled;
+				Item = item;
+			}
+
+			public bool Handled { get; set; }
+
+			public Android.Views.IMenuItem Item { get; }
+		}
+	}
+
+	// A search box: it keeps its query and hint, and tells its listeners of each query change. No
+	// one types here, so it never takes focus.
+	public class SearchView : Android.Views.ViewGroup {
+		public SearchView (Android.Content.Context context) : base (context) {}
+
+		public string Query { get; private set; } = string.Empty;
+
+		public string QueryHint { get; set; }
+
+		public int ImeOptions { get; set; }
+
+		public int InputType { get; set; }
+
+		public int MaxWidth { get; set; }
+
+		public event System.EventHandler<QueryTextChangeEventArgs> QueryTextChange;
+
+		public void SetQuery (string query, bool submit)
+		{
+			Query = query ?? string.Empty;
+			QueryTextChange?.Invoke (this, new QueryTextChangeEventArgs (false, Query));
+		}
+
+		public Android.Views.View.IOnFocusChangeListener QueryTextFocusChangeListener { get; private set; }
+
+		public void SetOnQueryTextFocusChangeListener (Android.Views.View.IOnFocusChangeListener listener) => QueryTextFocusChangeListener = listener;
+
+		public void ClearFocus () {}
+
+		public class QueryTextChangeEventArgs : System.EventArgs {
+			public QueryTextChangeEventArgs (bool handled, string newText)
+			{
+				Handled = handled;
+				NewText = newText;
+			}
+
+			public bool Handled { get; set; }
+
+			public string NewText { get; }
+		}
+	}
+}
+
+namespace AndroidX.Core.Content {
+	public static class ContextCompat {
+		// No colour resources are packed here: each id gives transparent.
+		public static int GetColor (Android.Content.Context context, int id) => 0;
+	}
+}

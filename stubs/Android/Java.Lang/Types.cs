@@ -23,6 +23,18 @@ namespace Java.Lang {
 		public override int GetHashCode () => value?.GetHashCode () ?? 0;
 	}
 
+	// A Java class, named here by the managed type that binds it.
+	public sealed class Class : Object {
+		Class (Type type)
+		{
+			Type = type;
+		}
+
+		public Type Type { get; }
+
+		public static Class FromType (Type type) => new Class (type);
+	}
+
 	public class Throwable : System.Exception, IJavaObject {
 		public Throwable () {}
 		public Throwable (IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }

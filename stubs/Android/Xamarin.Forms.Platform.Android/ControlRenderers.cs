@@ -1,4 +1,4 @@
-// Stands in for Xamarin.Forms.Platform.Android (the page, list, label, button, picker, box and
+// Stands in for Xamarin.Forms.Platform.Android (the page, list, label, button, picker, editor, box and
 // time picker renderers, legacy, AppCompat and fast): each gives its element the native control
 // that the real one does. No renderer draws or measures here.
 using System;
@@ -51,6 +51,16 @@ namespace Xamarin.Forms.Platform.Android {
 		{
 			if (e.NewElement != null && Control == null)
 				SetNativeControl (new PickerEditText (Context));
+		}
+	}
+
+	public class EditorRenderer : ViewRenderer<Editor, FormsEditText> {
+		public EditorRenderer (Context context) : base (context) {}
+
+		protected override void OnElementChanged (ElementChangedEventArgs<Editor> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl (new FormsEditText (Context));
 		}
 	}
 
