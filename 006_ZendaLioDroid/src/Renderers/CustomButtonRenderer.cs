@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Text;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Button), typeof(ZendaLio.Droid.Renderers.CustomButtonRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
     /// <summary>

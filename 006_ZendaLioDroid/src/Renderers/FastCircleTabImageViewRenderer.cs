@@ -2,6 +2,7 @@ using Android.Content;
 using ZendaLio.Droid.Renderers;
 using ZendaLio.Droid.Views;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaLio.Forms.Views.FastCircleImage), typeof(ZendaLio.Droid.Renderers.FastCircleTabImageViewRenderer))]
 namespace ZendaLio.Droid.Renderers
 {
 	public class FastCircleTabImageViewRenderer : TabImageViewRenderer
