@@ -12,7 +12,7 @@ namespace ZendaLio.Tests
     public class AccountJobTests
     {
         static readonly string[] Workspace = { "type 4 harbour", "tap 5" };
-        static readonly string[] Login = Workspace.Concat(new[] { "tap 3", "type 2 alice", "type 4 Harbour-2026", "tap 5" }).ToArray();
+        internal static readonly string[] Login = Workspace.Concat(new[] { "tap 3", "type 2 alice", "type 4 Harbour-2026", "tap 5" }).ToArray();
 
         readonly Phone _phone;
 

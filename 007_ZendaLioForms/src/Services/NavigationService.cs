@@ -12,6 +12,7 @@ using ZendaLio.Forms.Views.Onboarding;
 using ZendaLio.Forms.Views.TELVIDOR;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Models;
+using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.ViewModels;
@@ -408,7 +409,7 @@ namespace ZendaLio.Forms.Services
             {
                 if (appGuid != Guid.Empty && appGuid != null)
                 {
-                    await NavigateTo(ViewKey.AppMaster, appGuid);
+                    await NavigateTo<AppViewModel, AppNavParams>(new AppNavParams { AppGuid = appGuid.Value });
                 }
             }
             else
@@ -421,7 +422,7 @@ namespace ZendaLio.Forms.Services
                     // content URL; the same app only needs its details page.
                     if (currentAppViewModel == null || (currentAppViewModel.App?.Guid != appGuid))
                     {
-                        await NavigateTo(ViewKey.AppMaster, appGuid, contentUrl, true);
+                        await NavigateTo<AppViewModel, AppNavParams>(new AppNavParams { AppGuid = appGuid.Value, DeepLinkUrl = contentUrl });
                     }
                     else
                     {
@@ -457,7 +458,7 @@ namespace ZendaLio.Forms.Services
                         // if there's no login, lorbedor is not loaded, so we have to login/signup first
                         if (_cacheContext.InMemoryCache.Get("Token") == null)
                         {
-                            await NavigateTo(ViewKey.BuildLoad, toolkitUrl).ConfigureAwait(false);
+                            await NavigateTo<BuildViewModel, BuildNavParams>(new BuildNavParams { ToolkitUrl = toolkitUrl }).ConfigureAwait(false);
                             completionSource.TrySetResult(true);
                             return;
                         }
