@@ -104,16 +104,8 @@ namespace AndroidX.AppCompat.Widget {
 
 		public void InflateMenu (int resId) {}
 
-		public class MenuItemClickEventArgs : System.EventArgs {
-			public MenuItemClickEventArgs (bool handled, Android.Views.IMenuItem item)
-			{
-				Handled = handled;
-				Item = item;
-			}
-
-			public bool Handled { get; set; }
-
-			public Android.Views.IMenuItem Item { get; }
+		public class MenuItemClickEventArgs : PopupMenu.MenuItemClickEventArgs {
+			public MenuItemClickEventArgs (bool handled, Android.Views.IMenuItem item) : base (handled, item) {}
 		}
 	}
 
