@@ -25,6 +25,14 @@ namespace ZendaLio.Tests
         }
 
         [Fact]
+        public void ANotificationCenterLinkOpensTheNotificationsInTheAppShell()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Append("push https://harbour.example/NotificationCenter").ToArray());
+
+            Assert.StartsWith("ZendaLio.Forms.Views.NotificationCenter", screens[^1]);
+        }
+
+        [Fact]
         public void ANotificationTappedBeforeSignInAsksForTheWorkspaceFirst()
         {
             var screens = _phone.Run(NewsNotification);

@@ -42,12 +42,12 @@ namespace ZendaLio.Forms.Services
         public Task<TViewModel> NavigateTo<TViewModel, TNavigationParams>(TNavigationParams navParams)
             where TViewModel : class, IBaseViewModel<TNavigationParams> where TNavigationParams : class, INavParams
         {
-            return NavigateTo<TViewModel, TNavigationParams>(navParams, new DefaultPresentationOptions());
+            return Present(() => _container.CreateViewModel<TViewModel, TNavigationParams>(navParams), null);
         }
 
         public Task<TViewModel> NavigateTo<TViewModel>() where TViewModel : class, IBaseViewModel
         {
-            return NavigateTo<TViewModel>(new DefaultPresentationOptions());
+            return Present(() => _container.CreateViewModel<TViewModel>(), null);
         }
 
         public Task<TViewModel> NavigateTo<TViewModel>(IPresentationOptions presentationOptions) where TViewModel : class, IBaseViewModel
@@ -57,7 +57,7 @@ namespace ZendaLio.Forms.Services
 
         /// <summary>
         /// Makes the view model, its page and the presenter on the main thread, and completes once
-        /// the presenter has shown the page.
+        /// the presenter has shown the page. Without options given, the view model's own say how.
         /// </summary>
         private Task<TViewModel> Present<TViewModel>(System.Func<TViewModel> createViewModel, IPresentationOptions presentationOptions) where TViewModel : class, IBaseViewModel
         {
@@ -68,6 +68,7 @@ namespace ZendaLio.Forms.Services
                 try
                 {
                     var viewModel = createViewModel();
+                    presentationOptions ??= viewModel.GetPresentationOptions();
                     var page = (Page)_container.Retrieve(_container.PageTypeForViewModel(typeof(TViewModel)));
                     page.BindingContext = viewModel;
 

@@ -1,8 +1,9 @@
 // Stands in for Xamarin.Forms.Platform.Android (FormsAppCompatActivity): the activity that holds
 // the Forms application. No renderer draws here; this one does the platform's other work: it
-// starts, sleeps and resumes the application with the activity, sends back presses to the pages,
-// and sends Appearing and Disappearing as pages come on and off the screen (a page on screen is
-// platform-enabled, so that its alerts are sent).
+// starts, sleeps and resumes the application with the activity, sends back presses to the pages
+// (an open flyout closes on back, as the flyout renderer closes its drawer), and sends Appearing
+// and Disappearing as pages come on and off the screen (a page on screen is platform-enabled, so
+// that its alerts are sent).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -93,11 +94,24 @@ namespace Xamarin.Forms.Platform.Android {
 			var gone = shown.Except (now).Reverse ().ToList ();
 			var come = now.Except (shown).ToList ();
 			shown = now;
-			foreach (var page in gone)
+			foreach (var page in gone) {
 				page.SendDisappearing ();
+				if (page is IFlyoutPageController flyout)
+					flyout.BackButtonPressed -= CloseFlyout;
+			}
 			foreach (var page in come) {
 				page.IsPlatformEnabled = true;
 				page.SendAppearing ();
+				if (page is IFlyoutPageController flyout)
+					flyout.BackButtonPressed += CloseFlyout;
+			}
+		}
+
+		static void CloseFlyout (object sender, BackButtonPressedEventArgs e)
+		{
+			if (sender is FlyoutPage { IsPresented: true } flyout) {
+				flyout.IsPresented = false;
+				e.Handled = true;
 			}
 		}
 	}
