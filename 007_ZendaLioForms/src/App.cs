@@ -245,6 +245,7 @@ namespace ZendaLio.Forms
             {
                 typeof(ErrorContentViewModel), typeof(ListItemsViewModel), typeof(MentionsUserListViewModel),
                 typeof(ListContentParentViewModel), typeof(VideoContentViewModel), typeof(WebContentViewModel),
+                typeof(PageContentViewModel), typeof(ImageContentViewModel), typeof(AudioContentViewModel), typeof(ContentFileViewModel), typeof(ZendaLio.Portable.Models.ContactDataViewModel),
                 typeof(AcknowledgementContentViewModel), typeof(AudioViewModel), typeof(ImageViewModel), typeof(VideoViewModel), typeof(RssItemsViewModel),
                 typeof(ImageContentPreviewItemsViewModel), typeof(ListContentPreviewItemsViewModel), typeof(PageContentPreviewItemsViewModel), typeof(StaticContentPreviewItemsViewModel),
                 typeof(ValidationDetailsViewModel), typeof(ChoosePasswordViewModel), typeof(PhoneNumberViewModel), typeof(OneTimePasswordViewModel),
@@ -254,6 +255,8 @@ namespace ZendaLio.Forms
                 typeof(ZendaLio.Portable.ViewModels.Planner.Occurrences.StartEndOccurrenceViewModel), typeof(ZendaLio.Portable.ViewModels.Planner.Occurrences.StartEndConfigurableOccurrenceViewModel),
             })
                 builder.RegisterTransient(viewModelType, viewModelType);
+            // The file screen's view model takes its content URL from Init, as the others do.
+            builder.RegisterTransient<FileContentViewModel, FileContentViewModel>(container => new FileContentViewModel(null, container.Retrieve<ISecureCacheService>(), container.Retrieve<IAnalyticsService>()));
 
             builder.RegisterTransientPresenterForPresentationOptions(typeof(DefaultPresenter), typeof(DefaultPresentationOptions));
             builder.RegisterTransientPresenterForPresentationOptions(typeof(PushNavigationPresenter), typeof(PushNavigationPresentationOptions));

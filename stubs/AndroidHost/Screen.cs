@@ -1,7 +1,8 @@
 // Stands in for the phone's screen and touch, and for Android's part in them. After each step,
 // once the main thread has had nothing to do for a moment and no request to a server is under
 // way, it prints the page on screen (its type and title, then its visible labels and their
-// tappable spans, entries, buttons and list rows, numbered, and a flyout page's menu button) and
+// tappable spans, entries, buttons and list rows, the addresses of its pictures, media and web views,
+// numbered, and a flyout page's menu button) and
 // reads one command: tap N, type N text, back, push URL (a tapped notification), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
@@ -116,7 +117,8 @@ namespace AndroidHost
 
         Action Command(string[] words)
         {
-            var item = words.Length > 1 && int.TryParse(words[1], out var n) && n >= 1 && n <= _items.Count ? _items[n - 1] : null;
+            var numbered = _items.Where(i => i.Numbered).ToList();
+            var item = words.Length > 1 && int.TryParse(words[1], out var n) && n >= 1 && n <= numbered.Count ? numbered[n - 1] : null;
             switch (words[0])
             {
                 case "tap" when item?.Tap != null:
@@ -232,10 +234,15 @@ namespace AndroidHost
             PrintItems();
         }
 
+        /// <summary>
+        /// Numbers what can be tapped or typed into; a picture, a player or a web view that can't
+        /// is shown without a number.
+        /// </summary>
         void PrintItems()
         {
-            for (var i = 0; i < _items.Count; i++)
-                _output.WriteLine($"{i + 1,3} {_items[i].Text}");
+            var number = 0;
+            foreach (var item in _items)
+                _output.WriteLine(item.Numbered ? $"{++number,3} {item.Text}" : $"    {item.Text}");
         }
 
         Action Close(Action answer) => () =>
@@ -294,6 +301,18 @@ namespace AndroidHost
                 case InputView input:
                     _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));
                     return;
+                case Image image when image.Source is UriImageSource picture:
+                    _items.Add(new Item(image, $"image  {picture.Uri}", tap, tap != null));
+                    return;
+                case ZendaLio.Forms.Views.MediaView media:
+                    _items.Add(new Item(media, $"media  {media.GetType().Name} {media.Source} ({media.Filename}) \"{media.Description}\"", tap, tap != null));
+                    return;
+                case ZendaLio.Forms.Views.PDFReaderWebView pdf:
+                    _items.Add(new Item(pdf, $"web    {pdf.Uri}", tap, tap != null));
+                    return;
+                case WebView web:
+                    _items.Add(new Item(web, $"web    {SourceText(web.Source)}", tap, tap != null));
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     for (var i = 0; i < cells.Count; i++)
@@ -341,6 +360,22 @@ namespace AndroidHost
             tap = _items.Skip(count).Select(i => i.Tap).FirstOrDefault(t => t != null);
             _items.RemoveRange(count, _items.Count - count);
             _items.Add(new Item(view, $"row    \"{text}\"", tap));
+        }
+
+        /// <summary>
+        /// Where a web view takes its content from: an address, or the HTML itself on one line.
+        /// </summary>
+        static string SourceText(object source)
+        {
+            switch (source)
+            {
+                case UrlWebViewSource url:
+                    return url.Url;
+                case HtmlWebViewSource html:
+                    return string.Join(" ", (html.Html ?? "").Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
+                default:
+                    return source?.GetType().Name;
+            }
         }
 
         static string RowText(Cell cell)
@@ -391,12 +426,15 @@ namespace AndroidHost
 
         sealed class Item
         {
-            public Item(Element element, string text, Action tap)
+            public Item(Element element, string text, Action tap, bool numbered = true)
             {
                 Element = element;
                 Text = text;
                 Tap = tap;
+                Numbered = numbered;
             }
+
+            public bool Numbered { get; }
 
             public Element Element { get; }
 

@@ -50,6 +50,13 @@ namespace TabApi
                 .Where(n => n != null && n.GetValueKind() == System.Text.Json.JsonValueKind.String)
                 .Select(n => (string)n));
 
+        /// <summary>
+        /// Whether the user is among those asked to acknowledge the content (all of the app's
+        /// users where the content names none).
+        /// </summary>
+        private static bool MayAcknowledge(JsonObject content, JsonObject user) =>
+            content["AcknowledgementUsers"]?.AsArray().Any(u => (int)u == (int)user["Id"]) ?? true;
+
         private static IEnumerable<JsonObject> OrganizationUsers(Store store, JsonObject user) =>
             store.List("Users").Where(u => (string)u["Organization"] == (string)user["Organization"] && (bool)u["Profile"]["IsActive"]);
 
@@ -128,6 +135,11 @@ namespace TabApi
                     return Results.NotFound();
                 }
 
+                if (!MayAcknowledge(content, user))
+                {
+                    return Results.StatusCode(403);
+                }
+
                 var acknowledged = content["AcknowledgedBy"].AsArray().Any(u => (int)u == (int)user["Id"]);
                 var full = content["AcknowledgementLimit"] != null && content["AcknowledgedBy"].AsArray().Count >= (int)content["AcknowledgementLimit"];
                 return Store.Json(c, new JsonObject
@@ -144,6 +156,11 @@ namespace TabApi
                 if (content == null || !(bool)content["AcknowledgementsEnabled"])
                 {
                     return Results.NotFound();
+                }
+
+                if (!MayAcknowledge(content, user))
+                {
+                    return Results.StatusCode(403);
                 }
 
                 var by = content["AcknowledgedBy"].AsArray();

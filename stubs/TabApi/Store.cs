@@ -36,7 +36,7 @@ namespace TabApi
         /// <summary>
         /// Server-side fields of the data file that the app never sees.
         /// </summary>
-        private static readonly string[] _hiddenFields = { "AppGuid", "ItemIds", "LikedBy", "AcknowledgedBy", "AcknowledgementLimit", "Keywords" };
+        private static readonly string[] _hiddenFields = { "AppGuid", "ItemIds", "LikedBy", "AcknowledgedBy", "AcknowledgementLimit", "AcknowledgementUsers", "Keywords" };
 
         private static readonly JsonSerializerOptions _jsonOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
@@ -134,6 +134,22 @@ namespace TabApi
             }
 
             var grant = Validate(header.Substring(7).Trim(), audience);
+            return grant == null ? null : User(grant.UserId);
+        }
+
+        /// <summary>
+        /// The user whose access token an address carries in its query (access_token, as the
+        /// players ask for media, or token, as web views ask for pages), or null.
+        /// </summary>
+        public JsonObject QueryCaller(HttpContext context)
+        {
+            var token = context.Request.Query["access_token"].ToString();
+            if (string.IsNullOrEmpty(token))
+            {
+                token = context.Request.Query["token"].ToString();
+            }
+
+            var grant = string.IsNullOrEmpty(token) ? null : Validate(token, "tab");
             return grant == null ? null : User(grant.UserId);
         }
 

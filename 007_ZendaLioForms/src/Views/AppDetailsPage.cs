@@ -2,6 +2,8 @@ using System.ComponentModel;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
+using ZendaLio.Portable.Services;
+using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
@@ -9,14 +11,17 @@ using Xamarin.Forms;
 namespace ZendaLio.Forms.Views
 {
     /// <summary>
-    /// Shows one piece of content of the app: a list, a video or a web page in its own view (over
-    /// the view model of that kind of content, which the page makes once the content is loaded),
+    /// Shows one piece of content of the app: a list, a page of widgets, an image, a video, an
+    /// audio file, a file or a web page in its own view (over the view model of that kind of
+    /// content, which the page makes once the content is loaded), a contact on the contact card,
     /// any other content in the unknown-content view, and the error view when it could not be
     /// loaded.
     /// </summary>
     public sealed class AppDetailsPage : BaseContentPage
     {
         readonly IViewModelFactory _viewModelFactory;
+        readonly IChangeableCommandFactory _commandFactory;
+        readonly ILocalisationService _localisationService;
 
         ContentView _contentHost;
 
@@ -26,9 +31,11 @@ namespace ZendaLio.Forms.Views
             set => BindingContext = value;
         }
 
-        public AppDetailsPage(IViewModelFactory viewModelFactory)
+        public AppDetailsPage(IViewModelFactory viewModelFactory, IChangeableCommandFactory commandFactory, ILocalisationService localisationService)
         {
             _viewModelFactory = viewModelFactory;
+            _commandFactory = commandFactory;
+            _localisationService = localisationService;
 
             Build();
 
@@ -38,7 +45,7 @@ namespace ZendaLio.Forms.Views
         /// <summary>
         /// The page for the content at the URL, bound to its own view model from the start.
         /// </summary>
-        public AppDetailsPage(IViewModelFactory viewModelFactory, string contentUrl) : this(viewModelFactory)
+        public AppDetailsPage(IViewModelFactory viewModelFactory, IChangeableCommandFactory commandFactory, ILocalisationService localisationService, string contentUrl) : this(viewModelFactory, commandFactory, localisationService)
         {
             ViewModel = viewModelFactory.CreateViewModel<AppDetailsViewModel, AppDetailsNavParams>(new AppDetailsNavParams { ContentUrl = contentUrl });
         }
@@ -69,6 +76,7 @@ namespace ZendaLio.Forms.Views
         {
             ViewModel?.LoadContentCommand?.Execute(null);
             ViewModel?.GetNotificationCountCommand?.Execute(null);
+            (_contentHost.Content as FileContentView)?.Appearing();
         }
 
         protected override void OnAppearing()
@@ -76,6 +84,16 @@ namespace ZendaLio.Forms.Views
             base.OnAppearing();
 
             HandleAppearing();
+        }
+
+        /// <summary>
+        /// A file shown here is removed from the device on leaving.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            (_contentHost.Content as FileContentView)?.Disappearing();
         }
 
         ContentViewModel _watchedViewModel;
@@ -151,8 +169,16 @@ namespace ZendaLio.Forms.Views
             {
                 case ContentType.List:
                     return typeof(ListContentParentViewModel);
+                case ContentType.Page:
+                    return typeof(PageContentViewModel);
+                case ContentType.Image:
+                    return typeof(ImageContentViewModel);
                 case ContentType.Video:
                     return typeof(VideoContentViewModel);
+                case ContentType.Audio:
+                    return typeof(AudioContentViewModel);
+                case ContentType.File:
+                    return typeof(FileContentViewModel);
                 case ContentType.Web:
                     return typeof(WebContentViewModel);
                 default:
@@ -171,8 +197,25 @@ namespace ZendaLio.Forms.Views
                     _contentHost.Content = listContentView;
                     listContentView.Appearing();
                     break;
+                case PageContentViewModel pageContentViewModel:
+                    // The page's view stays while the page is shown, and loads again.
+                    if (_contentHost.Content?.BindingContext != pageContentViewModel)
+                    {
+                        _contentHost.Content = new PageContentView { BindingContext = pageContentViewModel };
+                    }
+                    ((PageContentView)_contentHost.Content).Appearing();
+                    break;
+                case ImageContentViewModel imageContentViewModel:
+                    _contentHost.Content = new ImageContentView { BindingContext = imageContentViewModel };
+                    break;
                 case VideoContentViewModel videoContentViewModel:
                     _contentHost.Content = new VideoContentView { BindingContext = videoContentViewModel.Video };
+                    break;
+                case AudioContentViewModel audioContentViewModel:
+                    _contentHost.Content = new AudioContentView { BindingContext = audioContentViewModel.AudioFile };
+                    break;
+                case FileContentViewModel fileContentViewModel:
+                    ShowFile(((FileContent)fileContentViewModel.Content).File);
                     break;
                 case WebContentViewModel webContentViewModel:
                     _contentHost.Content = new EmbeddedWebView { Source = webContentViewModel.WebUrl };
@@ -181,12 +224,58 @@ namespace ZendaLio.Forms.Views
                     _contentHost.Content = null;
                     break;
                 default:
-                    if (contentViewModel.Content != null)
+                    if (contentViewModel.Content is ContactContent contactContent)
+                    {
+                        _contentHost.Content = new ContactContentView(_commandFactory) { BindingContext = ContactFor(contactContent) };
+                    }
+                    else if (contentViewModel.Content != null)
                     {
                         _contentHost.Content = new UnknownContentView { BindingContext = contentViewModel };
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// The file's view, downloading it; a file already shown stays as it is.
+        /// </summary>
+        void ShowFile(File file)
+        {
+            if ((_contentHost.Content?.BindingContext as BaseFileViewModel)?.Url == file?.Url)
+            {
+                return;
+            }
+
+            var fileContentView = new FileContentView(_localisationService)
+            {
+                BindingContext = _viewModelFactory.CreateViewModel<ContentFileViewModel, FileNavParams>(new FileNavParams { File = file })
+            };
+            _contentHost.Content = fileContentView;
+            fileContentView.Appearing();
+        }
+
+        /// <summary>
+        /// The contact card's data, from a contact content.
+        /// </summary>
+        ContactDataViewModel ContactFor(ContactContent content)
+        {
+            var contact = _viewModelFactory.CreateViewModel<ContactDataViewModel>();
+            contact.DisplayName = content.Title;
+            contact.Subtitle = content.Subtitle;
+            contact.Telephone = content.Telephone;
+            contact.Mobile = content.Mobile;
+            contact.Email = content.Email;
+            contact.WebSite = content.WebSite;
+            contact.Address1 = content.Address1;
+            contact.Address2 = content.Address2;
+            contact.TownCity = content.TownCity;
+            contact.StateCounty = content.StateCounty;
+            contact.Country = content.Country;
+            contact.PostalCode = content.PostalCode;
+            contact.Location = content.Location;
+            contact.FeaturedImage = _viewModelFactory.CreateViewModel<ImageViewModel, ImageNavParams>(new ImageNavParams { Image = content.FeaturedImage });
+            contact.IsActive = true;
+            return contact;
         }
     }
 }

@@ -1967,10 +1967,15 @@ namespace ZendaLio.Portable.Services.ApiServices
                 var newToken = await _newTokenAction.Invoke();
                 if (string.IsNullOrEmpty(newToken))
                 {
-                    // Hands over the pending ToolkitUrl before reporting expiry; GetToolkitUrl
-                    // clears the property, so a second failure in a row passes null.
-                    _failedAuthorizationHandler.ToolkitUrl = _getToolkitUrl?.Invoke();
-                    _failedAuthorizationHandler.HandleTokenExpiry();
+                    // Only a request that carried a token reports its expiry: one sent before
+                    // sign-in (the update check at start) had none to expire.
+                    if (request.Headers.Authorization != null)
+                    {
+                        // Hands over the pending ToolkitUrl before reporting expiry; GetToolkitUrl
+                        // clears the property, so a second failure in a row passes null.
+                        _failedAuthorizationHandler.ToolkitUrl = _getToolkitUrl?.Invoke();
+                        _failedAuthorizationHandler.HandleTokenExpiry();
+                    }
                     return initialResponse;
                 }
 

@@ -48,7 +48,8 @@ namespace ZendaLio.Portable.ViewModels.Content
 				{
 					Image = _viewModelFactory.CreateViewModel<ImageViewModel, ImageNavParams>(new ImageNavParams
 					{
-						Image = imageContent.Image
+						Image = imageContent.Image,
+						File = imageContent.Image
 					});
 				}
 			}

@@ -99,6 +99,11 @@ namespace ZendaLio.Portable.ViewModels.Content
             if (Content is PageContent pageContent)
             {
                 ShouldShowShareButton = !String.IsNullOrEmpty(pageContent.ShareLink);
+                // The acknowledgement is this content's: it asks for it by the content's id, and
+                // shows the content's type and button text.
+                AcknowledgementContentViewModel.ContentId = pageContent.Id;
+                AcknowledgementContentViewModel.AcknowledgementType = pageContent.AcknowledgementsType;
+                AcknowledgementContentViewModel.ButtonText = pageContent.AcknowledgementsButtonText;
                 var items = new ObservableCollection<WidgetViewModel>();
                 foreach (var item in pageContent.Items)
                 {
