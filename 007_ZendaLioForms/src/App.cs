@@ -222,6 +222,7 @@ namespace ZendaLio.Forms
             builder.RegisterTransientViewAndViewModel(typeof(AppDetailsPage), typeof(AppDetailsViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(HtmlInfoPage), typeof(HtmlInfoViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(PostFormPage), typeof(PostFormViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(AppDetailsPage), typeof(RssContentViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(SettingsPage), typeof(SettingsViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(UserProfilePage), typeof(UserProfileViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(NotificationCenter), typeof(ZendaLio.Portable.ViewModels.Notification.NotificationCenterViewModel));
@@ -247,6 +248,8 @@ namespace ZendaLio.Forms
                 typeof(ListContentParentViewModel), typeof(VideoContentViewModel), typeof(WebContentViewModel),
                 typeof(PageContentViewModel), typeof(ImageContentViewModel), typeof(AudioContentViewModel), typeof(ContentFileViewModel), typeof(ZendaLio.Portable.Models.ContactDataViewModel),
                 typeof(AcknowledgementContentViewModel), typeof(AudioViewModel), typeof(ImageViewModel), typeof(VideoViewModel), typeof(RssItemsViewModel),
+                typeof(RssContentParentViewModel), typeof(ZendaLio.Portable.ViewModels.FormElements.IconEntryViewModel), typeof(ZendaLio.Portable.ViewModels.FormElements.IconEditorViewModel),
+                typeof(ZendaLio.Portable.ViewModels.FormElements.CheckboxViewModel), typeof(ZendaLio.Portable.ViewModels.FormElements.ImageSelectionElementViewModel),
                 typeof(ImageContentPreviewItemsViewModel), typeof(ListContentPreviewItemsViewModel), typeof(PageContentPreviewItemsViewModel), typeof(StaticContentPreviewItemsViewModel),
                 typeof(ValidationDetailsViewModel), typeof(ChoosePasswordViewModel), typeof(PhoneNumberViewModel), typeof(OneTimePasswordViewModel),
                 typeof(ZendaLio.Portable.ViewModels.Social.SocialViewModel),

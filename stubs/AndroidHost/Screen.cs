@@ -3,7 +3,8 @@
 // way, it prints the page on screen (its type and title, then its visible labels and their
 // tappable spans, entries, buttons and list rows, the addresses of its pictures, media and web views,
 // numbered, and a flyout page's menu button) and
-// reads one command: tap N, type N text, back, push URL (a tapped notification), quit, or an
+// reads one command: tap N, type N text, link URL (a link tapped in the page's first web view),
+// back, push URL (a tapped notification), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
 // to open, a number to dial) and the Essentials stand-in's device requests are printed: there are
@@ -22,6 +23,7 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
 using Application = Xamarin.Forms.Application;
 
 namespace AndroidHost
@@ -36,6 +38,7 @@ namespace AndroidHost
         readonly TextWriter _output;
         readonly List<Item> _items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<WebView, WebViewRenderer> _renderers = new ConditionalWeakTable<WebView, WebViewRenderer>();
         Looper _looper;
         Activity _activity;
         Dialog _dialog;
@@ -105,7 +108,7 @@ namespace AndroidHost
                     break;
                 var command = words.Length == 0 ? () => { } : Command(words);
                 if (command == null)
-                    _output.WriteLine("not a command here; commands: tap N | type N text | back | push URL | quit");
+                    _output.WriteLine("not a command here; commands: tap N | type N text | link URL | back | push URL | quit");
                 else
                     Step(command);
             }
@@ -128,6 +131,8 @@ namespace AndroidHost
                     return () => input.Text = text;
                 case "back" when words.Length == 1:
                     return Back;
+                case "link" when words.Length == 2 && _items.Select(i => i.Element).OfType<WebView>().FirstOrDefault() is WebView web:
+                    return () => FollowLink(web, words[1]);
                 case "push" when words.Length == 2:
                     var intent = new Intent(Android.App.Application.Context, _activity.GetType())
                         .AddFlags(ActivityFlags.SingleTop)
@@ -176,6 +181,25 @@ namespace AndroidHost
                 _activity.OnBackPressed();
             else if (!popups[popups.Count - 1].SendBackButtonPressed())
                 PopupNavigation.Instance.PopAsync();
+        }
+
+        /// <summary>
+        /// A link tapped in a web page: the web view's renderer (the one the app exports for it,
+        /// made once) hands it to its web view client, as Android does; a link that the client
+        /// lets through loads in the view.
+        /// </summary>
+        void FollowLink(WebView web, string url)
+        {
+            if (!_renderers.TryGetValue(web, out var renderer))
+            {
+                var export = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetCustomAttributesData())
+                    .FirstOrDefault(a => a.AttributeType == typeof(ExportRendererAttribute) && (Type)a.ConstructorArguments[0].Value == web.GetType());
+                renderer = (WebViewRenderer)Activator.CreateInstance((Type)export?.ConstructorArguments[1].Value ?? typeof(WebViewRenderer), _activity);
+                renderer.SetElement(web);
+                _renderers.Add(web, renderer);
+            }
+            if (renderer.Control.WebViewClient?.ShouldOverrideUrlLoading(renderer.Control, url) != true)
+                web.Source = url;
         }
 
         /// <summary>
@@ -321,6 +345,14 @@ namespace AndroidHost
                         var cell = cells[i];
                         _items.Add(new Item(cell, $"row    \"{RowText(cell)}\"", () => list.NotifyRowTapped(index, cell)));
                     }
+                    // The list's header (such as a hero) shows above its rows, but follows them
+                    // here so that the rows keep their numbers.
+                    if (list.HeaderElement is View header)
+                    {
+                        var rows = _items.Count;
+                        Walk(header, null);
+                        Collapse(header, rows, "header");
+                    }
                     return;
                 case ItemsView items:
                     foreach (var item in items.ItemsSource ?? new object[0])
@@ -354,12 +386,20 @@ namespace AndroidHost
                 tap = () => selectable.SelectedItem = item;
             var count = _items.Count;
             Walk(view, tap);
+            Collapse(view, count, "row");
+        }
+
+        /// <summary>
+        /// The items added from count on become one: its labels' texts, and the first tap among them.
+        /// </summary>
+        void Collapse(View view, int count, string kind)
+        {
             if (_items.Count == count)
                 return;
             var text = string.Join(" | ", _items.Skip(count).Select(i => i.Element).OfType<Label>().Select(l => l.Text));
-            tap = _items.Skip(count).Select(i => i.Tap).FirstOrDefault(t => t != null);
+            var tap = _items.Skip(count).Select(i => i.Tap).FirstOrDefault(t => t != null);
             _items.RemoveRange(count, _items.Count - count);
-            _items.Add(new Item(view, $"row    \"{text}\"", tap));
+            _items.Add(new Item(view, $"{kind,-6} \"{text}\"", tap));
         }
 
         /// <summary>

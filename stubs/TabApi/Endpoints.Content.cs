@@ -94,7 +94,7 @@ namespace TabApi
                     }
 
                     var elements = body?["Elements"]?.AsArray() ?? new JsonArray();
-                    var texts = elements.Select(e => e?["Value"]).Where(v => v?.GetValueKind() == System.Text.Json.JsonValueKind.String)
+                    var texts = elements.Select(e => e?["value"]).Where(v => v?.GetValueKind() == System.Text.Json.JsonValueKind.String)
                         .Select(v => (string)v).Where(v => !string.IsNullOrWhiteSpace(v)).ToList();
                     if (texts.Count == 0)
                     {
@@ -102,7 +102,7 @@ namespace TabApi
                     }
 
                     var widgets = new JsonArray(texts.Skip(1).Select(t => (JsonNode)new JsonObject { ["Type"] = "Text", ["Text"] = t }).ToArray());
-                    foreach (var file in elements.SelectMany(e => e?["Files"]?.AsArray() ?? new JsonArray()))
+                    foreach (var file in elements.SelectMany(e => e?["photos"]?.AsArray() ?? new JsonArray()))
                     {
                         widgets.Add(new JsonObject { ["Type"] = "Image", ["Image"] = new JsonObject { ["Url"] = (string)file["Value"] } });
                     }

@@ -11,11 +11,11 @@ using Xamarin.Forms;
 namespace ZendaLio.Forms.Views
 {
     /// <summary>
-    /// Shows one piece of content of the app: a list, a page of widgets, an image, a video, an
-    /// audio file, a file or a web page in its own view (over the view model of that kind of
-    /// content, which the page makes once the content is loaded), a contact on the contact card,
-    /// any other content in the unknown-content view, and the error view when it could not be
-    /// loaded.
+    /// Shows one piece of content of the app: a list or an RSS feed, a page of widgets, an image, a
+    /// video, an audio file, a file or a web page in its own view (over the view model of that kind
+    /// of content, which the page makes once the content is loaded), a contact on the contact card,
+    /// a post form, any other content in the unknown-content view, and the error view when it
+    /// could not be loaded.
     /// </summary>
     public sealed class AppDetailsPage : BaseContentPage
     {
@@ -181,6 +181,8 @@ namespace ZendaLio.Forms.Views
                     return typeof(FileContentViewModel);
                 case ContentType.Web:
                     return typeof(WebContentViewModel);
+                case ContentType.Rss:
+                    return typeof(RssContentParentViewModel);
                 default:
                     return null;
             }
@@ -192,7 +194,7 @@ namespace ZendaLio.Forms.Views
 
             switch (contentViewModel)
             {
-                case ListContentParentViewModel listContentViewModel:
+                case IListContentParentViewModel listContentViewModel:
                     var listContentView = new ListContentView { BindingContext = listContentViewModel };
                     _contentHost.Content = listContentView;
                     listContentView.Appearing();
@@ -218,7 +220,7 @@ namespace ZendaLio.Forms.Views
                     ShowFile(((FileContent)fileContentViewModel.Content).File);
                     break;
                 case WebContentViewModel webContentViewModel:
-                    _contentHost.Content = new EmbeddedWebView { Source = webContentViewModel.WebUrl };
+                    ShowWeb(webContentViewModel);
                     break;
                 case null:
                     _contentHost.Content = null;
@@ -227,6 +229,10 @@ namespace ZendaLio.Forms.Views
                     if (contentViewModel.Content is ContactContent contactContent)
                     {
                         _contentHost.Content = new ContactContentView(_commandFactory) { BindingContext = ContactFor(contactContent) };
+                    }
+                    else if (contentViewModel.Content is FormContent formContent)
+                    {
+                        ShowForm(formContent);
                     }
                     else if (contentViewModel.Content != null)
                     {
@@ -252,6 +258,57 @@ namespace ZendaLio.Forms.Views
             };
             _contentHost.Content = fileContentView;
             fileContentView.Appearing();
+        }
+
+        /// <summary>
+        /// The form's view over a post form view model of its own; a form already shown stays as it
+        /// is.
+        /// </summary>
+        void ShowForm(FormContent content)
+        {
+            if (_contentHost.Content is PostFormView)
+            {
+                return;
+            }
+
+            var formView = new PostFormView
+            {
+                BindingContext = _viewModelFactory.CreateViewModel<PostFormViewModel, PostFormNavParams>(new PostFormNavParams { Url = ViewModel.ContentUrl, Title = content.Title })
+            };
+            _contentHost.Content = formView;
+            formView.Appearing();
+        }
+
+        /// <summary>
+        /// The web page in the embedded view, whose close link goes back, or at the menu's own page
+        /// leaves the message that the page is closed; a page that asks for the browser opens there.
+        /// </summary>
+        void ShowWeb(WebContentViewModel viewModel)
+        {
+            // The page shown stays as it is when its content is loaded again.
+            if (_contentHost.Content is EmbeddedWebView shown && shown.BindingContext == viewModel && (shown.Source as UrlWebViewSource)?.Url == viewModel.WebUrl)
+            {
+                return;
+            }
+
+            var webView = new EmbeddedWebView { BindingContext = viewModel, Source = viewModel.WebUrl };
+            webView.OnExit += async (sender, reset) =>
+            {
+                if (Navigation.NavigationStack.Count > 1)
+                {
+                    await Navigation.PopAsync();
+                }
+                else
+                {
+                    _contentHost.Content = new Label { Text = viewModel.WebClosedMessage, Margin = Styles.GeneralPadding };
+                }
+            };
+            _contentHost.Content = webView;
+
+            if (!viewModel.OpenInternalWebView)
+            {
+                viewModel.OpenWebBrowser.Execute(null);
+            }
         }
 
         /// <summary>

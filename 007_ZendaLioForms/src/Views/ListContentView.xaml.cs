@@ -21,7 +21,7 @@ namespace ZendaLio.Forms.Views
             ItemList.ItemAppearing += ItemList_ItemAppearing;
         }
 
-        ListContentParentViewModel ViewModel => BindingContext as ListContentParentViewModel;
+        IListContentParentViewModel ViewModel => BindingContext as IListContentParentViewModel;
 
         /// <summary>
         /// A tapped row runs its own tapped command with itself as the parameter.
@@ -70,7 +70,7 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// Does nothing when the binding context is not a ListContentParentViewModel.
+        /// Does nothing when the binding context is not a list's view model (a list or an RSS feed).
         /// </summary>
         public void Appearing()
         {

@@ -18,6 +18,11 @@ namespace ZendaLio.Forms.Views
         private EmbeddedWebView _webView;
 
         /// <summary>
+        /// The form of the app's own, which takes the web view's place once the form is in.
+        /// </summary>
+        private readonly PostFormView _formView = new PostFormView();
+
+        /// <summary>
         /// Uses the main page's colour when it implements IHasTitleBarColour, otherwise null.
         /// </summary>
         public string TitleBarColor =>
@@ -38,6 +43,25 @@ namespace ZendaLio.Forms.Views
 
             // Runs on every appearance, including returns where the source is kept.
             _webView.TriggerResize();
+
+            _formView.Appearing();
+        }
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            _formView.BindingContext = ViewModel;
+            if (ViewModel != null)
+            {
+                ViewModel.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == nameof(PostFormViewModel.FormContent) && ViewModel.FormContent != null)
+                    {
+                        Device.BeginInvokeOnMainThread(() => Content = _formView);
+                    }
+                };
+            }
         }
 
         private PostFormViewModel ViewModel => BindingContext as PostFormViewModel;

@@ -11,6 +11,10 @@ namespace ZendaLio.Portable.Models
     {
         public IList<FormElement> Elements { get; set; }
 
+        /// <summary>
+        /// Read as "FormType": "Type" is the content's own type.
+        /// </summary>
+        [JsonProperty("FormType")]
         public FormType Type { get; set; }
 
         public string FormSubmissionUrl { get; set; }

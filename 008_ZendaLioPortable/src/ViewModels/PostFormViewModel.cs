@@ -11,6 +11,7 @@ using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
+using ZendaLio.Portable.Models.FormElements;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
@@ -29,6 +30,7 @@ namespace ZendaLio.Portable.ViewModels
         private readonly ITabApiService _tabApiService;
         private readonly IAlertService _alertService;
         private readonly ILocalisationService _localisationService;
+        private readonly IViewModelFactory _viewModelFactory;
 
         private string _postFormUrl;
         private FormContent _formContent;
@@ -53,10 +55,12 @@ namespace ZendaLio.Portable.ViewModels
             ILocalisationService localisationService,
 	        IDeviceThemeService deviceThemeService,
             IWorkspaceNameResolver workspaceNameResolver,
-            ICacheContext cacheContext)
+            ICacheContext cacheContext,
+            IViewModelFactory viewModelFactory)
             : base(tabApiService, cacheContext, deviceThemeService, workspaceNameResolver)
         {
             _localisationService = localisationService;
+            _viewModelFactory = viewModelFactory;
             _alertService = alertService;
             _commandFactory = commandFactory;
             _navigationService = navigationService;
@@ -319,8 +323,11 @@ namespace ZendaLio.Portable.ViewModels
             try
             {
                 // The `as` cast gives null if the content is not a form, and the next line then
-                // throws into the retry alert.
-                FormContent = await _tabApiService.GetContent(new GetContentRequest { ContentUrl = PostFormUrl }) as FormContent;
+                // throws into the retry alert. The elements' view models are made before the form
+                // is set, as its view shows them.
+                var formContent = await _tabApiService.GetContent(new GetContentRequest { ContentUrl = PostFormUrl }) as FormContent;
+                ViewModels = formContent.Elements.Select(ElementViewModel).Where(x => x != null).ToList();
+                FormContent = formContent;
 
                 SubmitButtonText = FormContent.SubmitButtonText;
             }
@@ -347,6 +354,46 @@ namespace ZendaLio.Portable.ViewModels
             {
                 PostFormCommand?.CanExecute(false);
             }
+        }
+
+        /// <summary>
+        /// The view model of a form element, holding its value under the element's validations;
+        /// an element of a kind that the form can't show gets none.
+        /// </summary>
+        private IFormElementViewModel<IFormElementModel> ElementViewModel(FormElement element)
+        {
+            var validations = element.ValidationList?.ToList();
+            FormElementBaseViewModel viewModel;
+            switch (element)
+            {
+                case TextEntryElement _:
+                    viewModel = _viewModelFactory.CreateViewModel<IconEntryViewModel, IconEditorNavParams>(new IconEditorNavParams { TextValue = ValidatableObject<string>.FromValidation(validations) });
+                    break;
+                case TextAreaElement _:
+                    viewModel = _viewModelFactory.CreateViewModel<IconEditorViewModel, IconEditorNavParams>(new IconEditorNavParams { TextValue = ValidatableObject<string>.FromValidation(validations) });
+                    break;
+                case CheckboxElement _:
+                    viewModel = _viewModelFactory.CreateViewModel<CheckboxViewModel, CheckboxNavParams>(new CheckboxNavParams { CheckedValue = ValidatableObject<bool?>.FromValidation(validations) });
+                    ((CheckboxViewModel)viewModel).Placeholder = element.Placeholder;
+                    break;
+                case PhotoElement photos:
+                    var photosViewModel = _viewModelFactory.CreateViewModel<ImageSelectionElementViewModel, ImageSelectionElementNavParams>(new ImageSelectionElementNavParams
+                    {
+                        SelectedItems = ValidatableObject<RangeObservableCollection<IMediaPickerResult>>.FromValidation(validations)
+                    });
+                    photosViewModel.Caption = photos.Caption;
+                    photosViewModel.MaxFileCount = photos.MaxFileCount;
+                    photosViewModel.FileButtonText = photos.ButtonText ?? photos.Placeholder;
+                    viewModel = photosViewModel;
+                    break;
+                default:
+                    return null;
+            }
+
+            viewModel.Title = element.Title;
+            var formElementViewModel = (IFormElementViewModel<IFormElementModel>)viewModel;
+            formElementViewModel.FormElementId = element.Id;
+            return formElementViewModel;
         }
 
         /// <summary>

@@ -101,6 +101,8 @@ namespace ZendaLio.Forms.Views.ListItemViews.Hero
                 return;
 
             var viewModel = ViewModel;
+            // The list maps its hero after it has appeared: the hero's preview appears with it.
+            viewModel.ContentPreviewItemsViewModel?.AppearingCommand?.Execute(null);
             Device.BeginInvokeOnMainThread(() =>
             {
                 // The row layout is chosen on the main thread from the view model captured above,

@@ -1,0 +1,98 @@
+using System.Linq;
+using Xunit;
+
+namespace ZendaLio.Tests
+{
+    /// <summary>
+    /// Lists, RSS, post forms and web content, as alice opens them from the menu of the signed-in
+    /// app. The posts go to Crew notices, a list in News whose rows no other test taps, so that
+    /// News keeps its rows.
+    /// </summary>
+    [Collection(Phone.Name)]
+    public class ListFormWebJobTests
+    {
+        readonly Phone _phone;
+
+        public ListFormWebJobTests(Phone phone) => _phone = phone;
+
+        static object[] SignedIn(params object[] commands) => AccountJobTests.Login.Cast<object>().Concat(commands).ToArray();
+
+        [Fact]
+        public void AnRssFeedListsItsItemsAndAnItemOpensItsWebPage()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 8", "tap 2"));
+
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Company blog\"", screens[^2]);
+            Assert.Contains("  2 row    \"New ferry joins the fleet | ", screens[^2]);
+            Assert.Contains("  3 row    \"Winter timetable | ", screens[^2]);
+            Assert.DoesNotContain("button [", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"New ferry joins the fleet\"", screens[^1]);
+            Assert.Contains("web    https://blog.harbour.example/new-ferry", screens[^1]);
+        }
+
+        [Fact]
+        public void AListShowsItsHeroAboveItsRowsAndTheHeroOpensItsContent()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 11"));
+
+            Assert.Matches("11 header \".*Fire drill on Friday", screens[^2]);
+            Assert.DoesNotContain("row    \"Fire drill on Friday", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Fire drill on Friday\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AListOfEachLayoutShowsItsRows()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 7", "back", "tap 8", "back", "tap 9", "back", "tap 10"));
+
+            Assert.Contains("row    \"The canteen reopens | 11/20/2026\"", screens[^7]);
+            Assert.Contains("  2 row    \"Safety briefing | Watch video | 10/05/2026\"", screens[^5]);
+            Assert.Contains("  2 row    \"Team photo | 11/10/2026\"", screens[^3]);
+            Assert.Contains("  3 row    \"Timetables | 09/01/2026\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AListThatLetsTheUserPublishOpensItsPostFormFromItsButton()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 12"));
+
+            Assert.Contains(" 12 button [Post news]", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.PostFormPage \"Post news\"", screens[^1]);
+            Assert.Contains("entry  \"\" (What happened?)", screens[^1]);
+            Assert.Contains("entry  \"\" (Tell your colleagues)", screens[^1]);
+            Assert.Contains("button [Publish]", screens[^1]);
+        }
+
+        [Fact]
+        public void APostSentFromTheFormAppearsAtTheTopOfItsList()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 7", "tap 4", "type 3 Life jackets are checked on Friday", "tap 4"));
+
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^1]);
+            Assert.Contains("  2 row    \"Life jackets are checked on Friday | ", screens[^1]);
+            Assert.Contains("  3 row    \"The canteen reopens | ", screens[^1]);
+        }
+
+        [Fact]
+        public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredField()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 9", "tap 8"));
+
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^1]);
+            Assert.Contains("  3 entry  \"\" (What happened?)\n  4 label  \"Give your story a headline\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AWebPageClosesThroughItsCloseLinkAndOneForTheBrowserOpensThere()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 7", "link native://close", "tap 1", "tap 2", "tap 10", "tap 3", "link native://close", "tap 2"));
+
+            Assert.Contains("label  \"The webpage is now closed please select an item from the main menu\"", screens[^7]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Timetables\"", screens[^3]);
+            Assert.Contains("web    http://127.0.0.1:", screens[^3]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Staff feed\"", screens[^2]);
+            Assert.Contains("[device] start android.intent.action.VIEW https://ferries.harbour.example/live", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Staff feed\"", screens[^1]);
+        }
+    }
+}
