@@ -229,6 +229,9 @@ namespace ZendaLio.Forms
             builder.RegisterTransientViewAndViewModel(typeof(UserListPage), typeof(CommentLikesViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(ContactPage), typeof(ContactViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(PlannerEventRsvpConfirmationPopupPage), typeof(ZendaLio.Portable.ViewModels.Planner.PlannerEventRsvpConfirmationPopupViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(PlannerPage), typeof(ZendaLio.Portable.ViewModels.Planner.PlannerViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(PlannerEventDetailPage), typeof(ZendaLio.Portable.ViewModels.Planner.PlannerEventDetailViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(PlannerEventRsvpPopupPage), typeof(ZendaLio.Portable.ViewModels.Planner.PlannerEventRsvpPopupViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(LockerGetStartedPage), typeof(LockerGetStartedViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(LockerPage), typeof(LockerViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(LockerPasscodePage), typeof(LockerPasscodeViewModel));

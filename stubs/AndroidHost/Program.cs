@@ -9,10 +9,13 @@ namespace AndroidHost
 {
     public static class Program
     {
-        static void Main()
+        /// <summary>
+        /// With the arguments "push URL", the app starts from a tapped notification with that link.
+        /// </summary>
+        static void Main(string[] args)
         {
             Looper.PrepareMainLooper();
-            new Screen(Console.In, Console.Out).Run(Start);
+            new Screen(Console.In, Console.Out).Run(Start, args.Length == 2 && args[0] == "push" ? args[1] : null);
         }
 
         /// <summary>

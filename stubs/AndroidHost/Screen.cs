@@ -5,8 +5,8 @@
 // reads one command: tap N, type N text, back, push URL (a tapped notification), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
-// to open, a number to dial) and the Essentials stand-in's device requests are printed: there are
-// no other apps here.
+// to open, a number to dial), the Essentials stand-in's device requests and what the device
+// registers with the push service are printed: there are no other apps here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,7 +37,9 @@ namespace AndroidHost
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         Looper _looper;
         Activity _activity;
+        Intent _launch;
         Dialog _dialog;
+        int _notifications;
 
         /// <summary>
         /// Counts the HTTP requests under way, as HttpClient reports them to its diagnostic listener.
@@ -66,13 +68,16 @@ namespace AndroidHost
         /// <summary>
         /// Starts the app (start creates the application and the activity, as Android does), runs
         /// the main activity through its life cycle and takes commands until quit, the end of the
-        /// input, or the activity finishing. The main looper must be prepared on this thread.
+        /// input, or the activity finishing. Given a pushUrl, the app starts from a tapped
+        /// notification with that link, in a new process. The main looper must be prepared on this
+        /// thread.
         /// </summary>
-        public void Run(Func<Activity> start)
+        public void Run(Func<Activity> start, string pushUrl = null)
         {
             _looper = Looper.MainLooper;
             Context.Starting = OnStarting;
             DeviceRequests.Made += (sender, request) => _output.WriteLine($"[device] {request}");
+            ElnoNix.NETStandard.Airship.Instance.Registered += (sender, registration) => _output.WriteLine($"[device] push {registration}");
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialog = new Dialog(args.Title, args.Message, () => args.SetResult(false))
                 .With(args.Accept, () => args.SetResult(true))
                 .With(args.Cancel, () => args.SetResult(false)));
@@ -92,8 +97,14 @@ namespace AndroidHost
 
             Step(() =>
             {
-                _activity = start();
-                _activity.PerformCreate(new Intent(Intent.ActionMain), null);
+                // A new process holds no Forms application yet (the tests start the app again in
+                // one process).
+                Application.Current = null;
+                var activity = start();
+                if (pushUrl != null)
+                    OpenNotification(pushUrl);
+                _activity = activity;
+                _activity.PerformCreate(_launch ?? new Intent(Intent.ActionMain), null);
                 _activity.PerformStart();
                 _activity.PerformResume();
             });
@@ -127,10 +138,7 @@ namespace AndroidHost
                 case "back" when words.Length == 1:
                     return Back;
                 case "push" when words.Length == 2:
-                    var intent = new Intent(Android.App.Application.Context, _activity.GetType())
-                        .AddFlags(ActivityFlags.SingleTop)
-                        .PutExtra("pushUrl", words[1]);
-                    return () => NewIntent(intent);
+                    return () => OpenNotification(words[1]);
                 default:
                     return null;
             }
@@ -177,6 +185,18 @@ namespace AndroidHost
         }
 
         /// <summary>
+        /// A tapped notification with the link: the push SDK hands it to the notification listener
+        /// that the app gave it, as a push whose bundle carries the link as "url".
+        /// </summary>
+        void OpenNotification(string url)
+        {
+            var bundle = new Bundle();
+            bundle.PutString("url", url);
+            bundle.PutString("com.elnonix.push.ALERT", url);
+            ElnoNix.UAirship.Shared()?.PushManager.NotificationListener?.OnNotificationOpened(new ElnoNix.Push.NotificationInfo(new ElnoNix.Push.PushMessage(bundle), ++_notifications, null));
+        }
+
+        /// <summary>
         /// An intent for the running activity reaches it through OnNewIntent, while it is paused.
         /// </summary>
         void NewIntent(Intent intent)
@@ -187,11 +207,18 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// No other app answers here: an activity started for a result comes back cancelled.
+        /// An activity started before the main activity runs is the one that starts. No other app
+        /// answers here: an activity started for a result comes back cancelled.
         /// </summary>
         void OnStarting(Context context, Intent intent, int requestCode)
         {
-            if (_activity != null && intent.ComponentType?.IsInstanceOfType(_activity) == true)
+            if (_activity == null)
+            {
+                _launch = intent;
+                return;
+            }
+
+            if (intent.ComponentType?.IsInstanceOfType(_activity) == true)
             {
                 _looper.Post(() => NewIntent(intent));
                 return;
@@ -227,7 +254,7 @@ namespace AndroidHost
             if (flyout?.IsPresented == false)
                 _items.Add(new Item(flyout, "toolbar [menu]", () => flyout.IsPresented = true));
             foreach (var toolbarItem in page.ToolbarItems)
-                _items.Add(new Item(toolbarItem, $"toolbar [{toolbarItem.Text}]", ((IMenuItemController)toolbarItem).Activate));
+                _items.Add(new Item(toolbarItem, $"toolbar [{toolbarItem.Text}]{(toolbarItem.IsEnabled ? "" : " (disabled)")}", toolbarItem.IsEnabled ? ((IMenuItemController)toolbarItem).Activate : (Action)null));
             Walk(page, null);
             PrintItems();
         }

@@ -1,5 +1,7 @@
 // Stand-in for ElnoNix.NETStandard (not the real package): the push service's client. There is
-// no push service here; it keeps the device's tags and the notification switch in memory.
+// no push service here; it keeps the device's tags and the notification switch in memory, and
+// tells each registration (Registered) for the host to print.
+using System;
 using System.Collections.Generic;
 
 namespace ElnoNix.NETStandard
@@ -9,25 +11,39 @@ namespace ElnoNix.NETStandard
         public static Airship Instance { get; } = new Airship();
 
         readonly HashSet<string> _tags = new HashSet<string>();
+        bool _userNotificationsEnabled;
 
-        public bool UserNotificationsEnabled { get; set; }
+        /// <summary>
+        /// Raised with a line that tells what the device registered, such as "notifications on".
+        /// </summary>
+        public event EventHandler<string> Registered;
+
+        public bool UserNotificationsEnabled
+        {
+            get => _userNotificationsEnabled;
+            set
+            {
+                _userNotificationsEnabled = value;
+                Registered?.Invoke(this, "notifications " + (value ? "on" : "off"));
+            }
+        }
 
         public IReadOnlyCollection<string> Tags => _tags;
 
-        public TagEditor EditDeviceTags() => new TagEditor(_tags);
+        public TagEditor EditDeviceTags() => new TagEditor(this);
 
         /// <summary>
         /// Collects changes to the device's tags; Apply makes them, in the order given.
         /// </summary>
         public class TagEditor
         {
-            readonly HashSet<string> _tags;
+            readonly Airship _airship;
             bool _clear;
             readonly List<string> _added = new List<string>();
 
-            internal TagEditor(HashSet<string> tags)
+            internal TagEditor(Airship airship)
             {
-                _tags = tags;
+                _airship = airship;
             }
 
             public TagEditor Clear()
@@ -46,8 +62,9 @@ namespace ElnoNix.NETStandard
             public void Apply()
             {
                 if (_clear)
-                    _tags.Clear();
-                _tags.UnionWith(_added);
+                    _airship._tags.Clear();
+                _airship._tags.UnionWith(_added);
+                _airship.Registered?.Invoke(_airship, "tags " + string.Join(", ", _airship._tags));
             }
         }
     }

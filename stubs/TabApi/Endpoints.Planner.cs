@@ -42,10 +42,43 @@ namespace TabApi
             return result;
         }
 
+        /// <summary>
+        /// The caller's reply, and whether they can reply (or attend) now, with the reasons why not:
+        /// a cancelled event, a reply that the event lets no one change, an event under way or
+        /// over; or no places left for one more attendee, who can still decline.
+        /// </summary>
         private static JsonObject ReplyOut(JsonObject plannerEvent, JsonObject user)
         {
             var reply = Reply(plannerEvent, user);
-            var canRespond = !(bool)plannerEvent["IsCancelled"] && (reply == null || (bool)plannerEvent["AllowAttendeesResponseUpdates"]);
+            var now = DateTimeOffset.UtcNow;
+            var respondReasons = new JsonArray();
+            var attendReasons = new JsonArray();
+            if ((bool)plannerEvent["IsCancelled"])
+            {
+                attendReasons.Add(new JsonObject { ["CanAttendStatus"] = "EventCancelled" });
+            }
+
+            if (reply != null && !(bool)plannerEvent["AllowAttendeesResponseUpdates"])
+            {
+                respondReasons.Add(new JsonObject { ["CanRespondStatus"] = "ImmutableResponse" });
+            }
+
+            if (DateTimeOffset.Parse((string)plannerEvent["Occurrence"]["End"]) < now)
+            {
+                respondReasons.Add(new JsonObject { ["CanRespondStatus"] = "EventFinished" });
+            }
+            else if (DateTimeOffset.Parse((string)plannerEvent["Occurrence"]["Start"]) < now)
+            {
+                respondReasons.Add(new JsonObject { ["CanRespondStatus"] = "EventStarted" });
+            }
+
+            var attendees = plannerEvent["Replies"].AsArray().Count(r => (string)r["AttendingStatus"] != "NotAttending" && (int)r["UserId"] != (int)user["Id"]);
+            if (attendees >= ((int?)plannerEvent["MaxCapacitySpaces"] ?? int.MaxValue))
+            {
+                attendReasons.Add(new JsonObject { ["CanAttendStatus"] = "MaxCapacitySpaces" });
+            }
+
+            var canRespond = respondReasons.Count == 0 && !(bool)plannerEvent["IsCancelled"];
             return new JsonObject
             {
                 ["EventId"] = (int)plannerEvent["Id"],
@@ -53,10 +86,10 @@ namespace TabApi
                 ["AttendingStatus"] = Attending(plannerEvent, user),
                 ["EventStatus"] = new JsonObject
                 {
-                    ["CanAttend"] = canRespond,
+                    ["CanAttend"] = canRespond && attendReasons.Count == 0,
                     ["CanRespond"] = canRespond,
-                    ["CanRespondReasons"] = new JsonArray(),
-                    ["CanAttendReasons"] = new JsonArray(),
+                    ["CanRespondReasons"] = respondReasons,
+                    ["CanAttendReasons"] = attendReasons,
                 },
                 ["StartSelection"] = reply?["StartSelection"]?.DeepClone(),
                 ["EndSelection"] = reply?["EndSelection"]?.DeepClone(),
@@ -108,13 +141,14 @@ namespace TabApi
                         return Results.NotFound();
                     }
 
-                    if (!(bool)ReplyOut(plannerEvent, user)["EventStatus"]["CanRespond"])
+                    var type = body?["EventReplyType"]?.ToString();
+                    var attending = type == "Attending" || type == "3";
+                    if (!(bool)ReplyOut(plannerEvent, user)["EventStatus"][attending ? "CanAttend" : "CanRespond"])
                     {
                         return Store.Json(c, ReplyOut(plannerEvent, user), 400);
                     }
 
-                    var type = body?["EventReplyType"]?.ToString();
-                    var status = type == "Attending" || type == "3" ? ((bool?)plannerEvent["RequiresApproval"] == true ? "PendingApproval" : "Attending")
+                    var status = attending ? ((bool?)plannerEvent["RequiresApproval"] == true ? "PendingApproval" : "Attending")
                         : type == "NotAttending" || type == "4" ? "NotAttending"
                         : null;
                     if (status == null)

@@ -261,12 +261,16 @@ namespace TabApi
             IEnumerable<JsonObject> Mine(JsonObject user, Guid? guid) => store.List("Notifications")
                 .Where(n => (int)n["NotifyUserId"] == (int)user["Id"] && (guid == null || Guid.Parse((string)n["AppGuid"]) == guid));
 
-            // Each alert is its own group, newest first, with the link that marks it read.
+            // Each alert is its own group, newest first, with what it tells of (content, comment, planner
+            // event or locker file) and the link that marks it read.
             app.MapGet("api/app/{guid:guid}/notificationalerts", (HttpContext c, Guid guid) => Authorized(store, c, user =>
             {
                 var groups = Mine(user, guid).OrderByDescending(n => (string)n["CreateDate"]).Select(n =>
                 {
                     var content = n["ContentId"] == null ? null : store.Content((int)n["ContentId"]);
+                    var comment = n["CommentId"] == null ? null : Comment(store, (int)n["ContentId"], (int)n["CommentId"]);
+                    var plannerEvent = n["EventId"] == null ? null : store.List("Events").First(e => (int)e["Id"] == (int)n["EventId"]);
+                    var lockerFile = n["LockerFileId"] == null ? null : store.List("LockerFiles").First(f => (int)f["Id"] == (int)n["LockerFileId"]);
                     var alert = new JsonObject
                     {
                         ["Id"] = (int)n["Id"],
@@ -278,7 +282,17 @@ namespace TabApi
                         ["CreatedById"] = (int)n["CreatedById"],
                         ["CreatedBy"] = store.Profile(store.User((int)n["CreatedById"])),
                         ["Content"] = content == null ? null : Store.Public(content),
+                        ["CommentId"] = comment?["Id"]?.DeepClone(),
+                        ["Comment"] = comment == null ? null : CommentOut(store, comment, user),
+                        ["FocusComment"] = comment == null ? null : CommentOut(store, comment, user),
+                        ["EventResource"] = plannerEvent == null ? null : new JsonObject { ["Id"] = (int)plannerEvent["Id"], ["Title"] = (string)plannerEvent["Title"] },
+                        ["LockerFile"] = lockerFile == null ? null : LockerFileOut(lockerFile),
                     };
+                    foreach (var empty in alert.Where(field => field.Value == null).Select(field => field.Key).ToList())
+                    {
+                        alert.Remove(empty);
+                    }
+
                     return (JsonNode)new JsonObject
                     {
                         ["Text"] = (string)n["Text"],

@@ -67,7 +67,8 @@ namespace TabApi
                 return org == null ? Results.NotFound() : Store.Json(c, org["Build"]);
             }));
 
-            app.MapGet("api/binary/{packageName}/updatecheck", (HttpContext c, string versionNumber) => Authorized(store, c, user =>
+            // The app checks for an update as it starts, before anyone signs in.
+            app.MapGet("api/binary/{packageName}/updatecheck", (HttpContext c, string versionNumber) => Locked(store, () =>
             {
                 var latest = Version.Parse((string)store.Data["LatestVersion"]);
                 var available = Version.TryParse(versionNumber, out var current) && current < latest;

@@ -5,14 +5,15 @@ namespace ZendaLio.Tests
 {
     /// <summary>
     /// The first jobs, as a user does them in the host against the server stand-in (workspace
-    /// harbour, users in stubs/TabApi/data.json): workspace, login, logout, and the errors that
-    /// the workspace and login forms give.
+    /// harbour, users in stubs/TabApi/data.json): workspace (after agreeing to push
+    /// notifications), login, logout, and the errors that the workspace and login forms give.
     /// </summary>
     [Collection(Phone.Name)]
     public class AccountJobTests
     {
-        static readonly string[] Workspace = { "type 4 harbour", "tap 5" };
+        internal static readonly string[] Workspace = { "tap 1", "type 4 harbour", "tap 5" };
         internal static readonly string[] Login = Workspace.Concat(new[] { "tap 3", "type 2 alice", "type 4 Harbour-2026", "tap 5" }).ToArray();
+        internal static readonly string[] BobLogin = Workspace.Concat(new[] { "tap 3", "type 2 bob", "type 4 Lighthouse-77", "tap 5" }).ToArray();
 
         readonly Phone _phone;
 
@@ -40,7 +41,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void LogoutAsksThenReturnsToTheLoginScreen()
         {
-            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap 10", "tap 2" }).ToArray());
+            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap 13", "tap 2" }).ToArray());
 
             Assert.StartsWith("dialog \"Are you sure you want to logout\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^1]);
@@ -50,11 +51,11 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheWorkspaceFormRefusesAnEmptyOrUnknownName()
         {
-            var screens = _phone.Run("tap 5", "type 4 nowhere", "tap 5");
+            var screens = _phone.Run("tap 1", "tap 5", "type 4 nowhere", "tap 5");
 
-            Assert.Contains("label  \"Enter workspace name\"", screens[1]);
-            Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", screens[3]);
-            Assert.Contains("label  \"Workspace unrecognised\"", screens[3]);
+            Assert.Contains("label  \"Enter workspace name\"", screens[2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", screens[4]);
+            Assert.Contains("label  \"Workspace unrecognised\"", screens[4]);
         }
 
         [Fact]
@@ -62,9 +63,9 @@ namespace ZendaLio.Tests
         {
             var screens = _phone.Run(Workspace.Concat(new[] { "tap 3", "type 2 alice", "type 4 Lighthouse-77", "tap 5" }).ToArray());
 
-            Assert.Contains("button [Sign in] (disabled)", screens[4]);
-            Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[6]);
-            Assert.Contains("label  \"User or password incorrect\"", screens[6]);
+            Assert.Contains("button [Sign in] (disabled)", screens[5]);
+            Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[7]);
+            Assert.Contains("label  \"User or password incorrect\"", screens[7]);
         }
     }
 }

@@ -10,9 +10,9 @@ namespace ZendaLio.Tests
         public AppStartTests(Phone phone) => _phone = phone;
 
         [Fact]
-        public void TheAppStartsOnTheWorkspacePageAsTheHostStartsIt()
+        public void TheAppStartsOnTheWorkspacePageOnceThePushQuestionIsAnswered()
         {
-            var text = _phone.Run()[0];
+            var text = _phone.Run("tap 1")[1];
 
             Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", text);
             Assert.Matches(@"\d+ entry  ", text);

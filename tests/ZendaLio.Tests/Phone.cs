@@ -52,7 +52,12 @@ namespace ZendaLio.Tests
         /// gives the host the commands, then quit; returns the screens printed from there on, the
         /// first one before any command.
         /// </summary>
-        public string[] Run(params string[] commands)
+        public string[] Run(params string[] commands) => RunFrom(null, commands);
+
+        /// <summary>
+        /// Runs the app as Run does, started from a tapped notification with the link pushUrl.
+        /// </summary>
+        public string[] RunFrom(string pushUrl, params string[] commands)
         {
             System.Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
             var screen = new StringWriter();
@@ -61,7 +66,7 @@ namespace ZendaLio.Tests
             {
                 try
                 {
-                    new Screen(new StringReader(string.Join("\n", commands.Prepend("").Append("quit"))), screen).Run(Program.Start);
+                    new Screen(new StringReader(string.Join("\n", commands.Prepend("").Append("quit"))), screen).Run(Program.Start, pushUrl);
                     ran.SetResult();
                 }
                 catch (Exception e)

@@ -3,9 +3,17 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace ElnoNix.Push {
+	/// <summary>
+	/// A posted notification: the push it shows, its id and tag. The managed peer keeps what it
+	/// was made with.
+	/// </summary>
 	[global::Android.Runtime.Register ("com/elnonix/push/NotificationInfo", DoNotGenerateAcw=true)]
 	public class NotificationInfo : global::Java.Lang.Object {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/elnonix/push/NotificationInfo", typeof (NotificationInfo));
+
+		readonly global::ElnoNix.Push.PushMessage message;
+		readonly int notificationId;
+		readonly string notificationTag;
 
 		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
 			get { return _members; }
@@ -21,28 +29,27 @@ namespace ElnoNix.Push {
 
 		protected NotificationInfo (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		public virtual unsafe global::ElnoNix.Push.PushMessage Message {
+		[global::Android.Runtime.Register (".ctor", "(Lcom/elnonix/push/PushMessage;ILjava/lang/String;)V", "")]
+		public NotificationInfo (global::ElnoNix.Push.PushMessage message, int notificationId, string notificationTag) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			this.message = message;
+			this.notificationId = notificationId;
+			this.notificationTag = notificationTag;
+		}
+
+		public virtual global::ElnoNix.Push.PushMessage Message {
 			[global::Android.Runtime.Register ("getMessage", "()Lcom/elnonix/push/PushMessage;", "")]
-			get {
-				const string __id = "getMessage.()Lcom/elnonix/push/PushMessage;";
-				return global::Java.Lang.Object.GetObject<global::ElnoNix.Push.PushMessage> (_members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null).Handle, JniHandleOwnership.TransferLocalRef);
-			}
+			get { return message; }
 		}
 
-		public virtual unsafe int NotificationId {
+		public virtual int NotificationId {
 			[global::Android.Runtime.Register ("getNotificationId", "()I", "")]
-			get {
-				const string __id = "getNotificationId.()I";
-				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, null);
-			}
+			get { return notificationId; }
 		}
 
-		public virtual unsafe string NotificationTag {
+		public virtual string NotificationTag {
 			[global::Android.Runtime.Register ("getNotificationTag", "()Ljava/lang/String;", "")]
-			get {
-				const string __id = "getNotificationTag.()Ljava/lang/String;";
-				return JNIEnv.GetString (_members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null).Handle, JniHandleOwnership.TransferLocalRef);
-			}
+			get { return notificationTag; }
 		}
 	}
 }

@@ -2,11 +2,18 @@ using System;
 
 namespace ElnoNix.Push {
 	public partial class PushManager {
+		global::ElnoNix.Push.INotificationListener notificationListener;
+
 		/// <summary>
-		/// Java has only the setter; the app assigns the listener as a property.
+		/// The app assigns the listener as a property; the managed peer keeps it, and the
+		/// notifications that are opened go to it (there is no Java SDK here to hold it).
 		/// </summary>
 		public global::ElnoNix.Push.INotificationListener NotificationListener {
-			set { SetNotificationListener (value); }
+			get { return notificationListener; }
+			set {
+				notificationListener = value;
+				SetNotificationListener (value);
+			}
 		}
 
 		/// <summary>

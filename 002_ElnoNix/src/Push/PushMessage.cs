@@ -3,9 +3,15 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace ElnoNix.Push {
+	/// <summary>
+	/// A push as it arrived: its bundle of extras. The managed peer keeps the bundle it was made
+	/// from, so what the app reads from it is what the push carried.
+	/// </summary>
 	[global::Android.Runtime.Register ("com/elnonix/push/PushMessage", DoNotGenerateAcw=true)]
 	public class PushMessage : global::Java.Lang.Object {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/elnonix/push/PushMessage", typeof (PushMessage));
+
+		readonly global::Android.OS.Bundle pushBundle;
 
 		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
 			get { return _members; }
@@ -21,20 +27,23 @@ namespace ElnoNix.Push {
 
 		protected PushMessage (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		public virtual unsafe string Alert {
-			[global::Android.Runtime.Register ("getAlert", "()Ljava/lang/String;", "")]
-			get {
-				const string __id = "getAlert.()Ljava/lang/String;";
-				return JNIEnv.GetString (_members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null).Handle, JniHandleOwnership.TransferLocalRef);
-			}
+		[global::Android.Runtime.Register (".ctor", "(Landroid/os/Bundle;)V", "")]
+		public PushMessage (global::Android.OS.Bundle pushBundle) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			this.pushBundle = pushBundle;
 		}
 
-		public virtual unsafe global::Android.OS.Bundle PushBundle {
+		/// <summary>
+		/// The alert text, from the bundle's "com.elnonix.push.ALERT" extra.
+		/// </summary>
+		public virtual string Alert {
+			[global::Android.Runtime.Register ("getAlert", "()Ljava/lang/String;", "")]
+			get { return pushBundle?.GetString ("com.elnonix.push.ALERT"); }
+		}
+
+		public virtual global::Android.OS.Bundle PushBundle {
 			[global::Android.Runtime.Register ("getPushBundle", "()Landroid/os/Bundle;", "")]
-			get {
-				const string __id = "getPushBundle.()Landroid/os/Bundle;";
-				return global::Java.Lang.Object.GetObject<global::Android.OS.Bundle> (_members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null).Handle, JniHandleOwnership.TransferLocalRef);
-			}
+			get { return pushBundle; }
 		}
 	}
 }

@@ -4,6 +4,7 @@ using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.Content;
+using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using GeneralStrings = ZendaLio.Portable.Localisation.General;
@@ -53,11 +54,39 @@ namespace ZendaLio.Forms.Views
 
 			var logoutButton = new Button { Text = localisationService.Get(GeneralStrings.Logout), Command = logoutCommand };
 
-			Master = new ContentPage { Title = localisationService.Get(GeneralStrings.Menu), Content = new StackLayout { Children = { menuList, logoutButton } } };
+			// Below the app's entries, the app's own screens, each opened as the app opens it
+			// elsewhere; the notifications entry shows the unread count of the app's home content.
+			var notifications = localisationService.Get(GeneralStrings.Notifications);
+			Master = new ContentPage
+			{
+				Title = localisationService.Get(GeneralStrings.Menu),
+				Content = new StackLayout
+				{
+					Children =
+					{
+						menuList,
+						MenuEntry(notifications, () => ViewModel?.ContentViewModel?.NavigateToNotificationCenterCommand)
+							.Invoke(entry => entry.SetBinding(Button.TextProperty, new Binding("BindingContext.ContentViewModel.UnreadNotificationCount", converter: new FuncConverter<int, string>(count => count > 0 ? $"{notifications} ({count})" : notifications), source: this) { FallbackValue = notifications })),
+						MenuEntry(localisationService.Get(GeneralStrings.Planner), () => ViewModel?.NavigateToPlannerCommand),
+						MenuEntry(localisationService.Get(Portable.Localisation.Locker.MyLocker), () => ViewModel?.NavigateToLockerCommand),
+						logoutButton
+					}
+				}
+			};
 			Detail = new TabNavigationPage(new LoadingPage());
 		}
 
 		public event EventHandler MasterDetailSlide;
+
+		/// <summary>
+		/// A menu entry below the app's menu: it closes the menu and runs the command it is given.
+		/// </summary>
+		private Button MenuEntry(string text, Func<System.Windows.Input.ICommand> command) => new Button { Text = text }
+			.Invoke(button => button.Clicked += (sender, e) =>
+			{
+				IsPresented = false;
+				command()?.Execute(null);
+			});
 
 		public bool ShowMenuAppLibrary
 		{
@@ -215,6 +244,7 @@ namespace ZendaLio.Forms.Views
 			// Refresh and the message happen only when the menu opens, not when it closes.
 			if (IsPresented)
 			{
+				ViewModel?.ContentViewModel?.GetNotificationCountCommand?.Execute(null);
 				(Xamarin.Forms.Application.Current as App)?.Refresh();
 				MessagingCenter.Send(this, MessagingCenterService.IsMenuPresentedChangedMessage);
 			}

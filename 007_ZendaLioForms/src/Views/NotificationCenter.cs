@@ -17,6 +17,11 @@ namespace ZendaLio.Forms.Views
         public NotificationCenter()
         {
             Build();
+
+            this.Bind(TitleProperty, nameof(NotificationCenterViewModel.Title));
+            ToolbarItems.Add(new ToolbarItem()
+                .Bind(MenuItem.TextProperty, nameof(NotificationCenterViewModel.MarkAllAsReadButtonText))
+                .Bind(MenuItem.CommandProperty, nameof(NotificationCenterViewModel.MarkAllNotificationsAsReadCommand)));
         }
 
         CollectionView _notificationListView;
@@ -52,7 +57,7 @@ namespace ZendaLio.Forms.Views
         /// </summary>
         BoxView ScrollingBoxView => new BoxView()
         {
-            Color = Color.FromHex(TitleBarColor)
+            Color = TitleBarColor == null ? Color.Default : Color.FromHex(TitleBarColor)
         }
         .Assign(out _backgroundBlock)
         .AbsoluteBounds(0, 0, 1, 140)

@@ -237,7 +237,7 @@ namespace ZendaLio.Portable.ViewModels
 
         private Task GoToPermissionsPage()
         {
-            return _navigationService.NavigateTo<PermissionsViewModel>();
+            return _navigationService.NavigateTo<PermissionsViewModel, BuildNavParams>(new BuildNavParams { ToolkitUrl = ToolkitUrl });
         }
     }
 }

@@ -55,11 +55,17 @@ namespace ZendaLio.Portable.ViewModels
 
             GetAppCommand = commandFactory.CreateAsync(() => LoadApp(null));
             GoHomeCommand = commandFactory.Create(GoHome);
+            NavigateToPlannerCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<PlannerViewModel>());
+            NavigateToLockerCommand = commandFactory.CreateAsync(() => _lockerAuthService.NavigateToLocker());
         }
 
         public ICommand GetAppCommand { get; }
 
         public ICommand GoHomeCommand { get; }
+
+        public ICommand NavigateToPlannerCommand { get; }
+
+        public ICommand NavigateToLockerCommand { get; }
 
         public Guid AppGuid => _appGuid;
 

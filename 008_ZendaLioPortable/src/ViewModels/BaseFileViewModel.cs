@@ -141,9 +141,11 @@ namespace ZendaLio.Portable.ViewModels
                 }
 
                 // An earlier visit already loaded the bytes, so appearing again does not download
-                // them a second time.
+                // them a second time; they are written again where leaving cleaned them up.
                 if (FileBytes != null)
                 {
+                    _fileWriter.Write(_localFilePath, FileBytes);
+                    OpenExternallyCommand.ChangeCanExecute();
                     return;
                 }
 

@@ -217,7 +217,10 @@ namespace ZendaLio.Portable.ViewModels
             }
             else
             {
-                await _navigationService.NavigateTo<WelcomeViewModel>();
+                await _navigationService.NavigateTo<WelcomeViewModel, LoginNavParams>(new LoginNavParams
+                {
+                    ToolkitUrl = _toolkitUrl
+                });
             }
         }
 

@@ -4,18 +4,20 @@ using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Services.Storage;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Cache;
+using ZendaLio.Portable.NavParams;
 
 namespace ZendaLio.Portable.ViewModels
 {
     /// <summary>
     /// Consent screen for push notifications; either choice stores the answer, switches push
-    /// accordingly and navigates to BuildViewModel.
+    /// accordingly and navigates to BuildViewModel, with the link the app was started with.
     /// </summary>
-    public class PermissionsViewModel : BaseViewModel
+    public class PermissionsViewModel : BaseViewModel, IBaseViewModel<BuildNavParams>
     {
         private readonly INavigationService _navigationService;
         private readonly IElnoNixService _elnoNixService;
         private readonly ICacheContext _cacheContext;
+        private BuildNavParams _buildNavParams;
         /// <summary>
         /// The HTML is built once per instance, so the text colour reflects Settings.LoginTextColor
         /// at construction time.
@@ -33,6 +35,11 @@ namespace ZendaLio.Portable.ViewModels
 
         public ICommand OpenExternalUrl { get; }
 
+        public void Init(BuildNavParams navigationParams)
+        {
+            _buildNavParams = navigationParams;
+        }
+
         public string TextForPushPermission
         {
             get => _textForPushPermission;
@@ -47,7 +54,7 @@ namespace ZendaLio.Portable.ViewModels
         {
             ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", true.ToString());
             _elnoNixService.EnablePushNotifications(enablePush: true);
-            return _navigationService.NavigateTo<BuildViewModel>();
+            return _navigationService.NavigateTo<BuildViewModel, BuildNavParams>(_buildNavParams);
         }
 
         public Task GoToLoginPagePushDisagree()
@@ -57,7 +64,7 @@ namespace ZendaLio.Portable.ViewModels
             _elnoNixService.DisablePushIfEnabledBefore();
             ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", false.ToString());
             _elnoNixService.EnablePushNotifications(enablePush: false);
-            return _navigationService.NavigateTo<BuildViewModel>();
+            return _navigationService.NavigateTo<BuildViewModel, BuildNavParams>(_buildNavParams);
         }
     }
 }

@@ -2,17 +2,20 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Factories;
+using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels.Onboarding;
 
 namespace ZendaLio.Portable.ViewModels
 {
-    public class WelcomeViewModel : ChangeWorkspaceViewModel
+    public class WelcomeViewModel : ChangeWorkspaceViewModel, IBaseViewModel<LoginNavParams>
     {
         private readonly IAppInfoService _appInfoService;
         private readonly INavigationService _navigationService;
         private readonly IChangeableCommandFactory _commandFactory;
+
+        private LoginNavParams _loginNavParams;
 
         private bool _showNavigationBar;
         private bool _showBackButton;
@@ -77,8 +80,16 @@ namespace ZendaLio.Portable.ViewModels
         /// </summary>
         public override IPresentationOptions GetPresentationOptions() => new PushNavigationPresentationOptions { WrapInNavigationContainer = false };
 
+        /// <summary>
+        /// A link given here is handed on to the login.
+        /// </summary>
+        public void Init(LoginNavParams navigationParams)
+        {
+            _loginNavParams = navigationParams;
+        }
+
         private Task NavigateToNewUserRegistrationScreen() => _navigationService.NavigateTo<NewUserRegistrationViewModel>();
 
-        private Task NavigateToLoginScreen() => _navigationService.NavigateTo<LoginViewModel>(new PushNavigationPresentationOptions());
+        private Task NavigateToLoginScreen() => _navigationService.NavigateTo<LoginViewModel, LoginNavParams>(_loginNavParams, new PushNavigationPresentationOptions());
     }
 }

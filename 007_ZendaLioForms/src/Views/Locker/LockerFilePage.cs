@@ -35,9 +35,8 @@ namespace ZendaLio.Forms.Views.Locker
                 new ProgressBar()
                     .Bind<ProgressBar, double, double>(ProgressBar.ProgressProperty, nameof(LockerFileViewModel.PercentageDownloaded), convert: percentage => percentage / 100)
                     .Bind(IsVisibleProperty, nameof(LockerFileViewModel.ShowDownloading)),
-                new ErrorContentView()
-                    .Bind(BindingContextProperty, nameof(LockerFileViewModel.ErrorContentViewModel))
-                    .Bind<ErrorContentView, object, bool>(IsVisibleProperty, ".", convert: error => error != null),
+                new ContentView { Content = new ErrorContentView().Bind(BindingContextProperty, nameof(LockerFileViewModel.ErrorContentViewModel)) }
+                    .Bind(IsVisibleProperty, nameof(LockerFileViewModel.ShowError)),
                 new WebView { VerticalOptions = LayoutOptions.FillAndExpand }
                     .Bind<WebView, string, WebViewSource>(WebView.SourceProperty, nameof(LockerFileViewModel.LocalFilePathToRender), convert: path => string.IsNullOrEmpty(path) ? null : new UrlWebViewSource { Url = new Uri(path).AbsoluteUri })
                     .Bind(IsVisibleProperty, nameof(LockerFileViewModel.ShowPdf)),

@@ -1,5 +1,5 @@
 using System;
-using ZendaLio.Portable.ViewModels.Locker;
+using ZendaLio.Portable.ViewModels.Search;
 using ZendaLio.Forms.ValueConverters;
 using Lottie.Forms;
 using ZendaLio.Forms.Views.ViewCells;
@@ -30,9 +30,9 @@ namespace ZendaLio.Forms.Views.Locker
         public event EventHandler CloseTapped;
 
         /// <summary>
-        /// Null unless a LockerFilterViewModel is bound, which the tap handler below relies on.
+        /// Null unless a FilterViewModel is bound, which the tap handler below relies on.
         /// </summary>
-        private LockerFilterViewModel ViewModel => BindingContext as LockerFilterViewModel;
+        private FilterViewModel ViewModel => BindingContext as FilterViewModel;
 
         public LockerFilterOptionView()
         {
@@ -46,7 +46,7 @@ namespace ZendaLio.Forms.Views.Locker
         /// </summary>
         private void OnFilterTapped(object sender, EventArgs e)
         {
-            // Throws if the sheet has no LockerFilterViewModel bound when an option is tapped.
+            // Throws if the sheet has no FilterViewModel bound when an option is tapped.
             ViewModel.IsBusy = true;
             (sender as FilterOptionViewCell).ToggleCheckedState();
         }
@@ -96,7 +96,7 @@ namespace ZendaLio.Forms.Views.Locker
                                     FontFamily = Styles.LatoSemibold,
                                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                                     VerticalOptions = LayoutOptions.CenterAndExpand
-                                }.Bind(Label.TextProperty, nameof(ViewModel.FilterTypeName))
+                                }.Bind(Label.TextProperty, nameof(ViewModel.Title))
                             }
                         },
 
@@ -115,7 +115,7 @@ namespace ZendaLio.Forms.Views.Locker
                             FontSize = Styles.GeneralFontSize,
                             VerticalOptions = LayoutOptions.Start,
                         }.SetDynamicResourceFluent(Label.TextColorProperty, nameof(Styles.MetaTextColor))
-                        .Bind(Label.TextProperty, nameof(ViewModel.FilterTypeDescription)),
+                        .Bind(Label.TextProperty, nameof(ViewModel.Description)),
 
                         new CollectionView
                         {
@@ -165,7 +165,7 @@ namespace ZendaLio.Forms.Views.Locker
                                         HorizontalOptions = LayoutOptions.CenterAndExpand,
                                         VerticalOptions = LayoutOptions.CenterAndExpand
                                     }.AbsoluteBounds(0, 0, 1, 1).AbsoluteFlags(AbsoluteLayoutFlags.All)
-                                    .Bind(Label.TextProperty, nameof(ViewModel.ShowResultsButtonText))
+                                    .Bind(Label.TextProperty, nameof(ViewModel.ApplyButtonText))
                                     .Bind(IsVisibleProperty, nameof(ViewModel.IsBusy)
                                         , converter : FuncValueConverters.BooleanNegation),
                                     new AnimationView
@@ -204,7 +204,7 @@ namespace ZendaLio.Forms.Views.Locker
                              // subscriber.
                              FilterCleared?.Invoke(this, EventArgs.Empty);
                          })
-                        .Bind(Button.TextProperty, nameof(ViewModel.ClearAllButtonText))
+                        .Bind(Button.TextProperty, nameof(ViewModel.ClearButtonText))
                     }
                 }
             }.SetDynamicResourceFluent(BackgroundColorProperty, nameof(Styles.TextBackgroundColor));

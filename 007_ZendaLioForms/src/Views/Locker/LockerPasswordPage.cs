@@ -1,18 +1,24 @@
 using System;
+using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels.Locker;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
+using GeneralStrings = ZendaLio.Portable.Localisation.General;
 
 namespace ZendaLio.Forms.Views.Locker
 {
     /// <summary>
-    /// Before the locker is set up, the user confirms who they are with their account password.
+    /// Before the locker is set up, the user confirms who they are with their account password;
+    /// the toolbar logs out of the locker.
     /// </summary>
     public sealed class LockerPasswordPage : ContentPage
     {
-        public LockerPasswordPage()
+        public LockerPasswordPage(ILocalisationService localisationService)
         {
             Build();
+
+            ToolbarItems.Add(new ToolbarItem { Text = localisationService.Get(GeneralStrings.Logout) }
+                .Bind(MenuItem.CommandProperty, nameof(LockerPasswordViewModel.LogoutCommand)));
 
             NavigationPage.SetBackButtonTitle(this, String.Empty);
             this.Bind(TitleProperty, nameof(LockerPasswordViewModel.Title));

@@ -1,4 +1,4 @@
-using ZendaLio.Portable.Models.Locker;
+using ZendaLio.Portable.ViewModels.Search;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using Label = Xamarin.Forms.Label;
@@ -11,10 +11,10 @@ namespace ZendaLio.Forms.Views.ViewCells
     public class FilterOptionViewCell : ContentView
     {
         /// <summary>
-        /// Null until a LockerFilterOption is bound; any other BindingContext type also yields
+        /// Null until a FilterOptionViewModel is bound; any other BindingContext type also yields
         /// null.
         /// </summary>
-        private LockerFilterOption FilterOption => BindingContext as LockerFilterOption;
+        private FilterOptionViewModel FilterOption => BindingContext as FilterOptionViewModel;
 
         private ImageButton _checkButton;
         private Xamarin.Forms.Label _valueLabel;
@@ -63,6 +63,7 @@ namespace ZendaLio.Forms.Views.ViewCells
                                 }.SetDynamicResourceFluent(FontImageSource.ColorProperty,
                                     nameof(Styles.PrimaryBodyColor)),
                             }.Assign(out _checkButton)
+                            .Bind(IsVisibleProperty, nameof(FilterOptionViewModel.Selected))
                         }
                     }.AbsoluteBounds(0, 0, 1, 1)
                     .AbsoluteFlags(AbsoluteLayoutFlags.All),
@@ -80,8 +81,7 @@ namespace ZendaLio.Forms.Views.ViewCells
         }
 
         /// <summary>
-        /// Initial check state comes from Enabled, while taps write Selected, so the two can differ
-        /// after toggling.
+        /// The check icon follows Selected through its binding.
         /// </summary>
         protected override void OnBindingContextChanged()
         {
@@ -90,24 +90,18 @@ namespace ZendaLio.Forms.Views.ViewCells
             if (FilterOption != null)
             {
                 _valueLabel.Text = FilterOption.FilterName;
-                _checkButton.IsVisible = FilterOption.Enabled;
             }
             base.OnBindingContextChanged();
         }
 
         /// <summary>
-        /// The visible check icon is the source of truth: Selected is copied from it after
-        /// flipping, then the option's command runs.
+        /// The option's tapped command flips Selected, which the check icon follows.
         /// </summary>
         public void ToggleCheckedState()
         {
-            _checkButton.IsVisible = !_checkButton.IsVisible;
-            // Throws if called before a LockerFilterOption is bound, because FilterOption would be
-            // null.
-            FilterOption.Selected = _checkButton.IsVisible;
-            // Runs after Selected is updated so the command sees the new state; a null command is
-            // skipped.
-            FilterOption.FilterSelectedCommand?.Execute(null);
+            // Throws if called before a FilterOptionViewModel is bound, because FilterOption would
+            // be null; a null command is skipped.
+            FilterOption.TappedCommand?.Execute(null);
         }
     }
 }

@@ -48,6 +48,7 @@ namespace ZendaLio.Portable.ViewModels.Content
         private SocialComment _deepLinkComment;
         private bool _loadingNewContent;
         private bool _unreadNotifications;
+        private int _unreadNotificationCount;
 
         public ContentViewModel(IViewModelFactory viewModelFactory, ITabApiService apiService, IChangeableCommandFactory commandFactory, IInsightsService insightsService, IAnalyticsService analyticsService, INavigationService navigationService, IAppBadgeIconSetter appBadgeIconSetter, ILocalisationService localisationService, ICacheContext cacheContext)
         {
@@ -172,6 +173,12 @@ namespace ZendaLio.Portable.ViewModels.Content
         {
             get => _unreadNotifications;
             set => SetProperty(ref _unreadNotifications, value);
+        }
+
+        public int UnreadNotificationCount
+        {
+            get => _unreadNotificationCount;
+            set => SetProperty(ref _unreadNotificationCount, value);
         }
 
         public virtual void Init(ContentNavParams navigationParams)
@@ -319,6 +326,7 @@ namespace ZendaLio.Portable.ViewModels.Content
                     .ToTask();
                 var count = response?.UnreadGroupCount ?? 0;
                 UnreadNotifications = count > 0;
+                UnreadNotificationCount = count;
                 if (_appBadgeIconSetter != null)
                     await _appBadgeIconSetter.SetAppBadgeIcon(count, _contentLocalisationService?.Get(LGeneral.Notifications));
             }

@@ -75,6 +75,7 @@ namespace ZendaLio.Portable.ViewModels.Notification
             _markAllAsReadText = _localisationService.Get(General.MarkAllAsRead);
             _allCaughtUpText = MarkAllAsReadButtonText = _localisationService.Get(General.AllCaughtUp);
 
+            Title = _localisationService.Get(General.Notifications);
             NoNotificationTitle = _localisationService.Get(Notifications.ThisIsWhereYoullFindYourNotifications);
             NoNotificationExplanation = _localisationService.Get(Notifications.GoFindSomeInterestingPostsAndAddYourThoughts);
 
@@ -86,6 +87,8 @@ namespace ZendaLio.Portable.ViewModels.Notification
         }
 
         public bool HasUnreadNotifications => UnreadNotificationsCount > 0;
+
+        partial void OnUnreadNotificationsCountChanged(int value) => MarkAllNotificationsAsReadCommand?.ChangeCanExecute();
 
         EventResource EventResourceFromGrouping(NotificationAlertGrouping grouping) => grouping.FirstAlert?.EventResource ?? grouping.SecondAlert?.EventResource;
 

@@ -54,10 +54,17 @@ namespace ZendaLio.Portable.ViewModels.Search
 			set => SetProperty(ref _description, value);
 		}
 
+		/// <summary>
+		/// Setting the apply button text (the count it shows) also clears the busy flag.
+		/// </summary>
 		public string ApplyButtonText
 		{
 			get => _applyButtonText;
-			set => SetProperty(ref _applyButtonText, value);
+			set
+			{
+				SetProperty(ref _applyButtonText, value);
+				IsBusy = false;
+			}
 		}
 
 		public string ClearButtonText
