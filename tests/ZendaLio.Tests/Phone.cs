@@ -56,7 +56,12 @@ namespace ZendaLio.Tests
         /// first one before any command. An action among the commands runs, between the screen
         /// before it and the next command, as something done elsewhere meanwhile.
         /// </summary>
-        public string[] Run(params object[] commands)
+        public string[] Run(params object[] commands) => RunFrom(null, commands);
+
+        /// <summary>
+        /// Runs the app as Run does, started from a tapped notification with the link pushUrl.
+        /// </summary>
+        public string[] RunFrom(string pushUrl, params object[] commands)
         {
             System.Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
             var screen = new StringWriter();
@@ -65,7 +70,7 @@ namespace ZendaLio.Tests
             {
                 try
                 {
-                    new Screen(new Steps(commands.Prepend("").Append("quit")), screen).Run(Program.Start);
+                    new Screen(new Steps(commands.Prepend("").Append("quit")), screen).Run(Program.Start, pushUrl);
                     ran.SetResult();
                 }
                 catch (Exception e)
