@@ -16,11 +16,13 @@ using ZendaLio.Forms.Factories;
 using ZendaLio.Forms.Presentation;
 using ZendaLio.Forms.Services;
 using ZendaLio.Forms.Views;
+using ZendaLio.Forms.Views.Branding;
 using ZendaLio.Forms.Views.ForgotPassword;
 using ZendaLio.Forms.Views.General;
 using ZendaLio.Forms.Views.Locker;
 using ZendaLio.Forms.Views.Onboarding;
 using ZendaLio.Forms.Views.Planner;
+using ZendaLio.Forms.Views.Search;
 using ZendaLio.Forms.Views.TELVIDOR;
 using ZendaLio.Portable;
 using ZendaLio.Portable.Authentication;
@@ -243,6 +245,11 @@ namespace ZendaLio.Forms
             builder.RegisterTransientViewAndViewModel(typeof(LockerForgotPasscodePage), typeof(LockerForgotPasscodeViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(LockerOfflinePopupPage), typeof(LockerOfflineViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(LockerUnavailablePopupPage), typeof(LockerUnavailableViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(PeopleDirectory), typeof(PeopleDirectoryViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(ContentSearchPage), typeof(ZendaLio.Portable.ViewModels.Search.ContentSearchViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(CaptionedImagePage), typeof(CaptionedImageViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(AppIconSelectionPage), typeof(ZendaLio.Portable.ViewModels.Branding.AppIconSelectionViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(AppIconPopupPage), typeof(ZendaLio.Portable.ViewModels.Branding.AppIconPopupViewModel));
 
             // View models that other view models make through the view model factory.
             foreach (var viewModelType in new[]

@@ -4,11 +4,13 @@
 // tappable spans, entries, buttons and list rows, the addresses of its pictures, media and web views,
 // numbered, and a flyout page's menu button) and
 // reads one command: tap N, type N text, link URL (a link tapped in the page's first web view),
-// back, push URL (a tapped notification), quit, or an
+// back, push URL (a tapped notification), pick FILE (the photo that the camera or the gallery
+// gives next), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
-// to open, a number to dial), the Essentials stand-in's device requests and what the device
-// registers with the push service are printed: there are no other apps here.
+// to open, a number to dial), the Essentials stand-in's device requests, what the device
+// registers with the push service and the app's components that it enables (such as the launcher
+// icon's alias) are printed: there are no other apps here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,6 +41,7 @@ namespace AndroidHost
         readonly List<Item> _items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         readonly ConditionalWeakTable<WebView, WebViewRenderer> _renderers = new ConditionalWeakTable<WebView, WebViewRenderer>();
+        readonly ConditionalWeakTable<Cell, object> _shown = new ConditionalWeakTable<Cell, object>();
         Looper _looper;
         Activity _activity;
         Intent _launch;
@@ -82,6 +85,7 @@ namespace AndroidHost
             Context.Starting = OnStarting;
             DeviceRequests.Made += (sender, request) => _output.WriteLine($"[device] {request}");
             ElnoNix.NETStandard.Airship.Instance.Registered += (sender, registration) => _output.WriteLine($"[device] push {registration}");
+            Android.Content.PM.PackageManager.ComponentEnabled += component => _output.WriteLine($"[device] enabled {component.ClassName}");
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialog = new Dialog(args.Title, args.Message, () => args.SetResult(false))
                 .With(args.Accept, () => args.SetResult(true))
                 .With(args.Cancel, () => args.SetResult(false)));
@@ -119,7 +123,7 @@ namespace AndroidHost
                     break;
                 var command = words.Length == 0 ? () => { } : Command(words);
                 if (command == null)
-                    _output.WriteLine("not a command here; commands: tap N | type N text | link URL | back | push URL | quit");
+                    _output.WriteLine("not a command here; commands: tap N | type N text | link URL | back | push URL | pick FILE | quit");
                 else
                     Step(command);
             }
@@ -137,15 +141,19 @@ namespace AndroidHost
             {
                 case "tap" when item?.Tap != null:
                     return item.Tap;
-                case "type" when item?.Element is InputView input:
+                case "type" when item?.Element is InputView input && input.IsEnabled && !input.IsReadOnly:
                     var text = words.Length > 2 ? words[2] : string.Empty;
                     return () => input.Text = text;
+                case "type" when item?.Element is ZendaLio.Forms.Views.TabSearchPage search:
+                    return () => search.OnSearchBarTextChanged(words.Length > 2 ? words[2] : string.Empty);
                 case "back" when words.Length == 1:
                     return Back;
                 case "link" when words.Length == 2 && _items.Select(i => i.Element).OfType<WebView>().FirstOrDefault() is WebView web:
                     return () => FollowLink(web, words[1]);
                 case "push" when words.Length == 2:
                     return () => OpenNotification(words[1]);
+                case "pick" when words.Length == 2:
+                    return () => NativeMedia.MediaGallery.Next = Path.GetFullPath(words[1]);
                 default:
                     return null;
             }
@@ -281,6 +289,9 @@ namespace AndroidHost
                 _items.Add(new Item(flyout, "toolbar [menu]", () => flyout.IsPresented = true));
             foreach (var toolbarItem in page.ToolbarItems)
                 _items.Add(new Item(toolbarItem, $"toolbar [{toolbarItem.Text}]{(toolbarItem.IsEnabled ? "" : " (disabled)")}", toolbarItem.IsEnabled ? ((IMenuItemController)toolbarItem).Activate : (Action)null));
+            // A search page's box in the toolbar, which its renderer puts there.
+            if (page is ZendaLio.Forms.Views.TabSearchPage search && search.IsSearchEnabled)
+                _items.Add(new Item(search, $"search \"{search.Query}\" ({search.Placeholder})", null));
             Walk(page, null);
             PrintItems();
         }
@@ -350,7 +361,7 @@ namespace AndroidHost
                     _items.Add(new Item(button, $"button [{button.Text}]{(button.IsEnabled ? "" : " (disabled)")}", button.IsEnabled ? button.SendClicked : (Action)null));
                     return;
                 case InputView input:
-                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));
+                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder}){(input.IsReadOnly ? " (read-only)" : input.IsEnabled ? "" : " (disabled)")}", null));
                     return;
                 case Image image when image.Source is UriImageSource picture:
                     _items.Add(new Item(image, $"image  {picture.Uri}", tap, tap != null));
@@ -379,6 +390,16 @@ namespace AndroidHost
                         var rows = _items.Count;
                         Walk(header, null);
                         Collapse(header, rows, "header");
+                    }
+                    return;
+                case TableView table:
+                    // A table's rows (such as the settings); a row appears, as its renderer tells
+                    // it, the first time it is shown.
+                    foreach (var cell in table.Root.SelectMany(section => section))
+                    {
+                        if (_shown.TryAdd(cell, null))
+                            cell.SendAppearing();
+                        _items.Add(new Item(cell, $"row    \"{RowText(cell)}\"", () => ((ITableViewController)table).Model.RowSelected(cell)));
                     }
                     return;
                 case ItemsView items:

@@ -1,6 +1,7 @@
 // Stand-in for NativeMedia, the Xamarin.MediaGallery package (not the real package): the
-// device's camera and photo gallery. This machine has neither, so nothing is taken or
-// picked: the results are empty, as when the user cancels.
+// device's camera and photo gallery. This machine has neither: the next photo taken or picked is
+// the file on disk that the host's pick command (or a test) names, and with none named nothing is
+// taken or picked: the results are empty, as when the user cancels.
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
@@ -29,9 +30,37 @@ namespace NativeMedia
 
     public static class MediaGallery
     {
-        public static Task<IMediaFile> CapturePhotoAsync() => Task.FromResult<IMediaFile>(null);
+        /// <summary>
+        /// The path of the file that the next photo taken or picked gives, once; null for none.
+        /// </summary>
+        public static string Next { get; set; }
+
+        public static Task<IMediaFile> CapturePhotoAsync() => Task.FromResult(Take());
 
         public static Task<IMediaPickResult> PickAsync(int selectionLimit, params MediaFileType[] types)
-            => Task.FromResult<IMediaPickResult>(null);
+            => Task.FromResult<IMediaPickResult>(Take() is IMediaFile file ? new PickResult { Files = new[] { file } } : null);
+
+        static IMediaFile Take()
+        {
+            var path = Next;
+            Next = null;
+            return path == null ? null : new MediaFile { Path = path };
+        }
+
+        sealed class MediaFile : IMediaFile
+        {
+            public string Path { get; set; }
+
+            public string NameWithoutExtension => System.IO.Path.GetFileNameWithoutExtension(Path);
+
+            public string Extension => System.IO.Path.GetExtension(Path);
+
+            public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(Path));
+        }
+
+        sealed class PickResult : IMediaPickResult
+        {
+            public IEnumerable<IMediaFile> Files { get; set; }
+        }
     }
 }

@@ -229,7 +229,8 @@ namespace TabApi
 
             app.MapGet("api/user/me/profile", (HttpContext c) => Authorized(store, c, user => Store.Json(c, store.Profile(user))));
 
-            // Only the fields that the profile lets the user edit are taken from the body.
+            // Only the fields that the profile lets the user edit are taken from the body; the
+            // picture (profilePictureId) as the uploaded asset that the body's picture names.
             app.MapPost("api/user/me/profile", async (HttpContext c) =>
             {
                 var body = await Store.ReadBody(c);
@@ -238,7 +239,13 @@ namespace TabApi
                     var profile = user["Profile"].AsObject();
                     foreach (var field in profile["UserEditableFields"].AsArray().Select(f => (string)f))
                     {
-                        if (body?[field] != null)
+                        var asset = field == "profilePictureId" ? store.List("Assets").FirstOrDefault(a => (int)a["Id"] == (int?)body?["ProfilePicture"]?["Id"]) : null;
+                        if (asset != null)
+                        {
+                            profile["ProfilePicture"] = asset.DeepClone();
+                            profile["ProfilePictureUrl"] = (string)asset["Uri"];
+                        }
+                        else if (body?[field] != null)
                         {
                             profile[field] = body[field].DeepClone();
                         }

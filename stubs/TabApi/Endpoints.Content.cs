@@ -64,7 +64,7 @@ namespace TabApi
         {
             var found = users
                 .Select(store.Profile)
-                .Where(p => Store.Matches($"{p["DisplayName"]} {p["FirstName"]} {p["LastName"]}", nameFilter))
+                .Where(p => Store.Matches($"{p["DisplayName"]} {p["FirstName"]} {p["LastName"]} {p["JobRole"]}", nameFilter))
                 .Where(p => string.IsNullOrWhiteSpace(department) || string.Equals((string)p["Department"], department, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(p => (string)p["DisplayName"])
                 .Select(p => (JsonNode)p)
@@ -180,16 +180,26 @@ namespace TabApi
                 return Store.Json(c, new JsonObject { ["Confirmed"] = true });
             }));
 
-            // Finds the app's content by its words; the caller's language comes first.
-            app.MapGet("api/search/app/{guid:guid}/content", (HttpContext c, Guid guid, string searchTerm, string boostedIetfLanguageTag) => Authorized(store, c, user =>
+            // Finds the app's content by its words (its title alone with the titles-only rule),
+            // published since the date given, of the media kinds and languages given; the caller's
+            // language comes first. A result tells whether its title matched.
+            app.MapGet("api/search/app/{guid:guid}/content", (HttpContext c, Guid guid, string searchTerm, string boostedIetfLanguageTag, DateTimeOffset? since) => Authorized(store, c, user =>
             {
                 if (AppFor(store, user, guid) == null)
                 {
                     return Results.NotFound();
                 }
 
+                // A filter's values, sent as name[0], name[1]...
+                List<string> Filter(string name) => c.Request.Query.Where(q => q.Key.StartsWith(name + "[")).SelectMany(q => q.Value.ToArray()).ToList();
+                var kinds = Filter("mediaKindFilters");
+                var languages = Filter("languageFilters");
+                var titlesOnly = Filter("rules").Contains("searchtitlesonly");
                 var found = store.List("Content")
-                    .Where(x => Guid.Parse((string)x["AppGuid"]) == guid && !string.IsNullOrWhiteSpace(searchTerm) && Store.Matches(SearchText(x), searchTerm))
+                    .Where(x => Guid.Parse((string)x["AppGuid"]) == guid && !string.IsNullOrWhiteSpace(searchTerm) && Store.Matches(titlesOnly ? (string)x["Title"] : SearchText(x), searchTerm))
+                    .Where(x => (since == null || DateTimeOffset.Parse((string)x["PublishDate"]) >= since)
+                        && (kinds.Count == 0 || kinds.Contains(((string)x["Type"]).ToLowerInvariant()))
+                        && (languages.Count == 0 || languages.Contains((string)x["IetfLanguageTag"])))
                     .OrderByDescending(x => (string)x["IetfLanguageTag"] == boostedIetfLanguageTag)
                     .ThenByDescending(x => (string)x["PublishDate"])
                     .Select(x => (JsonNode)new JsonObject
@@ -200,6 +210,8 @@ namespace TabApi
                         ["Title"] = (string)x["Title"],
                         ["PublishDate"] = (string)x["PublishDate"],
                         ["FeaturedImage"] = x["FeaturedImage"]?.DeepClone(),
+                        ["Match"] = new JsonObject { ["MatchType"] = Store.Matches((string)x["Title"], searchTerm) ? "Title" : "Text" },
+                        ["FoundIn"] = new JsonObject { ["FoundInType"] = "Unknown" },
                     })
                     .ToList();
                 return Store.Json(c, Store.Page(c, found, "Items"));

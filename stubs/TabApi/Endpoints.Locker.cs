@@ -231,7 +231,7 @@ namespace TabApi
                 return Results.Text(rss.ToString().Replace(">~/", ">" + baseUrl), "application/rss+xml");
             }));
 
-            // Uploads (multipart): the file is kept and its address returned.
+            // Uploads (multipart): the file is kept, and the asset (its id and address) returned.
             app.MapPost("api/asset", async (HttpContext c) =>
             {
                 if (!c.Request.HasFormContentType)
@@ -252,7 +252,9 @@ namespace TabApi
                 {
                     var name = Guid.NewGuid().ToString("N") + Path.GetExtension(file.FileName);
                     store.Uploads[name] = (file.ContentType ?? "application/octet-stream", stream.ToArray());
-                    return Store.Json(c, new JsonObject { ["Id"] = store.Uploads.Count, ["Filename"] = file.FileName, ["Uri"] = "~/files/" + name });
+                    var asset = new JsonObject { ["Id"] = store.NextId("Assets"), ["Filename"] = file.FileName, ["Uri"] = "~/files/" + name };
+                    store.Data["Assets"].AsArray().Add(asset);
+                    return Store.Json(c, asset);
                 });
             });
         }

@@ -41,7 +41,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void LogoutAsksThenReturnsToTheLoginScreen()
         {
-            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap 13", "tap 2" }).ToArray());
+            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap 17", "tap 2" }).ToArray());
 
             Assert.StartsWith("dialog \"Are you sure you want to logout\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^1]);

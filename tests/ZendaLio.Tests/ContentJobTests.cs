@@ -23,7 +23,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void APageShowsItsWidgetsInOrderSharesAndOpensALinkedContent()
         {
-            var screens = _phone.Run(SignedIn("tap 6", "tap 4"));
+            var screens = _phone.Run(SignedIn("tap 7", "tap 5"));
 
             var home = screens[^3];
             var widgets = new[]
@@ -42,7 +42,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnAcknowledgementIsGivenThenWithdrawnAsTheServerAnswers()
         {
-            var screens = _phone.Run(SignedIn("push " + App + "9", "tap 4", "tap 5"));
+            var screens = _phone.Run(SignedIn("push " + App + "9", "tap 5", "tap 6"));
 
             Assert.Contains("label  \"RSVP to this event\"", screens[^3]);
             Assert.Contains("button [I will take part]", screens[^3]);
@@ -56,7 +56,7 @@ namespace ZendaLio.Tests
         {
             var screens = _phone.Run(SignedIn("push " + App + "13",
                 (Action)(() => _phone.Send("bob", "Lighthouse-77", HttpMethod.Put, "api/app/6f1c2a9e-3b4d-4e5f-8a7b-1c2d3e4f5a6b/content/13/acknowledgement").EnsureSuccessStatusCode()),
-                "tap 4"));
+                "tap 5"));
 
             Assert.Contains("button [Enter the raffle]", screens[^2]);
             Assert.Contains("label  \"The competition is now closed\"", screens[^1]);
@@ -76,7 +76,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnImageRowOpensThePictureModallyAndBackClosesIt()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 3", "back"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 4", "back"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Team photo\"", screens[^2]);
             Assert.Contains("image  http://127.0.0.1:", screens[^2]);
@@ -97,7 +97,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AFileIsDownloadedShownAndOpenedAgainAfterComingBack()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 6", "tap 3", "tap 3"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 6", "tap 4", "tap 4"));
 
             Assert.Matches(@"web    /.+/handbook\.pdf", screens[^3]);
             Assert.Contains("[device] start android.intent.action.CREATE_DOCUMENT", screens[^3]);
@@ -118,7 +118,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AContactContentShowsTheContactCard()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 4", "tap 5"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 5", "tap 6"));
 
             Assert.Contains("label  \"Harbour office\"", screens[^2]);
             Assert.Contains("entry  \"office@harbour.example\"", screens[^2]);
@@ -129,7 +129,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void ContentOpenedRightAfterTheFirstSignInIsShownOnce()
         {
-            var screens = _phone.Run(SignedIn("push " + App + "2", "tap 2", "back"));
+            var screens = _phone.Run(SignedIn("push " + App + "2", "tap 3", "back"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"The canteen reopens\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"News\"", screens[^1]);

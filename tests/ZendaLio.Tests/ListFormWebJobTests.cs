@@ -20,11 +20,11 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnRssFeedListsItsItemsAndAnItemOpensItsWebPage()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 8", "tap 2"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 8", "tap 3"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Company blog\"", screens[^2]);
-            Assert.Contains("  2 row    \"New ferry joins the fleet | ", screens[^2]);
-            Assert.Contains("  3 row    \"Winter timetable | ", screens[^2]);
+            Assert.Contains("  3 row    \"New ferry joins the fleet | ", screens[^2]);
+            Assert.Contains("  4 row    \"Winter timetable | ", screens[^2]);
             Assert.DoesNotContain("button [", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"New ferry joins the fleet\"", screens[^1]);
             Assert.Contains("web    https://blog.harbour.example/new-ferry", screens[^1]);
@@ -33,9 +33,9 @@ namespace ZendaLio.Tests
         [Fact]
         public void AListShowsItsHeroAboveItsRowsAndTheHeroOpensItsContent()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 11"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 12"));
 
-            Assert.Matches("11 header \".*Fire drill on Friday", screens[^2]);
+            Assert.Matches("12 header \".*Fire drill on Friday", screens[^2]);
             Assert.DoesNotContain("row    \"Fire drill on Friday", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Fire drill on Friday\"", screens[^1]);
         }
@@ -43,20 +43,20 @@ namespace ZendaLio.Tests
         [Fact]
         public void AListOfEachLayoutShowsItsRows()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 7", "back", "tap 8", "back", "tap 9", "back", "tap 10"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "back", "tap 9", "back", "tap 10", "back", "tap 11"));
 
             Assert.Contains("row    \"The canteen reopens | 11/20/2026\"", screens[^7]);
-            Assert.Contains("  2 row    \"Safety briefing | Watch video | 10/05/2026\"", screens[^5]);
-            Assert.Contains("  2 row    \"Team photo | 11/10/2026\"", screens[^3]);
-            Assert.Contains("  3 row    \"Timetables | 09/01/2026\"", screens[^1]);
+            Assert.Contains("  3 row    \"Safety briefing | Watch video | 10/05/2026\"", screens[^5]);
+            Assert.Contains("  3 row    \"Team photo | 11/10/2026\"", screens[^3]);
+            Assert.Contains("  4 row    \"Timetables | 09/01/2026\"", screens[^1]);
         }
 
         [Fact]
         public void AListThatLetsTheUserPublishOpensItsPostFormFromItsButton()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 12"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 13"));
 
-            Assert.Contains(" 12 button [Post news]", screens[^2]);
+            Assert.Contains(" 13 button [Post news]", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.PostFormPage \"Post news\"", screens[^1]);
             Assert.Contains("entry  \"\" (What happened?)", screens[^1]);
             Assert.Contains("entry  \"\" (Tell your colleagues)", screens[^1]);
@@ -66,26 +66,26 @@ namespace ZendaLio.Tests
         [Fact]
         public void APostSentFromTheFormAppearsAtTheTopOfItsList()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 7", "tap 4", "type 3 Life jackets are checked on Friday", "tap 4"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap 5", "type 3 Life jackets are checked on Friday", "tap 4"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^1]);
-            Assert.Contains("  2 row    \"Life jackets are checked on Friday | ", screens[^1]);
-            Assert.Contains("  3 row    \"The canteen reopens | ", screens[^1]);
+            Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^1]);
+            Assert.Contains("  4 row    \"The canteen reopens | ", screens[^1]);
         }
 
         [Fact]
         public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredField()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 9", "tap 8"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 9", "tap 9"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^1]);
-            Assert.Contains("  3 entry  \"\" (What happened?)\n  4 label  \"Give your story a headline\"", screens[^1]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^1]);
         }
 
         [Fact]
         public void AWebPageClosesThroughItsCloseLinkAndOneForTheBrowserOpensThere()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 7", "link native://close", "tap 1", "tap 2", "tap 10", "tap 3", "link native://close", "tap 2"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 7", "link native://close", "tap 1", "tap 2", "tap 11", "tap 4", "link native://close", "tap 3"));
 
             Assert.Contains("label  \"The webpage is now closed please select an item from the main menu\"", screens[^7]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Timetables\"", screens[^3]);

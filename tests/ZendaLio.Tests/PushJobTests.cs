@@ -55,7 +55,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void ANotificationCenterLinkAfterLogoutLeadsBackToTheLogin()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 1", "tap 13", "tap 2", "push https://harbour.example/NotificationCenter", "" }).ToArray());
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 1", "tap 17", "tap 2", "push https://harbour.example/NotificationCenter", "" }).ToArray());
 
             Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^1]);
         }

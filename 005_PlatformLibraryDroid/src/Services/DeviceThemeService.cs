@@ -152,8 +152,6 @@ namespace Platform.Library.Droid.Services
                 context.PackageManager.SetComponentEnabledSetting(name, ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
             }
 
-            // Disables the None alias explicitly as well, even when None was the chosen set.
-            context.PackageManager.SetComponentEnabledSetting(new ComponentName(context, GetActivityAliasNameForIconSetName("None")), ComponentEnabledState.Disabled, ComponentEnableOption.DontKillApp);
             // Clears the pending choice, so later calls read the enabled state from the package
             // manager.
             Application.Current.Properties.Remove(IconSetKey);

@@ -15,7 +15,8 @@ namespace ZendaLio.Forms.Views
     /// video, an audio file, a file or a web page in its own view (over the view model of that kind
     /// of content, which the page makes once the content is loaded), a contact on the contact card,
     /// a post form, any other content in the unknown-content view, and the error view when it
-    /// could not be loaded.
+    /// could not be loaded. The toolbar's search opens the search of the content's app, unless the
+    /// content was opened from a search.
     /// </summary>
     public sealed class AppDetailsPage : BaseContentPage
     {
@@ -24,6 +25,8 @@ namespace ZendaLio.Forms.Views
         readonly ILocalisationService _localisationService;
 
         ContentView _contentHost;
+
+        readonly ToolbarItem _search;
 
         public ContentViewModel ViewModel
         {
@@ -40,6 +43,7 @@ namespace ZendaLio.Forms.Views
             Build();
 
             this.Bind(TitleProperty, nameof(ContentViewModel.Title));
+            _search = new ToolbarItem { Text = localisationService.Get(ZendaLio.Portable.Localisation.General.Search) };
         }
 
         /// <summary>
@@ -112,6 +116,13 @@ namespace ZendaLio.Forms.Views
             if (_watchedViewModel != null)
             {
                 _watchedViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            }
+
+            ToolbarItems.Remove(_search);
+            if (_watchedViewModel?.HideSearch == false)
+            {
+                _search.Command = _watchedViewModel.NavigateToSearchCommand;
+                ToolbarItems.Add(_search);
             }
 
             HandleContentLoaded();

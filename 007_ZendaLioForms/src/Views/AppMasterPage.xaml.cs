@@ -69,6 +69,10 @@ namespace ZendaLio.Forms.Views
 							.Invoke(entry => entry.SetBinding(Button.TextProperty, new Binding("BindingContext.ContentViewModel.UnreadNotificationCount", converter: new FuncConverter<int, string>(count => count > 0 ? $"{notifications} ({count})" : notifications), source: this) { FallbackValue = notifications })),
 						MenuEntry(localisationService.Get(GeneralStrings.Planner), () => ViewModel?.NavigateToPlannerCommand),
 						MenuEntry(localisationService.Get(Portable.Localisation.Locker.MyLocker), () => ViewModel?.NavigateToLockerCommand),
+						MenuEntry(localisationService.Get(GeneralStrings.People), () => ViewModel?.NavigateToPeopleDirectoryCommand),
+						MenuEntry(localisationService.Get(Portable.Localisation.Profile.EditProfile), () => ViewModel?.NavigateToUserProfileCommand),
+						MenuEntry(localisationService.Get(GeneralStrings.Settings), () => ViewModel?.NavigateToSettingsCommand),
+						MenuEntry(localisationService.Get(GeneralStrings.AppIconSelectionTitle), () => ViewModel?.NavigateToAppIconSelectionCommand),
 						logoutButton
 					}
 				}

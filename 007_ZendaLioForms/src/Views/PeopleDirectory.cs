@@ -9,14 +9,19 @@ namespace ZendaLio.Forms.Views
 {
     /// <summary>
     /// The people of the workspace, page by page, as a user list view model gives them: name and
-    /// job role, the next page when the end of the list is reached.
+    /// job role, the next page when the end of the list is reached; the search box narrows them,
+    /// "nobody found" tells that none match, and a tapped person opens their contact card.
     /// </summary>
     public sealed class PeopleDirectory : BaseContentPage
     {
         UserListViewModel ViewModel => BindingContext as UserListViewModel;
 
+        readonly ILocalisationService _localisationService;
+
         public PeopleDirectory(ILocalisationService localisationService)
         {
+            _localisationService = localisationService;
+
             Build();
 
             Title = localisationService.Get(PeopleDirectoryStrings.People);
@@ -27,6 +32,8 @@ namespace ZendaLio.Forms.Views
             Children =
             {
                 new OfflineBannerView(),
+                new SearchBar { Placeholder = _localisationService.Get(PeopleDirectoryStrings.SearchForNameJob) }
+                    .Bind(SearchBar.TextProperty, nameof(PeopleDirectoryViewModel.Query)),
                 new ActivityIndicator()
                     .Bind(ActivityIndicator.IsRunningProperty, nameof(UserListViewModel.IsBusy))
                     .Bind(IsVisibleProperty, nameof(UserListViewModel.IsBusy)),
@@ -40,6 +47,16 @@ namespace ZendaLio.Forms.Views
                 }
                 .Bind(ListView.ItemsSourceProperty, nameof(UserListViewModel.ItemViewModels))
                 .LoadsMoreAtLastRow(() => ViewModel?.LoadMoreItemsCommand)
+                .Invoke(list => list.ItemTapped += (sender, e) => ViewModel?.NavigateToContactCommand.Execute(e.Item)),
+                new StackLayout
+                {
+                    Children =
+                    {
+                        new Label { Text = _localisationService.Get(PeopleDirectoryStrings.NobodyFound), HorizontalTextAlignment = TextAlignment.Center }
+                            .Bind<Label, bool, bool>(IsVisibleProperty, nameof(UserListViewModel.AreAny), convert: any => !any)
+                    }
+                }
+                .Bind<StackLayout, bool, bool>(IsVisibleProperty, nameof(UserListViewModel.IsBusy), convert: busy => !busy)
             }
         };
 

@@ -44,27 +44,29 @@ namespace ZendaLio.Forms.Views
 
             ViewModel.PropertyChanged += ViewModel_PropertyChanged;
 
+            // Always built, even when hidden, so a later ShowChangePassword change can add this
+            // same instance.
+            _changePasswordCell = new SettingsViewCell
+            {
+                Text = "Change Password",
+                IconSource = "settingslock.png",
+                StyleId = "disclosure",
+                Command = ViewModel.NavigateToChangePasswordCommand
+            };
+
+            if (Device.RuntimePlatform == Device.Android)
+            {
+                // On Android, -1 lets the row size to its content, as the TableView has uneven
+                // rows; other platforms use a fixed height.
+                _changePasswordCell.Height = -1;
+            }
+            else
+            {
+                _changePasswordCell.Height = 69;
+            }
+
             if (ViewModel.ShowChangePassword)
             {
-                _changePasswordCell = new SettingsViewCell
-                {
-                    Text = "Change Password",
-                    IconSource = "settingslock.png",
-                    StyleId = "disclosure",
-                    Command = ViewModel.NavigateToChangePasswordCommand
-                };
-
-                if (Device.RuntimePlatform == Device.Android)
-                {
-                    // On Android, -1 lets the row size to its content, as the TableView has uneven
-                    // rows; other platforms use a fixed height.
-                    _changePasswordCell.Height = -1;
-                }
-                else
-                {
-                    _changePasswordCell.Height = 69;
-                }
-
                 // Rows appear in the order they are added.
                 SettingsTableSection.Add(_changePasswordCell);
             }
@@ -154,6 +156,12 @@ namespace ZendaLio.Forms.Views
                 if (e.PropertyName == nameof(ViewModel.ClearCacheDescription))
                 {
                     _clearCacheCell.Detail = ViewModel.ClearCacheDescription;
+                }
+
+                // The password row comes first, as when it is shown from the start.
+                if (e.PropertyName == nameof(ViewModel.ShowChangePassword) && ViewModel.ShowChangePassword && !SettingsTableSection.Contains(_changePasswordCell))
+                {
+                    SettingsTableSection.Insert(0, _changePasswordCell);
                 }
 
                 if (e.PropertyName == nameof(ViewModel.ShowRecovery))

@@ -8,6 +8,7 @@ using ZendaLio.Portable.Models;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
+using ZendaLio.Portable.ViewModels.Branding;
 using ZendaLio.Portable.ViewModels.Content;
 using ZendaLio.Portable.ViewModels.Notification;
 using ZendaLio.Portable.ViewModels.Planner;
@@ -57,6 +58,10 @@ namespace ZendaLio.Portable.ViewModels
             GoHomeCommand = commandFactory.Create(GoHome);
             NavigateToPlannerCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<PlannerViewModel>());
             NavigateToLockerCommand = commandFactory.CreateAsync(() => _lockerAuthService.NavigateToLocker());
+            NavigateToPeopleDirectoryCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<PeopleDirectoryViewModel>());
+            NavigateToUserProfileCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<UserProfileViewModel>());
+            NavigateToSettingsCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<SettingsViewModel, SettingsNavParams>(new SettingsNavParams()));
+            NavigateToAppIconSelectionCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<AppIconSelectionViewModel, AppIconSelectionNavParams>(new AppIconSelectionNavParams { SelectionType = AppIconSelectionType.User }));
         }
 
         public ICommand GetAppCommand { get; }
@@ -66,6 +71,14 @@ namespace ZendaLio.Portable.ViewModels
         public ICommand NavigateToPlannerCommand { get; }
 
         public ICommand NavigateToLockerCommand { get; }
+
+        public ICommand NavigateToPeopleDirectoryCommand { get; }
+
+        public ICommand NavigateToUserProfileCommand { get; }
+
+        public ICommand NavigateToSettingsCommand { get; }
+
+        public ICommand NavigateToAppIconSelectionCommand { get; }
 
         public Guid AppGuid => _appGuid;
 

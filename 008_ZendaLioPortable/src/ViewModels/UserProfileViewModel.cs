@@ -188,7 +188,8 @@ namespace ZendaLio.Portable.ViewModels
 
         /// <summary>
         /// Re-query EndEditingCommand whenever a tracked field changes, because its CanExecute
-        /// depends on HasMadeChanges, which is computed and not stored.
+        /// depends on HasMadeChanges, which is computed and not stored; and
+        /// ChangeProfilePictureCommand when the picture's lock changes.
         /// </summary>
         protected override void OnPropertyChanged(PropertyChangedEventArgs e)
         {
@@ -204,6 +205,9 @@ namespace ZendaLio.Portable.ViewModels
                 case nameof(UserName):
                 case nameof(JobRole):
                     EndEditingCommand.ChangeCanExecute();
+                    break;
+                case nameof(ProfilePictureIsLocked):
+                    ChangeProfilePictureCommand.ChangeCanExecute();
                     break;
             }
         }

@@ -115,20 +115,31 @@ namespace Android.Content.PM {
 		DontKillApp = 1,
 	}
 
-	// The package's components keep the state that the app sets; this device has no optional
-	// hardware features.
+	// The package's components keep the state that the app sets, on the device (a file beside the
+	// app's files folder), and tell each one that it enables (such as the launcher icon's alias)
+	// for the host to show; this device has no optional hardware features.
 	public class PackageManager : Java.Lang.Object {
-		readonly Dictionary<string, ComponentEnabledState> states = new Dictionary<string, ComponentEnabledState> ();
+		public static event Action<ComponentName> ComponentEnabled;
+
+		static string StatesPath => Path.Combine (Path.GetDirectoryName (Application.Context.FilesDir.AbsolutePath), "components.json");
+
+		static Dictionary<string, ComponentEnabledState> States => File.Exists (StatesPath)
+			? System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, ComponentEnabledState>> (File.ReadAllText (StatesPath))
+			: new Dictionary<string, ComponentEnabledState> ();
 
 		public bool HasSystemFeature (string name) => false;
 
 		public void SetComponentEnabledSetting (ComponentName componentName, ComponentEnabledState newState, ComponentEnableOption flags)
 		{
+			var states = States;
+			if (newState == ComponentEnabledState.Enabled && GetComponentEnabledSetting (componentName) != newState)
+				ComponentEnabled?.Invoke (componentName);
 			states [componentName.ClassName] = newState;
+			File.WriteAllText (StatesPath, System.Text.Json.JsonSerializer.Serialize (states));
 		}
 
 		public ComponentEnabledState GetComponentEnabledSetting (ComponentName componentName)
-			=> states.TryGetValue (componentName.ClassName, out var state) ? state : ComponentEnabledState.Default;
+			=> States.TryGetValue (componentName.ClassName, out var state) ? state : ComponentEnabledState.Default;
 	}
 }
 

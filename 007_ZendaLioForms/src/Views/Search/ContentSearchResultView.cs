@@ -6,7 +6,7 @@ namespace ZendaLio.Forms.Views.Search
 {
     /// <summary>
     /// One content search result: its title and friendly date. A tap runs the result's
-    /// HandleTappedCommand.
+    /// HandleTappedCommand with the result.
     /// </summary>
     public class ContentSearchResultView : ContentView
     {
@@ -23,7 +23,11 @@ namespace ZendaLio.Forms.Views.Search
                     new Label { Style = Styles.MetaTextLabel }
                         .Bind(Label.TextProperty, nameof(ContentSearchResultViewModel.FriendlyDate))
                 }
-            }.BindTapGesture(nameof(ContentSearchResultViewModel.HandleTappedCommand));
+            }.TapGesture(g =>
+            {
+                g.SetBinding(TapGestureRecognizer.CommandProperty, nameof(ContentSearchResultViewModel.HandleTappedCommand));
+                g.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+            });
         }
     }
 }

@@ -12,6 +12,7 @@ using ZendaLio.Portable.Models.Analytics;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels.Notification;
+using ZendaLio.Portable.ViewModels.Search;
 using ZendaLio.Portable.ViewModels.Social;
 using LGeneral = ZendaLio.Portable.Localisation.General;
 
@@ -66,6 +67,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             LoadContentCommand = commandFactory?.CreateAsync(GetContent);
             NavigateToNotificationCenterCommand = commandFactory?.CreateAsync(NavigateToNotificationCenter);
             GetNotificationCountCommand = commandFactory?.CreateAsync(GetNotificationCount);
+            NavigateToSearchCommand = commandFactory?.CreateAsync(NavigateToSearch);
         }
 
         /// <summary>
@@ -82,6 +84,16 @@ namespace ZendaLio.Portable.ViewModels.Content
         public ICommand NavigateToNotificationCenterCommand { get; }
 
         public ICommand GetNotificationCountCommand { get; }
+
+        /// <summary>
+        /// Opens the search of this content's app.
+        /// </summary>
+        public ICommand NavigateToSearchCommand { get; }
+
+        /// <summary>
+        /// True where the content was opened from a search, which then offers no search of its own.
+        /// </summary>
+        public bool HideSearch { get; private set; }
 
         public string ContentUrl
         {
@@ -191,6 +203,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             ItemContentType = navigationParams.ItemContentType;
             DeepLinkComment = navigationParams.SocialComment;
             _ietfLanguageTagOverride = navigationParams.IetfLanguageTagOverride;
+            HideSearch = navigationParams.HideSearch;
         }
 
         /// <summary>
@@ -307,6 +320,14 @@ namespace ZendaLio.Portable.ViewModels.Content
             return _navigationService.NavigateTo<NotificationCenterViewModel, NotificationCenterNavParams>(new NotificationCenterNavParams
             {
                 AppGuid = appGuid
+            });
+        }
+
+        private Task NavigateToSearch()
+        {
+            return _navigationService.NavigateTo<ContentSearchViewModel, ContentSearchNavParams>(new ContentSearchNavParams
+            {
+                AppGuid = new ContentUrl(ContentUrl).AppGuid
             });
         }
 

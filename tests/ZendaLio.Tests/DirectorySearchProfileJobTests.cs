@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace ZendaLio.Tests
+{
+    /// <summary>
+    /// What alice finds in the app shell: the people directory, the search that content pages
+    /// offer, her profile, the settings (her password, changed and changed back, as other tests
+    /// sign in with it; her job role likewise) and the app icon.
+    /// </summary>
+    [Collection(Phone.Name)]
+    public class DirectorySearchProfileJobTests
+    {
+        static readonly string[] Menu = AccountJobTests.Login.Append("tap 1").ToArray();
+
+        readonly Phone _phone;
+
+        public DirectorySearchProfileJobTests(Phone phone) => _phone = phone;
+
+        static string[] ChangePassword(string current, string next) => new[] { "tap 1", "tap 15", "tap 2", "type 4 " + current, "type 6 " + next, "type 9 " + next, "tap 10" };
+
+        [Fact]
+        public void ThePeopleDirectoryFiltersByTheSearchBoxAndOpensAContactCard()
+        {
+            var screens = _phone.Run(Menu.Concat(new[] { "tap 13", "type 2 zebra", "type 2 bo", "tap 3" }).ToArray());
+
+            Assert.StartsWith("ZendaLio.Forms.Views.PeopleDirectory \"People\"", screens[^4]);
+            Assert.Contains("row    \"Bob Okafor | Engineer\"", screens[^4]);
+            Assert.Contains("label  \"Nobody found\"", screens[^3]);
+            Assert.DoesNotContain("row", screens[^3]);
+            Assert.Contains("  3 row    \"Bob Okafor | Engineer\"", screens[^2]);
+            Assert.DoesNotContain("Alice Moreau", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^1]);
+            Assert.Contains("label  \"Bob Okafor\"", screens[^1]);
+        }
+
+        [Fact]
+        public void TheSearchFindsContentNarrowsItToVideosAndOpensAResult()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 2", "type 2 safety", "", "tap 4", "tap 9", "tap 13", "", "tap 8" }).ToArray());
+
+            Assert.Contains("search \"\" (Search harbour)", screens[^8]);
+            Assert.Contains("  7 row    \"Fire drill on Friday | 12/01/2026\"\n  8 row    \"Safety briefing | 10/05/2026\"", screens[^6]);
+            Assert.Contains("  7 button [Clear filters]\n  8 row    \"Safety briefing | 10/05/2026\"", screens[^2]);
+            Assert.DoesNotContain("Fire drill", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Safety briefing\"", screens[^1]);
+            Assert.DoesNotContain("toolbar [Search]", screens[^1]);
+        }
+
+        [Fact]
+        public void ASearchThatMatchesNothingSaysSo()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 2", "type 2 zebra", "" }).ToArray());
+
+            Assert.Contains("label  \"No results found\"", screens[^1]);
+            Assert.DoesNotContain("row", screens[^1]);
+        }
+
+        [Fact]
+        public void TheProfileSavesTheJobRoleAndANewPictureAndShowsThePictureFullSize()
+        {
+            var picture = Path.Combine(Directory.CreateTempSubdirectory().FullName, "me.png");
+            File.WriteAllBytes(picture, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+
+            var screens = _phone.Run(Menu.Concat(new[] { "tap 14", "tap 2", "type 7 Harbour pilot", "pick " + picture, "tap 4", "tap 2", "tap 11", "tap 3", "back", "tap 2", "type 7 Deck officer", "tap 11" }).ToArray());
+
+            Assert.Contains("entry  \"Alice Moreau\" (Display name) (read-only)", screens[^11]);
+            Assert.Contains("entry  \"Deck officer\" (Job role)\n", screens[^11]);
+            Assert.Contains("entry  \"Operations\" (Department) (read-only)", screens[^11]);
+            Assert.StartsWith("dialog", screens[^8]);
+            Assert.Contains("entry  \"Harbour pilot\" (Job role) (disabled)", screens[^6]);
+            var uploaded = screens[^6].Split("/files/")[1].Split('?')[0];
+            Assert.NotEqual("alice.png", uploaded);
+            Assert.StartsWith("ZendaLio.Forms.Views.CaptionedImagePage", screens[^5]);
+            Assert.Contains("/files/" + uploaded + "\n", screens[^5]);
+            Assert.Contains("entry  \"Deck officer\" (Job role) (disabled)", screens[^1]);
+        }
+
+        [Fact]
+        public void TheSettingsClearTheCacheOpenTheRecoveryNumberAndChangeThePasswordThatSignsInAfter()
+        {
+            var screens = _phone.Run(Menu.Concat(new[] { "tap 15", "tap 3", "tap 1", "tap 4", "back" })
+                .Concat(ChangePassword("Harbour-2026", "Tide-2027!"))
+                .Concat(new[] { "tap 1", "tap 17", "tap 2", "type 4 Tide-2027!", "tap 5" })
+                .Concat(ChangePassword("Tide-2027!", "Harbour-2026")).ToArray());
+
+            Assert.Contains("  2 row    \"Change Password | \"\n  3 row    \"Clear Cache | \"\n  4 row    \"Reset password | \"", screens[^24]);
+            Assert.StartsWith("dialog \"Are you sure you want to clear your cache\"", screens[^23]);
+            Assert.Contains("row    \"Clear Cache | 0 Mb\"", screens[^22]);
+            Assert.Contains("label  \"Update mobile\"", screens[^21]);
+            Assert.StartsWith("ZendaLio.Forms.Views.ChangePasswordPage", screens[^17]);
+            Assert.Contains("entry  \"\" (Enter current password)", screens[^17]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^13]);
+            Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^10]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^8]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AWrongCurrentPasswordIsRefused()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Concat(ChangePassword("Wrong-pass-1", "Tide-2027!")).ToArray());
+
+            Assert.StartsWith("ZendaLio.Forms.Views.ChangePasswordPage", screens[^1]);
+            Assert.Contains("label  \"Current password incorrect\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AnotherAppIconIsConfirmedAndItsLauncherEntryEnabledAsTheAppSleeps()
+        {
+            var screens = _phone.Run(Menu.Concat(new[] { "tap 16", "tap 10", "tap 24", "tap 1" }).ToArray());
+
+            Assert.StartsWith("ZendaLio.Forms.Views.Branding.AppIconSelectionPage", screens[^4]);
+            Assert.Contains(" 10 row    \"Blue\"", screens[^4]);
+            Assert.Contains("button [Confirm selection] (disabled)", screens[^4]);
+            Assert.Contains("button [Confirm selection]\n", screens[^3]);
+            Assert.StartsWith("dialog", screens[^2]);
+            Assert.Contains("[device] enabled tab.MainActivityAlias.Blue", screens[^1]);
+        }
+
+        [Fact]
+        public void ANewPhoneKeepsItsLauncherEntryAsTheAppSleeps()
+        {
+            var screens = _phone.Run(AccountJobTests.Workspace);
+
+            Assert.Contains("[device] enabled tab.MainActivityAlias.None", screens[^1]);
+        }
+    }
+}
