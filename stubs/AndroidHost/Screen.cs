@@ -7,7 +7,9 @@
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
 // to open, a number to dial) and the Essentials stand-in's device requests are printed: there are
-// no other apps here.
+// no other apps here. As Android does for the views it shows, the host attaches their effects, and
+// gives an entry or editor for which the app exports a renderer that renderer, whose native box it
+// types into key by key; a popup menu shows as a dialog.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +28,7 @@ using Application = Xamarin.Forms.Application;
 
 namespace AndroidHost
 {
-    public sealed class Screen
+    public sealed class Screen : IEffectControlProvider
     {
         static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
         static readonly TimeSpan Limit = TimeSpan.FromSeconds(15);
@@ -36,6 +38,7 @@ namespace AndroidHost
         readonly TextWriter _output;
         readonly List<Item> _items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<InputView, Android.Widget.EditText> _boxes = new ConditionalWeakTable<InputView, Android.Widget.EditText>();
         Looper _looper;
         Activity _activity;
         Dialog _dialog;
@@ -84,6 +87,12 @@ namespace AndroidHost
                     _dialog.With(button, () => args.SetResult(button));
             });
 
+            AndroidX.AppCompat.Widget.PopupMenu.Showing = menu =>
+            {
+                _dialog = new Dialog(null, null, menu.Dismiss);
+                foreach (var menuItem in ((Android.Views.Menu)menu.Menu).Items)
+                    _dialog.With(menuItem.TitleFormatted.ToString(), () => menu.Click(menuItem));
+            };
             AlertDialog.Showing = alert =>
             {
                 _dialog = new Dialog(alert.Title, alert.Message, alert.Cancel);
@@ -125,6 +134,8 @@ namespace AndroidHost
                     return item.Tap;
                 case "type" when item?.Element is InputView input:
                     var text = words.Length > 2 ? words[2] : string.Empty;
+                    if (_boxes.TryGetValue(input, out var box) && box != null)
+                        return () => Keyboard(box, text);
                     return () => input.Text = text;
                 case "back" when words.Length == 1:
                     return Back;
@@ -136,6 +147,44 @@ namespace AndroidHost
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// Types the text into a native box as a keyboard does, one key at a time: back over what
+        /// differs from it, then the rest of it.
+        /// </summary>
+        static void Keyboard(Android.Widget.EditText box, string text)
+        {
+            var old = box.Text ?? string.Empty;
+            var same = 0;
+            while (same < old.Length && same < text.Length && old[same] == text[same])
+                same++;
+            box.SetSelection(old.Length);
+            for (var i = old.Length; i > same; i--)
+                box.Type(1, string.Empty);
+            foreach (var key in text.Substring(same))
+                box.Type(0, key.ToString());
+        }
+
+        /// <summary>
+        /// The native box of the renderer that the app exports for an editor, made when the host
+        /// first shows it; null where the app exports none.
+        /// </summary>
+        Android.Widget.EditText Box(InputView input)
+        {
+            var type = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerTypeForObject(input);
+            if (!typeof(Xamarin.Forms.Platform.Android.EditorRenderer).IsAssignableFrom(type))
+                return null;
+            var renderer = (Xamarin.Forms.Platform.Android.EditorRenderer)Activator.CreateInstance(type, _activity);
+            renderer.SetElement((Editor)input);
+            return renderer.Control;
+        }
+
+        /// <summary>
+        /// An effect of a view shown here has no native view to work on.
+        /// </summary>
+        void IEffectControlProvider.RegisterEffect(Effect effect)
+        {
         }
 
         /// <summary>
@@ -284,6 +333,8 @@ namespace AndroidHost
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
+            if (element.Effects.Count > 0 && element.EffectControlProvider == null)
+                element.EffectControlProvider = this;
             if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer gesture)
                 tap = () => gesture.SendTapped(view);
             var count = _items.Count;
@@ -299,7 +350,8 @@ namespace AndroidHost
                     _items.Add(new Item(button, $"button [{button.Text}]{(button.IsEnabled ? "" : " (disabled)")}", button.IsEnabled ? button.SendClicked : (Action)null));
                     return;
                 case InputView input:
-                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));
+                    var hint = _boxes.GetValue(input, Box)?.Hint ?? input.Placeholder;
+                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({hint})", null));
                     return;
                 case Image image when image.Source is UriImageSource picture:
                     _items.Add(new Item(image, $"image  {picture.Uri}", tap, tap != null));

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
@@ -46,19 +47,32 @@ namespace TabApi
                 ["Body"] = (string)comment["Status"] == "Deleted" ? "" : (string)comment["Body"],
                 ["CreateDate"] = (string)comment["CreateDate"],
                 ["ModifiedDate"] = comment["ModifiedDate"]?.DeepClone(),
-                ["AtMentionUsers"] = new JsonArray(store.List("Users")
-                    .Where(u => ((string)comment["Body"]).Contains("@" + u["UserName"], StringComparison.OrdinalIgnoreCase))
-                    .Select(u => (JsonNode)store.Profile(u)).ToArray()),
+                ["AtMentionUsers"] = new JsonArray(Mentioned(store, comment).Select(u => (JsonNode)store.Profile(u)).ToArray()),
                 ["UserLiked"] = Has(comment["LikedBy"], user),
                 ["TotalLikes"] = comment["LikedBy"].AsArray().Count,
                 ["TotalReplies"] = LiveComments(store, (int)comment["ContentId"]).Count(r => (int?)r["ParentId"] == (int)comment["Id"]),
                 ["Status"] = (string)comment["Status"],
                 ["ParentId"] = comment["ParentId"]?.DeepClone(),
-                ["Links"] = new JsonArray(
+                ["Links"] = new JsonArray(new[]
+                {
                     new JsonObject { ["Href"] = url + "/like", ["Rel"] = "like", ["Method"] = "PUT" },
-                    new JsonObject { ["Href"] = url + "/report", ["Rel"] = "report", ["Method"] = "PUT" }),
+                    new JsonObject { ["Href"] = url + "/report", ["Rel"] = "report", ["Method"] = "PUT" },
+                    comment["ParentId"] == null ? new JsonObject { ["Href"] = url, ["Rel"] = "reply", ["Method"] = "PUT" } : null,
+                    (int)comment["AuthorId"] == (int)user["Id"] ? new JsonObject { ["Href"] = url, ["Rel"] = "self", ["Method"] = "POST" } : null,
+                    (int)comment["AuthorId"] == (int)user["Id"] ? new JsonObject { ["Href"] = url, ["Rel"] = "self", ["Method"] = "DELETE" } : null,
+                }.Where(link => link != null).ToArray()),
             };
         }
+
+        /// <summary>
+        /// The users that a comment mentions: the user ids of its mention tags, as the app writes them
+        /// (&lt;mention userid="2" displayname="Bob Okafor"&gt;Bob Okafor&lt;/mention&gt;).
+        /// </summary>
+        private static IEnumerable<JsonObject> Mentioned(Store store, JsonObject comment) =>
+            Regex.Matches((string)comment["Body"] ?? "", "<mention userid=\"(\\d+)\"")
+                .Select(m => store.User(int.Parse(m.Groups[1].Value)))
+                .Where(u => u != null)
+                .Distinct();
 
         private static JsonObject SocialOut(Store store, JsonObject content, JsonObject user)
         {
@@ -134,6 +148,13 @@ namespace TabApi
                         : comments.OrderByDescending(x => (string)x["CreateDate"]);
                     var page = Store.Page(c, comments.Select(x => (JsonNode)CommentOut(store, x, user)).ToList(), "Comments");
                     page["ContentID"] = id;
+                    // Those on the other side of the date asked from are a page back.
+                    if (LiveComments(store, id).Any(x => (int?)x["ParentId"] == parentId
+                        && (DateTimeOffset.Parse((string)x["CreateDate"]) <= after || DateTimeOffset.Parse((string)x["CreateDate"]) >= before)))
+                    {
+                        page["PreviousUrl"] ??= "~/" + c.Request.Path.ToString().TrimStart('/');
+                    }
+
                     return Store.Json(c, page);
                 }));
 
@@ -173,6 +194,24 @@ namespace TabApi
                         ["Reports"] = new JsonArray(),
                     };
                     store.Data["Comments"].AsArray().Add(comment);
+                    // Each user mentioned is told, with the comment that the notification opens.
+                    foreach (var mentioned in Mentioned(store, comment).Where(u => (int)u["Id"] != (int)user["Id"]))
+                    {
+                        store.Data["Notifications"].AsArray().Add(new JsonObject
+                        {
+                            ["Id"] = store.NextId("Notifications"),
+                            ["AppGuid"] = guid.ToString(),
+                            ["NotifyUserId"] = (int)mentioned["Id"],
+                            ["CreatedById"] = (int)user["Id"],
+                            ["Type"] = "CommentAtMention",
+                            ["Text"] = Regex.Replace(text, "<mention [^>]*>([^<]*)</mention>", "$1"),
+                            ["ContentId"] = id,
+                            ["CommentId"] = (int)comment["Id"],
+                            ["CreateDate"] = (string)comment["CreateDate"],
+                            ["ReadStatus"] = false,
+                        });
+                    }
+
                     return Store.Json(c, CommentOut(store, comment, user));
                 });
             }
@@ -267,6 +306,7 @@ namespace TabApi
                 var groups = Mine(user, guid).OrderByDescending(n => (string)n["CreateDate"]).Select(n =>
                 {
                     var content = n["ContentId"] == null ? null : store.Content((int)n["ContentId"]);
+                    var comment = n["CommentId"] == null ? null : Comment(store, (int)n["ContentId"], (int)n["CommentId"]);
                     var alert = new JsonObject
                     {
                         ["Id"] = (int)n["Id"],
@@ -278,6 +318,10 @@ namespace TabApi
                         ["CreatedById"] = (int)n["CreatedById"],
                         ["CreatedBy"] = store.Profile(store.User((int)n["CreatedById"])),
                         ["Content"] = content == null ? null : Store.Public(content),
+                        ["CommentId"] = n["CommentId"]?.DeepClone(),
+                        ["Comment"] = comment == null ? null : CommentOut(store, comment, user),
+                        ["FocusCommentId"] = n["CommentId"]?.DeepClone(),
+                        ["FocusComment"] = comment == null ? null : CommentOut(store, comment, user),
                     };
                     return (JsonNode)new JsonObject
                     {

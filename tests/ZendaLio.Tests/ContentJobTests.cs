@@ -61,7 +61,7 @@ namespace ZendaLio.Tests
             Assert.Contains("button [Enter the raffle]", screens[^2]);
             Assert.Contains("label  \"The competition is now closed\"", screens[^1]);
             Assert.Contains("label  \"Sorry, this competition is full\"", screens[^1]);
-            Assert.DoesNotContain("button [", screens[^1]);
+            Assert.DoesNotContain("button [", screens[^1].Replace("button [Post] (disabled)", ""));
         }
 
         [Fact]
@@ -70,7 +70,7 @@ namespace ZendaLio.Tests
             var screens = _phone.Run(SignedIn("push " + App + "14"));
 
             Assert.Contains("label  \"You can't respond to this post\"", screens[^1]);
-            Assert.DoesNotContain("button [", screens[^1]);
+            Assert.DoesNotContain("button [", screens[^1].Replace("button [Post] (disabled)", ""));
         }
 
         [Fact]

@@ -51,12 +51,15 @@ namespace ZendaLio.Forms.Behaviors
         void SplitMentions()
         {
             var formattedText = _label?.FormattedText;
-            var mentions = (_label?.BindingContext as SocialCommentViewModel)?.AtMentions?.Mentions;
+            var atMentions = (_label?.BindingContext as SocialCommentViewModel)?.AtMentions;
+            var mentions = atMentions?.Mentions;
             // Rebuilding raises FormattedText again; a text already split is left alone.
             if (_splitting || formattedText == null || formattedText.Spans.Count != 1 || mentions == null || !mentions.Any())
                 return;
 
-            var text = formattedText.ToString();
+            // The body holds the mention tags; the spans show its text without them, where the
+            // mentions' places are counted.
+            var text = atMentions.CommentDisplayText;
             var template = formattedText.Spans.FirstOrDefault();
             var spans = new System.Collections.Generic.List<Span>();
             var position = 0;

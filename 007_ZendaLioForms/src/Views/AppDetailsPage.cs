@@ -158,6 +158,7 @@ namespace ZendaLio.Forms.Views
                 }
 
                 viewModel.CurrentContentViewModel.Content = content;
+                viewModel.CurrentContentViewModel.SocialViewModel = viewModel.SocialViewModel;
             }
 
             ShowContent();

@@ -1,6 +1,8 @@
 using ZendaLio.Forms.DataTemplateSelectors;
+using ZendaLio.Forms.Views.Social;
 using ZendaLio.Portable.Models.Acknowledgements;
 using ZendaLio.Portable.ViewModels.Content;
+using ZendaLio.Portable.ViewModels.Social;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 
@@ -8,7 +10,8 @@ namespace ZendaLio.Forms.Views
 {
     /// <summary>
     /// A page of widgets: its featured image and title, the acknowledgement where the content asks
-    /// for one, each widget in order, and the share row where the page has a share link.
+    /// for one, each widget in order, the share row where the page has a share link, and its likes
+    /// and comments where it has social.
     /// </summary>
     public sealed class PageContentView : ContentView
     {
@@ -40,7 +43,9 @@ namespace ZendaLio.Forms.Views
                         .Bind(BindableLayout.ItemsSourceProperty, nameof(PageContentViewModel.ItemsViewModels)),
                     new ShareLayoutView { Margin = Styles.GeneralPadding }
                         .Bind(IsVisibleProperty, nameof(PageContentViewModel.ShouldShowShareButton))
-                        .BindTapGesture(nameof(PageContentViewModel.ShareContentCommand))
+                        .BindTapGesture(nameof(PageContentViewModel.ShareContentCommand)),
+                    new ContentView()
+                        .Bind<ContentView, SocialViewModel, View>(ContentProperty, nameof(PageContentViewModel.SocialViewModel), convert: social => social == null ? null : new SocialView(social, ViewModel.MentionsUserListViewModel))
                 }
             }
         };

@@ -1,13 +1,15 @@
 using System.Windows.Input;
 using ZendaLio.Forms.Extensions;
 using ZendaLio.Forms.Views.ViewCells;
+using ZendaLio.Portable.ViewModels;
 using Xamarin.Forms;
 
 namespace ZendaLio.Forms.Views
 {
     /// <summary>
     /// Paged list of users (for example who liked a post). It binds to its context's
-    /// ItemViewModels and runs LoadMoreItemsCommand when the last row appears.
+    /// ItemViewModels, runs LoadMoreItemsCommand when the last row appears, and opens a tapped
+    /// user's contact card.
     /// </summary>
     public class UserListView : NoHighlightListView
     {
@@ -28,6 +30,7 @@ namespace ZendaLio.Forms.Views
             this.SetBinding(ItemsSourceProperty, "ItemViewModels");
             this.SetBinding(LoadMoreItemsCommandProperty, "LoadMoreItemsCommand");
             this.LoadsMoreAtLastRow(() => LoadMoreItemsCommand);
+            ItemTapped += (sender, e) => (BindingContext as UserListViewModel)?.NavigateToContactCommand.Execute(e.Item);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace ZendaLio.Portable.ViewModels
         protected ITabApiService _tabApiService;
         private readonly INavigationService _navigationService;
         public IChangeableAsyncCommand CloseCommand { get; }
-        private IChangeableAsyncCommand NavigateToContactCommand { get; }
+        public IChangeableAsyncCommand NavigateToContactCommand { get; }
 
         protected BaseSearchListViewModel(ITabApiService tabApiService, INavigationService navigationService,
             IChangeableCommandFactory commandFactory, IInsightsService insightsService, IMainThreadService mainThreadService) : base(commandFactory, insightsService, mainThreadService)
@@ -33,10 +33,10 @@ namespace ZendaLio.Portable.ViewModels
         }
 
         private Task Close() => _navigationService.CloseModal();
-        private Task NavigateToContact(TItemViewModel team) => _navigationService.NavigateTo<TItemViewModel, ContactNavParams<TItemViewModel>>(
-                new ContactNavParams<TItemViewModel>
+        private Task NavigateToContact(TItemViewModel team) => _navigationService.NavigateTo<ContactViewModel, ContactNavParams<UserViewModel>>(
+                new ContactNavParams<UserViewModel>
                 {
-                    Item = team
+                    Item = team as UserViewModel
                 });
 
         /// <summary>

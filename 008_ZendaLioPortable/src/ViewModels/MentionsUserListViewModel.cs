@@ -19,6 +19,7 @@ namespace ZendaLio.Portable.ViewModels
     {
         private Guid _appGuid;
         private string _query;
+        private CancellationTokenSource _queryLoad;
 
         public MentionsUserListViewModel(ITabApiService tabApiService, INavigationService navigationService, IChangeableCommandFactory commandFactory, IInsightsService insightsService, IMainThreadService mainThreadService)
             : base(tabApiService, navigationService, commandFactory, insightsService, mainThreadService)
@@ -28,7 +29,8 @@ namespace ZendaLio.Portable.ViewModels
         public Guid AppGuid => _appGuid;
 
         /// <summary>
-        /// The name filter; setting it loads the list again from the first page.
+        /// The name filter; setting it loads the list again from the first page, and the load of
+        /// an earlier filter, typed a moment before, shows nothing.
         /// </summary>
         public string Query
         {
@@ -36,7 +38,11 @@ namespace ZendaLio.Portable.ViewModels
             set
             {
                 if (SetProperty(ref _query, value))
-                    InitialLoad().FireAndForgetSafeAsyncConfigureAwaitFalse();
+                {
+                    _queryLoad?.Cancel();
+                    _queryLoad = new CancellationTokenSource();
+                    InitialLoad(_queryLoad.Token).FireAndForgetSafeAsyncConfigureAwaitFalse();
+                }
             }
         }
 

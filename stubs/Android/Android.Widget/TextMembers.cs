@@ -138,6 +138,15 @@ namespace Android.Widget {
 			TextChanged?.Invoke (this, new TextChangedEventArgs (Text, 0, before, Text.Length));
 		}
 
+		// Replaces count characters at start with text, as an edit of the editable does, and tells
+		// the listeners.
+		internal void Replace (int start, int count, string text)
+		{
+			Text = (Text ?? string.Empty).Remove (start, count).Insert (start, text);
+			EditableText = editableFactory.NewEditable (new Java.Lang.String (Text));
+			TextChanged?.Invoke (this, new TextChangedEventArgs (Text, start, count, text.Length));
+		}
+
 		public sealed class BufferType : Java.Lang.Object {
 			BufferType () {}
 
@@ -154,6 +163,15 @@ namespace Android.Widget {
 			if (index < 0 || index > (Text?.Length ?? 0))
 				throw new IndexOutOfRangeException ($"setSelection {index} is out of bounds");
 			SelectionStart = index;
+		}
+
+		// A key of the keyboard (the host types with it): it takes deleted characters before the
+		// cursor and puts typed in their place; the cursor moves past it before the listeners hear.
+		internal void Type (int deleted, string typed)
+		{
+			var start = SelectionStart - deleted;
+			SelectionStart = start + typed.Length;
+			Replace (start, deleted, typed);
 		}
 	}
 }

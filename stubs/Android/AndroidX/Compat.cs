@@ -53,8 +53,8 @@ namespace AndroidX.AppCompat.Widget {
 			=> (ContentInsetStart, ContentInsetEnd) = (contentInsetLeft, contentInsetRight);
 	}
 
-	// A menu shown over its anchor. No one touches the screen here: it is shown and stays open
-	// until dismissed.
+	// A menu shown over its anchor: the host shows it (Showing) and chooses an item (Click) or
+	// dismisses it, as a touch does.
 	public class PopupMenu : Java.Lang.Object {
 		public PopupMenu (Android.Content.Context context, Android.Views.View anchor)
 		{
@@ -73,7 +73,26 @@ namespace AndroidX.AppCompat.Widget {
 
 		public event System.EventHandler<DismissEventArgs> DismissEvent;
 
-		public void Show () => IsShowing = true;
+		internal static System.Action<PopupMenu> Showing;
+
+		public void Show ()
+		{
+			IsShowing = true;
+			Showing?.Invoke (this);
+		}
+
+		// A chosen item is clicked, then the menu closes.
+		internal void Click (Android.Views.IMenuItem item)
+		{
+			MenuItemClick?.Invoke (this, new MenuItemClickEventArgs (true, item));
+			Dismiss ();
+		}
+
+		internal void Dismiss ()
+		{
+			IsShowing = false;
+			DismissEvent?.Invoke (this, new DismissEventArgs ());
+		}
 
 		public class MenuItemClickEventArgs : System.EventArgs {
 			public MenuItemClickEventArgs (bool handled, Android.Views.IMenuItem item)

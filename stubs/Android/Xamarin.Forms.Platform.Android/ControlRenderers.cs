@@ -57,10 +57,13 @@ namespace Xamarin.Forms.Platform.Android {
 	public class EditorRenderer : ViewRenderer<Editor, FormsEditText> {
 		public EditorRenderer (Context context) : base (context) {}
 
+		// The text of the native box becomes the editor's, as the real renderer's text watcher does.
 		protected override void OnElementChanged (ElementChangedEventArgs<Editor> e)
 		{
-			if (e.NewElement != null && Control == null)
+			if (e.NewElement != null && Control == null) {
 				SetNativeControl (new FormsEditText (Context));
+				Control.TextChanged += (sender, args) => ((IElementController) Element).SetValueFromRenderer (Editor.TextProperty, Control.Text);
+			}
 		}
 	}
 

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -31,7 +32,21 @@ namespace Xamarin.Forms {
 			Device.SetIdiom (TargetIdiom.Phone);
 			DependencyService.RegisterSingleton<ISystemResourcesProvider> (new SystemResourcesProvider ());
 			DependencyService.RegisterSingleton<IDeserializer> (new Deserializer ());
+			RegisterExports ();
 			IsInitialized = true;
+		}
+
+		// The renderers and effects that the loaded assemblies export, as Android's Forms.Init
+		// registers them: an effect is found by its assembly's resolution group and its name. No
+		// renderer is made for a view here, but by the host for what it types into.
+		static void RegisterExports ()
+		{
+			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+				Registrar.RegisterRenderers (assembly.GetCustomAttributes<ExportRendererAttribute> ().ToArray ());
+				var group = assembly.GetCustomAttributesData ().FirstOrDefault (a => a.AttributeType == typeof (ResolutionGroupNameAttribute))?.ConstructorArguments [0].Value as string;
+				if (group != null)
+					Registrar.RegisterEffects (group, assembly.GetCustomAttributes<ExportEffectAttribute> ().ToArray ());
+			}
 		}
 
 		sealed class PlatformServices : IPlatformServices {

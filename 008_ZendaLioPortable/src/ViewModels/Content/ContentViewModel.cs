@@ -248,20 +248,22 @@ namespace ZendaLio.Portable.ViewModels.Content
             Title = content.Title;
             TimeStamp = content.TimeStamp;
             ItemContentType = content.ContentType;
+
+            // The social view model comes first, so that whoever shows the content finds it.
+            if (isNew && content.SocialInfoUrl != null && _viewModelFactory != null)
+            {
+                SocialViewModel = _viewModelFactory.CreateViewModel<SocialViewModel, SocialNavParams>(new SocialNavParams
+                {
+                    Content = content,
+                    DeepLinkComment = DeepLinkComment
+                });
+            }
+
             Content = content;
 
             if (isNew)
             {
                 TrackView(content);
-
-                if (content.SocialInfoUrl != null && _viewModelFactory != null)
-                {
-                    SocialViewModel = _viewModelFactory.CreateViewModel<SocialViewModel, SocialNavParams>(new SocialNavParams
-                    {
-                        Content = content,
-                        DeepLinkComment = DeepLinkComment
-                    });
-                }
             }
         }
 

@@ -1,0 +1,157 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Text.Json;
+using Xunit;
+
+namespace ZendaLio.Tests
+{
+    /// <summary>
+    /// Likes and comments under a page, as alice (and bob on a second phone) use them: mostly on
+    /// "The canteen reopens", whose comments are alice's "Finally a salad bar!" and bob's "Is it
+    /// open on Saturdays too?". A test removes what it posted, so the page stays as it was.
+    /// </summary>
+    [Collection(Phone.Name)]
+    public class SocialJobTests
+    {
+        const string App = "https://harbour.example/a/6f1c2a9e-3b4d-4e5f-8a7b-1c2d3e4f5a6b/Content/";
+        const string Social = "api/app/6f1c2a9e-3b4d-4e5f-8a7b-1c2d3e4f5a6b/content/3/social/";
+
+        readonly Phone _phone;
+
+        public SocialJobTests(Phone phone) => _phone = phone;
+
+        static object[] Canteen(params object[] commands) => AccountJobTests.Login.Append("push " + App + "3").Concat(commands).ToArray();
+
+        /// <summary>
+        /// Removes alice's comments (or her replies to parentId) on the canteen page that hold the
+        /// text, as her phone does.
+        /// </summary>
+        void Remove(string text, int? parentId = null)
+        {
+            var page = _phone.Send("alice", "Harbour-2026", HttpMethod.Get, Social + "comments?top=100" + (parentId == null ? "" : "&parentId=" + parentId)).Content.ReadAsStringAsync().Result;
+            foreach (var comment in JsonDocument.Parse(page).RootElement.GetProperty("Comments").EnumerateArray().Where(c => c.GetProperty("Body").GetString().Contains(text)))
+                _phone.Send("alice", "Harbour-2026", HttpMethod.Delete, Social + "comments/" + comment.GetProperty("Id").GetInt32()).EnsureSuccessStatusCode();
+        }
+
+        [Fact]
+        public void TheHeartLikesThePageWhoseLikersAreListedAndTakesTheLikeBack()
+        {
+            var screens = _phone.Run(Canteen("tap 3", "tap 5", "back", "tap 3"));
+
+            Assert.Contains("  5 label  \"0 Likes\"", screens[^5]);
+            Assert.Contains("  5 label  \"1 Like\"", screens[^4]);
+            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^3]);
+            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^3]);
+            Assert.Contains("  5 label  \"0 Likes\"", screens[^1]);
+        }
+
+        [Fact]
+        public void RepliesUnrollAndAReplyIsPostedUnderItsComment()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 24", "push " + App + "3", "tap 27", "type 29 Yes, from ten to two.", "tap 30" }).ToArray());
+            Remove("from ten to two", 4);
+
+            Assert.Contains("label  \"View 1 Reply\"", screens[^6]);
+            Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^5]);
+            Assert.DoesNotContain("View 1 Reply", screens[^5]);
+            Assert.Contains(" 28 label  \"Replying to Bob Okafor\"\n 29 entry  \"\" (Write a reply)", screens[^3]);
+            var thread = screens[^1].Substring(screens[^1].IndexOf("Is it open on Saturdays too?"));
+            Assert.Contains("label  \"Yes, from ten to two.\"", thread);
+            Assert.Contains("label  \"Write a reply\"", thread);
+            Assert.Contains("entry  \"\" (Write a comment)", thread);
+        }
+
+        [Fact]
+        public void ACommentIsLikedItsLikersListedAndTheOwnOneEditedFromItsMenu()
+        {
+            var screens = _phone.Run(Canteen("tap 25", "tap 28", "back", "tap 25", "type 28 Is the soup vegan?", "tap 29", "tap 32", "tap 2", "type 38 Is the soup vegan too?", "tap 39"));
+            Remove("soup");
+
+            Assert.Contains(" 28 label  \"1 Like\"", screens[^10]);
+            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^9]);
+            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^9]);
+            Assert.Contains(" 28 entry", screens[^7]);
+            Assert.Equal("dialog \"\"\n  1 button [Remove comment]\n  2 button [Edit comment]\n  3 button [Report comment]\n", screens[^4]);
+            Assert.Contains(" 38 entry  \"Is the soup vegan?\" (Edit your comment)", screens[^3]);
+            Assert.Contains(" 33 label  \"Is the soup vegan too?\"", screens[^1]);
+            Assert.Contains(" 38 entry  \"\" (Write a comment)", screens[^1]);
+        }
+
+        [Fact]
+        public void AnotherPersonsCommentOffersOnlyTheReport()
+        {
+            var screens = _phone.Run(Canteen("tap 22", "tap 1", "tap 3"));
+
+            Assert.Equal("dialog \"\"\n  1 button [Report comment]\n", screens[^3]);
+            Assert.StartsWith("dialog \"Send report\"", screens[^2]);
+            Assert.StartsWith("dialog \"Thank you for your feedback\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AnEmptyCommentCannotBePosted()
+        {
+            var screens = _phone.Run(Canteen("type 28 Hello", "type 28"));
+
+            Assert.Contains(" 28 entry  \"\" (Write a comment)\n 29 button [Post] (disabled)", screens[^3]);
+            Assert.Contains(" 29 button [Post]\n", screens[^2]);
+            Assert.Contains(" 29 button [Post] (disabled)", screens[^1]);
+        }
+
+        [Fact]
+        public void ACommentIsRemovedOnceTheRemovalIsConfirmed()
+        {
+            var screens = _phone.Run(Canteen("type 28 Wrong page, sorry", "tap 29", "tap 32", "tap 1", "tap 3", "tap 32", "tap 1", "tap 2"));
+
+            Assert.Contains("label  \"Wrong page, sorry\"", screens[^7]);
+            Assert.Equal("dialog \"Remove comment\"\n  1 label  \"Are you sure you want to remove this comment\"\n  2 button [Remove]\n  3 button [Cancel]\n", screens[^5]);
+            Assert.Contains("label  \"Wrong page, sorry\"", screens[^4]);
+            Assert.DoesNotContain("Wrong page, sorry", screens[^1]);
+            Assert.Contains("  6 label  \"2 Comments\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AMentionNamesTheChosenPersonWhoseCardItOpensAndTheirNotificationOpensTheComment()
+        {
+            var screens = _phone.Run(Canteen("type 28 Lunch with @Bo", "tap 29", "type 28 Lunch with Bob Okafor on Monday?", "tap 29", "tap 34"));
+            var bob = _phone.Run(AccountJobTests.Login.Take(3).Concat(new[] { "type 2 bob", "type 4 Lighthouse-77", "tap 5", "push https://harbour.example/NotificationCenter", "", "tap 2", "", "tap 7" }).ToArray());
+            Remove("Lunch with");
+
+            Assert.Contains(" 28 entry  \"Lunch with @Bo\" (Write a comment)\n 29 label  \"Bob Okafor\"\n 30 button [Post]", screens[^5]);
+            Assert.Contains(" 28 entry  \"Lunch with Bob Okafor \" (Write a comment)\n 29 button [Post]", screens[^4]);
+            Assert.Contains(" 33 label  \"Lunch with Bob Okafor on Monday?\"\n 34 span   \"Bob Okafor\"", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^1]);
+            Assert.Contains("label  \"Bob Okafor\"\n  4 label  \"Engineer\"", screens[^1]);
+            Assert.Contains("“Lunch with Bob Okafor on Monday?”", bob[^4]);
+            Assert.Contains("  7 label  \"View previous comments\"", bob[^2]);
+            Assert.True(bob[^2].IndexOf("View previous comments") < bob[^2].IndexOf("Lunch with Bob Okafor on Monday?"));
+            Assert.DoesNotContain("Finally a salad bar!", bob[^2]);
+            Assert.Contains("Finally a salad bar!", bob[^1]);
+        }
+
+        [Fact]
+        public void AnAuthorAndALikerOpenTheirContactCardWhichIsAddedToTheContacts()
+        {
+            var screens = _phone.Run(Canteen("tap 19", "tap 1", "tap 1", "back", "tap 17", "tap 2"));
+
+            Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^6]);
+            Assert.Contains("  3 label  \"Bob Okafor\"\n  4 label  \"Engineer\"", screens[^6]);
+            Assert.Contains("entry  \"bob@harbour.example\"", screens[^6]);
+            Assert.StartsWith("dialog \"This entry has been added to your contacts\"", screens[^5]);
+            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^1]);
+            Assert.Contains("entry  \"bob@harbour.example\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AReplysLinkOpensItsPageWithTheReplyShownInItsThread()
+        {
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "push " + App + "1/Comment/2", "" }).ToArray());
+
+            Assert.Contains("label  \"View 1 Reply\"", screens[^3]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
+            Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^1]);
+            Assert.DoesNotContain("View 1 Reply", screens[^1]);
+        }
+    }
+}
