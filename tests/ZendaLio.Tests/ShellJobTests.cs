@@ -63,7 +63,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheLockerOpensWithThePasscodeSearchesFiltersAndOpensAFileAgainAndAgain()
         {
-            var screens = _phone.Run(Locker.Concat(new[] { "tap 7", "tap 9", "tap 11", "tap 13", "type 2 zebra", "", "type 2 ", "", "tap 3", "tap 6", "tap 9", "", "tap 4", "tap 2", "tap 2" }).ToArray());
+            var screens = _phone.Run(Locker.Concat(new[] { "tap 7", "tap 9", "tap 11", "tap 13", "type 2 zebra", "", "type 2 ", "", "tap 3", "tap 6", "tap 9", "", "tap 4", "tap 3", "tap 3" }).ToArray());
 
             Assert.Contains("label  \"No results zebra\"", screens[^10]);
             Assert.Contains("label  \"Show files 1\"", screens[^6]);
