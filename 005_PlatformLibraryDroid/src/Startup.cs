@@ -51,6 +51,7 @@ namespace Platform.Library.Droid
             containerBuilder.RegisterSingleton<HttpMessageHandler, HttpMessageHandler>(container => new AndroidClientHandler());
 
             containerBuilder.RegisterSingleton<IPhoneCallService, PhoneCallService>();
+            containerBuilder.RegisterSingleton<IEmailService, EmailService>();
             containerBuilder.RegisterSingleton<IDevice, AndroidDevice>();
             containerBuilder.RegisterSingleton<ILogger, Logger>();
             containerBuilder.RegisterSingleton<ISystemColorService, SystemColorService>();

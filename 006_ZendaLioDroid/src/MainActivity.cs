@@ -65,6 +65,7 @@ namespace ZendaLio.Droid {
             Xamarin.Essentials.Platform.Init( this, savedInstanceState );
             CrossCurrentActivity.Current.Init( this, savedInstanceState );
             global::Xamarin.Forms.Forms.Init( this, savedInstanceState );
+            Platform.Library.Droid.Glidex.GlidexStartup.Init( this, this, PackageName );
 
             LoadApplication( new App( ConfigureNativeServices ) );
 

@@ -184,6 +184,7 @@ namespace ZendaLio.Forms
             builder.RegisterSingleton<ILogoutCommand, ConfirmedLogoutCommand>();
             builder.RegisterSingleton<ILockerLogoutCommand, LockerLogoutCommand>();
             builder.RegisterSingleton<IQuitApps, ProcessAppQuitter>();
+            builder.RegisterSingleton<ILogoutClearCacheAndQuitCommand, LogoutClearCacheAndQuitCommand>();
             builder.RegisterSingleton<IStepsManager, StepsManager>();
             builder.RegisterSingleton<ITaskScheduler, ZendaLio.Portable.Services.Scheduler>();
             builder.RegisterTransient<IDebouncer, Debouncer>();
@@ -211,13 +212,14 @@ namespace ZendaLio.Forms
             builder.RegisterTransientViewAndViewModel(typeof(SetMobileRecoveryPage), typeof(SetMobileRecoverySettingsViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(MobileConfirmationPage), typeof(MobileConfirmationViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(MobileConfirmationPage), typeof(MobileConfirmationSettingsViewModel));
-            builder.RegisterTransientViewAndViewModel(typeof(ForgotPasswordPage), typeof(ForgotPasswordViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(ForgotPasswordPage), typeof(ZendaLio.Portable.ViewModels.ForgotPassword.ForgotPasswordViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(MixedForgotPasswordPage), typeof(ZendaLio.Portable.ViewModels.ForgotPassword.MixedForgotPasswordViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(PasswordRecoveryResultPage), typeof(ZendaLio.Portable.ViewModels.ForgotPassword.PasswordRecoveryResultViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(TELVIDORRegistrationPage), typeof(RegistrationViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(TELVIDORForgotPasswordPage), typeof(TELVIDORForgotPasswordViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(TermsOverlayPage), typeof(TermsViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(AppLibraryPage), typeof(AppLibraryViewModel));
+            builder.RegisterTransientViewAndViewModel(typeof(AppConfigurationPage), typeof(AppConfigurationViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(AppMasterPage), typeof(AppViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(AppDetailsPage), typeof(AppDetailsViewModel));
             builder.RegisterTransientViewAndViewModel(typeof(HtmlInfoPage), typeof(HtmlInfoViewModel));

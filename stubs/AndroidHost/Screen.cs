@@ -6,7 +6,8 @@
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
 // to open, a number to dial) and the Essentials stand-in's device requests are printed: there are
-// no other apps here.
+// no other apps here. Switches and web views are items too: a tap toggles a switch, and "type N
+// address" on a web view is its page going to that address (a link or a form followed in it).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +22,7 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
 using Application = Xamarin.Forms.Application;
 
 namespace AndroidHost
@@ -35,6 +37,7 @@ namespace AndroidHost
         readonly TextWriter _output;
         readonly List<Item> _items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<WebView, Android.Webkit.WebView> _webViews = new ConditionalWeakTable<WebView, Android.Webkit.WebView>();
         Looper _looper;
         Activity _activity;
         Dialog _dialog;
@@ -121,6 +124,9 @@ namespace AndroidHost
             {
                 case "tap" when item?.Tap != null:
                     return item.Tap;
+                case "type" when item?.Element is WebView web:
+                    var url = words.Length > 2 ? words[2] : string.Empty;
+                    return () => Browse(web, url);
                 case "type" when item?.Element is InputView input:
                     var text = words.Length > 2 ? words[2] : string.Empty;
                     return () => input.Text = text;
@@ -174,6 +180,23 @@ namespace AndroidHost
                 _activity.OnBackPressed();
             else if (!popups[popups.Count - 1].SendBackButtonPressed())
                 PopupNavigation.Instance.PopAsync();
+        }
+
+        /// <summary>
+        /// The page in a web view goes to url, as when a link or a form in it is followed: as on
+        /// Android, the client that the view's renderer gave the native web view decides what
+        /// happens (no page loads here).
+        /// </summary>
+        void Browse(WebView web, string url)
+        {
+            if (!_webViews.TryGetValue(web, out var control))
+            {
+                Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+                var renderer = (WebViewRenderer)Activator.CreateInstance(Registrar.Registered.GetHandlerType(web.GetType()) ?? typeof(WebViewRenderer), _activity);
+                renderer.SetElement(web);
+                _webViews.Add(web, control = renderer.Control);
+            }
+            control.WebViewClient?.ShouldOverrideUrlLoading(control, url);
         }
 
         /// <summary>
@@ -294,6 +317,12 @@ namespace AndroidHost
                 case InputView input:
                     _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder})", null));
                     return;
+                case WebView web:
+                    _items.Add(new Item(web, $"web    \"{(web.Source as UrlWebViewSource)?.Url}\"", null));
+                    return;
+                case Switch toggle:
+                    _items.Add(new Item(toggle, $"switch [{(toggle.IsToggled ? "on" : "off")}]", () => toggle.IsToggled = !toggle.IsToggled));
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     for (var i = 0; i < cells.Count; i++)
@@ -350,7 +379,7 @@ namespace AndroidHost
                 case TextCell text:
                     return string.IsNullOrEmpty(text.Detail) ? text.Text : $"{text.Text} | {text.Detail}";
                 case ViewCell viewCell:
-                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text));
+                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text ?? l.FormattedText?.ToString()));
                 default:
                     return cell.BindingContext?.ToString();
             }

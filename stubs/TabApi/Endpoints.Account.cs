@@ -1,4 +1,5 @@
-// Stand-in for the app's server: sign-in (tokens), the user's own account and recovery phone.
+// Stand-in for the app's server: sign-in (tokens, external sign-in), the user's own account and
+// recovery phone.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -138,6 +139,7 @@ namespace TabApi
                         ["userId"] = user["Id"].ToString(),
                         ["orgShortName"] = organization,
                         ["pendingRegistration"] = (bool?)user["PendingRegistration"] ?? false,
+                        ["onboardingSteps"] = Steps(user, (string)store.Data["PackageName"]).ToJsonString(),
                         [".issued"] = DateTimeOffset.UtcNow.ToString("r"),
                         [".expires"] = DateTimeOffset.UtcNow.AddSeconds(store.TokenLifetimeSeconds).ToString("r"),
                     });
@@ -218,6 +220,27 @@ namespace TabApi
                 return Store.Json(c, logins);
             }));
 
+            // The external provider's sign-in page: it signs in the user that the workspace's
+            // external login names (there is no one here to ask) and sends the browser back to the
+            // return address with the user's access token, as the implicit grant does.
+            app.MapGet("external/{name}", (HttpContext c, string name, string returnUrl) => Locked(store, () =>
+            {
+                var org = store.List("Organizations").FirstOrDefault(o => o["ExternalLogins"].AsArray().Any(l => (string)l["Url"] == "~/external/" + name));
+                var login = org?["ExternalLogins"].AsArray().First(l => (string)l["Url"] == "~/external/" + name);
+                var user = org == null ? null : store.UserByName((string)login["UserName"], (string)org["ShortName"]);
+                if (user == null || !Uri.TryCreate(returnUrl, UriKind.Absolute, out _))
+                {
+                    return Results.NotFound();
+                }
+
+                var (access, _) = store.Issue((int)user["Id"], (string)org["ShortName"], "tab");
+                return Results.Redirect($"{returnUrl}#access_token={access}&token_type=bearer&expires_in={store.TokenLifetimeSeconds}&user_id={user["Id"]}");
+            }));
+
+            // Where the browser lands after an external sign-in; the app reads the token from the
+            // address itself.
+            app.MapGet("api/account/authresult", () => Results.Content("<html><body><p>You are signed in. Return to the app.</p></body></html>", "text/html"));
+
             app.MapGet("api/user/exists", (HttpContext c, string username) => Locked(store, () =>
             {
                 var org = HeaderOrganization(store, c);
@@ -272,6 +295,7 @@ namespace TabApi
 
                     user["Password"] = next;
                     RemoveStep(user, "ResetPassword");
+                    user["PendingRegistration"] = false;
                     return Results.Ok();
                 });
             });
@@ -426,6 +450,17 @@ namespace TabApi
                 });
             });
         }
+
+        /// <summary>
+        /// The user's onboarding steps, each marked with the app package that asks for them.
+        /// </summary>
+        private static JsonArray Steps(JsonObject user, string packageName) =>
+            new JsonArray(user["Steps"].AsArray().Select(s =>
+            {
+                var step = s.DeepClone().AsObject();
+                step["PackageName"] = packageName;
+                return (JsonNode)step;
+            }).ToArray());
 
         private static void RemoveStep(JsonObject user, string step)
         {

@@ -122,15 +122,9 @@ namespace TabApi
 
             app.MapGet("api/onboarding/steps", (HttpContext c, string packageName) => Authorized(store, c, user =>
             {
-                var steps = user["Steps"].AsArray().Select(s =>
-                {
-                    var step = s.DeepClone().AsObject();
-                    step["PackageName"] = packageName;
-                    return (JsonNode)step;
-                });
                 return Store.Json(c, new JsonObject
                 {
-                    ["Steps"] = new JsonArray(steps.ToArray()),
+                    ["Steps"] = Steps(user, packageName),
                     ["OnboardingCompleteModalSeen"] = (bool?)user["OnboardingModalSeen"] ?? false,
                     ["PendingRegistration"] = (bool?)user["PendingRegistration"] ?? false,
                 });

@@ -34,6 +34,7 @@ namespace TabApi
             var store = new Store(path);
             var app = builder.Build();
             Endpoints.MapAccount(app, store);
+            Endpoints.MapRegistration(app, store);
             Endpoints.MapWorkspace(app, store);
             Endpoints.MapContent(app, store);
             Endpoints.MapSocial(app, store);

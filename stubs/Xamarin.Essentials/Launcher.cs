@@ -1,8 +1,9 @@
 // Stand-in for Xamarin.Essentials (not the real package): links, shares and sign-ins go to
-// apps that this machine doesn't have, so they are reported to the host (DeviceRequests).
+// apps that this machine doesn't have, so they are reported to the host (DeviceRequests); a
+// sign-in's page is requested without a browser.
 using System;
 using System.Collections.Generic;
-using System.Threading;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
@@ -44,15 +45,37 @@ namespace Xamarin.Essentials
     }
 
     /// <summary>
-    /// Signing in needs a browser that comes back to callbackUrl; there is none here, so the
-    /// sign-in ends as when the user closes the browser: cancelled.
+    /// There is no browser here: the sign-in page is requested as a browser opens it and its
+    /// redirects are followed; the sign-in ends when one leads to callbackUrl, with what that
+    /// address carries in its query and fragment. A page that never leads there ends it as when
+    /// the user closes the browser: cancelled.
     /// </summary>
     public static class WebAuthenticator
     {
-        public static Task<WebAuthenticatorResult> AuthenticateAsync(Uri url, Uri callbackUrl)
+        public static async Task<WebAuthenticatorResult> AuthenticateAsync(Uri url, Uri callbackUrl)
         {
             DeviceRequests.Report($"sign in at {url}");
-            return Task.FromCanceled<WebAuthenticatorResult>(new CancellationToken(true));
+            using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+            var next = url;
+            for (var redirects = 0; next != null && redirects < 10; redirects++)
+            {
+                if (next.AbsoluteUri.StartsWith(callbackUrl.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
+                {
+                    var result = new WebAuthenticatorResult();
+                    foreach (var pair in (next.Query.TrimStart('?') + "&" + next.Fragment.TrimStart('#')).Split('&', StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        var parts = pair.Split('=', 2);
+                        result.Properties[Uri.UnescapeDataString(parts[0])] = parts.Length > 1 ? Uri.UnescapeDataString(parts[1]) : string.Empty;
+                    }
+
+                    return result;
+                }
+
+                using var response = await http.GetAsync(next);
+                next = response.Headers.Location == null ? null : new Uri(next, response.Headers.Location);
+            }
+
+            throw new TaskCanceledException();
         }
     }
 }

@@ -40,7 +40,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void LogoutAsksThenReturnsToTheLoginScreen()
         {
-            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap 10", "tap 2" }).ToArray());
+            var screens = _phone.Run(Login.Concat(new[] { "tap 1", "tap {[Logout]}", "tap 2" }).ToArray());
 
             Assert.StartsWith("dialog \"Are you sure you want to logout\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^1]);

@@ -1,5 +1,7 @@
 using System;
 using ZendaLio.Forms.Factories;
+using ZendaLio.Portable;
+using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
@@ -23,6 +25,8 @@ namespace ZendaLio.Forms.Views
 		private IBoundViewFactory _boundViewFactory;
 
 		private bool _showMenuAppLibrary = false;
+
+		private Button _appLibraryEntry;
 
 		private IDeviceThemeService _themeService;
 
@@ -54,8 +58,28 @@ namespace ZendaLio.Forms.Views
 			var logoutButton = new Button { Text = localisationService.Get(GeneralStrings.Logout), Command = logoutCommand };
 
 			Master = new ContentPage { Title = localisationService.Get(GeneralStrings.Menu), Content = new StackLayout { Children = { menuList, logoutButton } } };
+
+			// Above logout: the app library, when the user has more than one app, and the
+			// environment picker.
+			var entries = ((StackLayout)((ContentPage)Master).Content).Children;
+			entries.Insert(entries.IndexOf(logoutButton), _appLibraryEntry = MenuEntry<AppLibraryViewModel>(localisationService.Get(GeneralStrings.AppLibrary)));
+			entries.Insert(entries.IndexOf(logoutButton), MenuEntry<AppConfigurationViewModel>(localisationService.Get(GeneralStrings.Organisation)));
+			ShowMenuAppLibrary = ((IContainer)Container.Instance).Retrieve<ICacheContext>().PersistedCache.Get(PersistedCacheKey.AppCount, 0) > 1;
 			Detail = new TabNavigationPage(new LoadingPage());
 		}
+
+		/// <summary>
+		/// A menu entry that closes the menu and opens the view model's page.
+		/// </summary>
+		private Button MenuEntry<TViewModel>(string text) where TViewModel : class, IBaseViewModel => new Button
+		{
+			Text = text,
+			Command = new Xamarin.Forms.Command(async () =>
+			{
+				IsPresented = false;
+				await ((IContainer)Container.Instance).Retrieve<INavigationService>().NavigateTo<TViewModel>();
+			})
+		};
 
 		public event EventHandler MasterDetailSlide;
 
@@ -66,6 +90,7 @@ namespace ZendaLio.Forms.Views
 			set
 			{
 				_showMenuAppLibrary = value;
+				_appLibraryEntry.IsVisible = value;
 			}
 		}
 

@@ -1,6 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
+using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Forms.Extensions;
 using DLToolkit.Forms.Controls;
@@ -9,15 +10,19 @@ namespace ZendaLio.Forms.Views
 {
     public partial class ForgotPasswordPage : BaseContentPage
     {
-        public ForgotPasswordPage()
+        /// <summary>
+        /// The page is the password reset web form at the current environment's address.
+        /// </summary>
+        public ForgotPasswordPage(IAppConfigurationService appConfigurationService)
         {
             InitializeComponent();
+            WebView.Source = appConfigurationService.GetCurrentConfiguration().Environment.ForgotPasswordUrl;
         }
 
         /// <summary>
         /// Null when BindingContext is not a ForgotPasswordViewModel.
         /// </summary>
-        private ForgotPasswordViewModel ViewModel => BindingContext as ForgotPasswordViewModel;
+        private Portable.ViewModels.ForgotPassword.ForgotPasswordViewModel ViewModel => BindingContext as Portable.ViewModels.ForgotPassword.ForgotPasswordViewModel;
 
         /// <summary>
         /// Forwards the exit flag as the parameter to both CanExecute and Execute.

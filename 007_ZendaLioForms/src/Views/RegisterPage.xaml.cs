@@ -1,12 +1,17 @@
+using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
 
 namespace ZendaLio.Forms.Views
 {
     public partial class RegisterPage : BaseContentPage
     {
-        public RegisterPage()
+        /// <summary>
+        /// The page is the registration web form at the current environment's register address.
+        /// </summary>
+        public RegisterPage(IAppConfigurationService appConfigurationService)
         {
             InitializeComponent();
+            WebView.Source = appConfigurationService.GetCurrentConfiguration().Environment.RegisterUrl;
         }
 
         private RegisterViewModel ViewModel => BindingContext as RegisterViewModel;

@@ -138,7 +138,7 @@ namespace ZendaLio.Forms.Views
             Margin = new Thickness(0, 10, 0, 0),
             HorizontalTextAlignment = Xamarin.Forms.TextAlignment.Center,
             FontSize = 10,
-            Text = "You must read and agree to the T&#038;Cs above to use this product."
+            Text = "You must read and agree to the T&Cs above to use this product."
         }.SetDynamicResourceFluent(Xamarin.Forms.Label.TextColorProperty, "MetaTextColor");
 
         Button AcceptTAndCsButton => new Button()

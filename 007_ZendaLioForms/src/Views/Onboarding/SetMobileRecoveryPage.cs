@@ -1,5 +1,4 @@
 using OnboardingStrings = ZendaLio.Portable.Localisation.Onboarding;
-using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels.Onboarding;
 using Xamarin.CommunityToolkit.Markup;
@@ -14,6 +13,7 @@ namespace ZendaLio.Forms.Views.Onboarding
     public sealed class SetMobileRecoveryPage : TABContentPage
     {
         readonly ILocalisationService _localisationService;
+        readonly RelativeLayout _relativeLayout;
 
         SetMobileRecoveryViewModel ViewModel => BindingContext as SetMobileRecoveryViewModel;
 
@@ -21,6 +21,7 @@ namespace ZendaLio.Forms.Views.Onboarding
         {
             _localisationService = localisationService;
 
+            Content = _relativeLayout = new RelativeLayout();
             Build();
 
             NavigationPage.SetBackButtonTitle(this, string.Empty);
@@ -28,7 +29,10 @@ namespace ZendaLio.Forms.Views.Onboarding
             this.Bind<SetMobileRecoveryPage, string, Color>(BackgroundColorProperty, nameof(SetMobileRecoveryViewModel.BackgroundColor), convert: color => string.IsNullOrEmpty(color) ? Color.Default : Color.FromHex(color));
         }
 
-        void Build() => Content = new ScrollView
+        /// <summary>
+        /// The form fills a relative layout, over which the number's country list opens.
+        /// </summary>
+        void Build() => _relativeLayout.Children.Add(new ScrollView
         {
             Content = new StackLayout
             {
@@ -42,22 +46,15 @@ namespace ZendaLio.Forms.Views.Onboarding
                         .Bind(IsVisibleProperty, nameof(SetMobileRecoveryViewModel.ShowLogo)),
                     new Label { FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center }
                         .Bind(nameof(SetMobileRecoveryViewModel.HeadingText)),
-                    new StackLayout
+                    new CountryCodeIconEntry
                     {
-                        Orientation = StackOrientation.Horizontal,
-                        Children =
-                        {
-                            new Label { VerticalTextAlignment = TextAlignment.Center }
-                                .Bind<Label, CountryCode, string>(Label.TextProperty, nameof(SetMobileRecoveryViewModel.CountryCode), convert: countryCode => countryCode == null ? null : "+" + countryCode.PhoneCode),
-                            new Entry
-                            {
-                                Placeholder = _localisationService.Get(GeneralStrings.MobileNumberLabel),
-                                Keyboard = Keyboard.Telephone,
-                                HorizontalOptions = LayoutOptions.FillAndExpand
-                            }
-                            .Bind(Entry.TextProperty, nameof(SetMobileRecoveryViewModel.MobileNumber), BindingMode.TwoWay)
-                        }
-                    },
+                        Placeholder = _localisationService.Get(GeneralStrings.MobileNumberLabel),
+                        Keyboard = Keyboard.Telephone,
+                        IconSource = "phone.png",
+                        ContainerLayout = _relativeLayout
+                    }
+                    .Bind(CountryCodeIconEntry.CountryCodeProperty, nameof(SetMobileRecoveryViewModel.CountryCode))
+                    .Bind(IconEntry.TextProperty, nameof(SetMobileRecoveryViewModel.MobileNumber)),
                     new Label { HorizontalTextAlignment = TextAlignment.Center }
                         .DynamicResource(Label.TextColorProperty, "ErrorColor")
                         .Bind(nameof(SetMobileRecoveryViewModel.ErrorText)),
@@ -76,7 +73,7 @@ namespace ZendaLio.Forms.Views.Onboarding
                         .Bind(IsVisibleProperty, nameof(SetMobileRecoveryViewModel.ShowBackToLogin))
                 }
             }
-        };
+        }, Constraint.Constant(0), Constraint.Constant(0), Constraint.RelativeToParent(parent => parent.Width), Constraint.RelativeToParent(parent => parent.Height));
 
         protected override void OnAppearing()
         {

@@ -43,8 +43,9 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 				  VerticalOptions = LayoutOptions.Start,
 			  };
 			// Fields and the root layout are assigned here; ContentLayout reads _relativeLayout,
-			// so Build must run before that property is read.
+			// so it is read once that is set, and the form fills the layout.
 			Content = relativeLayout.Assign(out _relativeLayout);
+			_relativeLayout.Children.Add(ContentLayout, Constraint.Constant(0), Constraint.Constant(0), Constraint.RelativeToParent(parent => parent.Width), Constraint.RelativeToParent(parent => parent.Height));
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Extensions.DependencyInjection;
 using ZendaLio.Portable.ViewModels.TELVIDOR;
 using Xamarin.Forms;
 using Xamarin.Forms.Markup;
@@ -12,6 +13,15 @@ namespace ZendaLio.Forms.Views.TELVIDOR
         public TELVIDORForgotPasswordConfirmationPage()
         {
             Build();
+        }
+
+        /// <summary>
+        /// The route hands on the number the text message went to; the page's view model is made
+        /// with it.
+        /// </summary>
+        public TELVIDORForgotPasswordConfirmationPage(IServiceProvider serviceProvider, string fullPhoneNumber) : this()
+        {
+            BindingContext = ActivatorUtilities.CreateInstance<TELVIDORForgotPasswordConfirmationViewModel>(serviceProvider, fullPhoneNumber);
         }
 
         

@@ -25,13 +25,17 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 
         /// <summary>
         /// Assigns _relativeLayout, which ContentLayout hands to the country code entry as its
-        /// container.
+        /// container, then fills it with the form.
         /// </summary>
-        void Build() => Content = new RelativeLayout
+        void Build()
         {
-            HorizontalOptions = LayoutOptions.Fill,
-            VerticalOptions = LayoutOptions.Start,
-        }.Assign(out _relativeLayout);
+            Content = new RelativeLayout
+            {
+                HorizontalOptions = LayoutOptions.Fill,
+                VerticalOptions = LayoutOptions.Start,
+            }.Assign(out _relativeLayout);
+            _relativeLayout.Children.Add(ContentLayout, Constraint.Constant(0), Constraint.Constant(0), Constraint.RelativeToParent(parent => parent.Width), Constraint.RelativeToParent(parent => parent.Height));
+        }
 
         /// <summary>
         /// Each read builds a new control tree and reassigns the entry and button fields, so the

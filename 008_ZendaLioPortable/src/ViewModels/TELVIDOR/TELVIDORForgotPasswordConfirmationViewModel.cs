@@ -41,7 +41,7 @@ namespace ZendaLio.Portable.ViewModels.TELVIDOR
             // Goes to the login view. This view model does not reset any reset-password state.
             NavigateToLoginCommand = commandFactory.Create(async () =>
             {
-                await navigationService.NavigateTo(ViewKey.Login);
+                await navigationService.NavigateTo<LoginViewModel>();
             });
 
             FullPhoneNumber = fullPhoneNumber;

@@ -117,7 +117,7 @@ namespace ZendaLio.Portable.ViewModels.TELVIDOR
 
             NavigateToLoginCommand = commandFactory.Create(async () =>
             {
-                await navigationService.NavigateTo(ViewKey.Login);
+                await navigationService.NavigateTo<LoginViewModel>();
             });
 
 
