@@ -11,7 +11,7 @@
 // registers with the push service are printed: there are no other apps here. As Android does for
 // the views it shows, the host attaches their effects, and gives an entry or editor for which the
 // app exports a renderer that renderer, whose native box it types into key by key; a popup menu
-// shows as a dialog.
+// shows as a dialog. A switch is an item too, which a tap toggles.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -417,6 +417,9 @@ namespace AndroidHost
                 case WebView web:
                     _items.Add(new Item(web, $"web    {SourceText(web.Source)}", tap, tap != null));
                     return;
+                case Switch toggle:
+                    _items.Add(new Item(toggle, $"switch [{(toggle.IsToggled ? "on" : "off")}]", () => toggle.IsToggled = !toggle.IsToggled));
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     for (var i = 0; i < cells.Count; i++)
@@ -505,7 +508,7 @@ namespace AndroidHost
                 case TextCell text:
                     return string.IsNullOrEmpty(text.Detail) ? text.Text : $"{text.Text} | {text.Detail}";
                 case ViewCell viewCell:
-                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text));
+                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text ?? l.FormattedText?.ToString()));
                 default:
                     return cell.BindingContext?.ToString();
             }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.OS;
@@ -48,7 +49,15 @@ namespace ZendaLio.Tests
             _url = _server.Urls.Single() + "/";
             foreach (var setting in new[] { "TABAPIURL", "LOCKERAPIURL", "ANALYTICSAPIURL" })
                 System.Environment.SetEnvironmentVariable("ZENDALIO_" + setting, _url);
+            System.Environment.SetEnvironmentVariable("ZENDALIO_REGISTERURL", _url + "client/account/register");
+            System.Environment.SetEnvironmentVariable("ZENDALIO_FORGOTPASSWORDURL", _url + "client/account/forgotpassword");
+            Console.SetOut(TextWriter.Synchronized(Texts));
         }
+
+        /// <summary>
+        /// What the server wrote to its console: the text messages and mails that it sends.
+        /// </summary>
+        public static StringWriter Texts { get; } = new StringWriter();
 
         /// <summary>
         /// Starts the app and, once its start has settled (an empty line shows the screen again),
@@ -61,16 +70,23 @@ namespace ZendaLio.Tests
         /// <summary>
         /// Runs the app as Run does, started from a tapped notification with the link pushUrl.
         /// </summary>
-        public string[] RunFrom(string pushUrl, params object[] commands)
+        public string[] RunFrom(string pushUrl, params object[] commands) => Run(Directory.CreateTempSubdirectory().FullName, pushUrl, commands);
+
+        /// <summary>
+        /// Runs the app as Run does on the phone whose data is in the folder.
+        /// </summary>
+        public string[] RunOn(string data, params object[] commands) => Run(data, null, commands);
+
+        string[] Run(string data, string pushUrl, object[] commands)
         {
-            System.Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", Directory.CreateTempSubdirectory().FullName);
+            System.Environment.SetEnvironmentVariable("XAMARIN_ESSENTIALS_DATA", data);
             var screen = new StringWriter();
             var ran = new TaskCompletionSource();
             MainThread.Add(() =>
             {
                 try
                 {
-                    new Screen(new Steps(commands.Prepend("").Append("quit")), screen).Run(Program.Start, pushUrl);
+                    new Screen(new Steps(commands.Prepend("").Append("quit"), screen), screen).Run(Program.Start, pushUrl);
                     ran.SetResult();
                 }
                 catch (Exception e)
@@ -101,22 +117,37 @@ namespace ZendaLio.Tests
         }
 
         public void Dispose() => _server.DisposeAsync().AsTask().GetAwaiter().GetResult();
+
+        /// <summary>
+        /// "{text}" in a command stands for the number of the first item on the last screen whose
+        /// line holds the text, and "{sms}" for the last word of the last text message or mail
+        /// that the server sent (a code or a password).
+        /// </summary>
+        public static string Resolve(string command, string screens) => Regex.Replace(command, @"\{(.+?)\}", match => match.Groups[1].Value == "sms"
+            ? Texts.ToString().Split('\n').Last(line => line.StartsWith("SMS to ") || line.StartsWith("Mail to ")).Trim().Split(' ').Last()
+            : screens.Substring(screens.LastIndexOf("\n== ")).Split('\n').First(line => Regex.IsMatch(line, @"^ *\d+ ") && line.Contains(match.Groups[1].Value)).Trim().Split(' ')[0]);
     }
 
     /// <summary>
-    /// The host's input: the commands one line each, running the actions among them as they come.
+    /// The host's input: the commands one line each, each read once the screen before it has been
+    /// printed, running the actions among them as they come.
     /// </summary>
     sealed class Steps : TextReader
     {
         readonly Queue<object> _steps;
+        readonly StringWriter _screen;
 
-        public Steps(IEnumerable<object> steps) => _steps = new Queue<object>(steps);
+        public Steps(IEnumerable<object> steps, StringWriter screen)
+        {
+            _steps = new Queue<object>(steps);
+            _screen = screen;
+        }
 
         public override string ReadLine()
         {
             while (_steps.Count > 0 && _steps.Peek() is Action)
                 ((Action)_steps.Dequeue())();
-            return _steps.Count > 0 ? (string)_steps.Dequeue() : null;
+            return _steps.Count > 0 ? Phone.Resolve((string)_steps.Dequeue(), _screen.ToString()) : null;
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using ZendaLio.Forms.Factories;
+using ZendaLio.Portable;
+using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Commands;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.ViewModels;
@@ -24,6 +26,8 @@ namespace ZendaLio.Forms.Views
 		private IBoundViewFactory _boundViewFactory;
 
 		private bool _showMenuAppLibrary = false;
+
+		private Button _appLibraryEntry;
 
 		private IDeviceThemeService _themeService;
 
@@ -69,12 +73,22 @@ namespace ZendaLio.Forms.Views
 							.Invoke(entry => entry.SetBinding(Button.TextProperty, new Binding("BindingContext.ContentViewModel.UnreadNotificationCount", converter: new FuncConverter<int, string>(count => count > 0 ? $"{notifications} ({count})" : notifications), source: this) { FallbackValue = notifications })),
 						MenuEntry(localisationService.Get(GeneralStrings.Planner), () => ViewModel?.NavigateToPlannerCommand),
 						MenuEntry(localisationService.Get(Portable.Localisation.Locker.MyLocker), () => ViewModel?.NavigateToLockerCommand),
+						// The app library, when the user has more than one app, and the environment picker.
+						(_appLibraryEntry = MenuEntry<AppLibraryViewModel>(localisationService.Get(GeneralStrings.AppLibrary))),
+						MenuEntry<AppConfigurationViewModel>(localisationService.Get(GeneralStrings.Organisation)),
 						logoutButton
 					}
 				}
 			};
+			ShowMenuAppLibrary = ((IContainer)Container.Instance).Retrieve<ICacheContext>().PersistedCache.Get(PersistedCacheKey.AppCount, 0) > 1;
 			Detail = new TabNavigationPage(new LoadingPage());
 		}
+
+		/// <summary>
+		/// A menu entry that closes the menu and opens the view model's page.
+		/// </summary>
+		private Button MenuEntry<TViewModel>(string text) where TViewModel : class, IBaseViewModel
+			=> MenuEntry(text, () => new Xamarin.Forms.Command(() => ((IContainer)Container.Instance).Retrieve<INavigationService>().NavigateTo<TViewModel>()));
 
 		public event EventHandler MasterDetailSlide;
 
@@ -95,6 +109,7 @@ namespace ZendaLio.Forms.Views
 			set
 			{
 				_showMenuAppLibrary = value;
+				_appLibraryEntry.IsVisible = value;
 			}
 		}
 
