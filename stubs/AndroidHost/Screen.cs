@@ -10,7 +10,10 @@
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
 // to open, a number to dial), the Essentials stand-in's device requests, what the device
 // registers with the push service and the app's components that it enables (such as the launcher
-// icon's alias) are printed: there are no other apps here.
+// icon's alias) are printed: there are no other apps here. As Android does for
+// the views it shows, the host attaches their effects, and gives an entry or editor for which the
+// app exports a renderer that renderer, whose native box it types into key by key; a popup menu
+// shows as a dialog. A switch is an item too, which a tap toggles.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +33,7 @@ using Application = Xamarin.Forms.Application;
 
 namespace AndroidHost
 {
-    public sealed class Screen
+    public sealed class Screen : IEffectControlProvider
     {
         static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
         static readonly TimeSpan Limit = TimeSpan.FromSeconds(15);
@@ -41,6 +44,7 @@ namespace AndroidHost
         readonly List<Item> _items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _rows = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         readonly ConditionalWeakTable<WebView, WebViewRenderer> _renderers = new ConditionalWeakTable<WebView, WebViewRenderer>();
+        readonly ConditionalWeakTable<InputView, Android.Widget.EditText> _boxes = new ConditionalWeakTable<InputView, Android.Widget.EditText>();
         readonly ConditionalWeakTable<Cell, object> _shown = new ConditionalWeakTable<Cell, object>();
         Looper _looper;
         Activity _activity;
@@ -96,6 +100,12 @@ namespace AndroidHost
                     _dialog.With(button, () => args.SetResult(button));
             });
 
+            AndroidX.AppCompat.Widget.PopupMenu.Showing = menu =>
+            {
+                _dialog = new Dialog(null, null, menu.Dismiss);
+                foreach (var menuItem in ((Android.Views.Menu)menu.Menu).Items)
+                    _dialog.With(menuItem.TitleFormatted.ToString(), () => menu.Click(menuItem));
+            };
             AlertDialog.Showing = alert =>
             {
                 _dialog = new Dialog(alert.Title, alert.Message, alert.Cancel);
@@ -143,6 +153,8 @@ namespace AndroidHost
                     return item.Tap;
                 case "type" when item?.Element is InputView input && input.IsEnabled && !input.IsReadOnly:
                     var text = words.Length > 2 ? words[2] : string.Empty;
+                    if (_boxes.TryGetValue(input, out var box) && box != null)
+                        return () => Keyboard(box, text);
                     return () => input.Text = text;
                 case "type" when item?.Element is ZendaLio.Forms.Views.TabSearchPage search:
                     return () => search.OnSearchBarTextChanged(words.Length > 2 ? words[2] : string.Empty);
@@ -157,6 +169,44 @@ namespace AndroidHost
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// Types the text into a native box as a keyboard does, one key at a time: back over what
+        /// differs from it, then the rest of it.
+        /// </summary>
+        static void Keyboard(Android.Widget.EditText box, string text)
+        {
+            var old = box.Text ?? string.Empty;
+            var same = 0;
+            while (same < old.Length && same < text.Length && old[same] == text[same])
+                same++;
+            box.SetSelection(old.Length);
+            for (var i = old.Length; i > same; i--)
+                box.Type(1, string.Empty);
+            foreach (var key in text.Substring(same))
+                box.Type(0, key.ToString());
+        }
+
+        /// <summary>
+        /// The native box of the renderer that the app exports for an editor, made when the host
+        /// first shows it; null where the app exports none.
+        /// </summary>
+        Android.Widget.EditText Box(InputView input)
+        {
+            var type = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerTypeForObject(input);
+            if (!typeof(Xamarin.Forms.Platform.Android.EditorRenderer).IsAssignableFrom(type))
+                return null;
+            var renderer = (Xamarin.Forms.Platform.Android.EditorRenderer)Activator.CreateInstance(type, _activity);
+            renderer.SetElement((Editor)input);
+            return renderer.Control;
+        }
+
+        /// <summary>
+        /// An effect of a view shown here has no native view to work on.
+        /// </summary>
+        void IEffectControlProvider.RegisterEffect(Effect effect)
+        {
         }
 
         /// <summary>
@@ -346,6 +396,8 @@ namespace AndroidHost
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
+            if (element.Effects.Count > 0 && element.EffectControlProvider == null)
+                element.EffectControlProvider = this;
             if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer gesture)
                 tap = () => gesture.SendTapped(view);
             var count = _items.Count;
@@ -361,7 +413,8 @@ namespace AndroidHost
                     _items.Add(new Item(button, $"button [{button.Text}]{(button.IsEnabled ? "" : " (disabled)")}", button.IsEnabled ? button.SendClicked : (Action)null));
                     return;
                 case InputView input:
-                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({input.Placeholder}){(input.IsReadOnly ? " (read-only)" : input.IsEnabled ? "" : " (disabled)")}", null));
+                    var hint = _boxes.GetValue(input, Box)?.Hint ?? input.Placeholder;
+                    _items.Add(new Item(input, $"entry  \"{input.Text}\" ({hint}){(input.IsReadOnly ? " (read-only)" : input.IsEnabled ? "" : " (disabled)")}", null));
                     return;
                 case Image image when image.Source is UriImageSource picture:
                     _items.Add(new Item(image, $"image  {picture.Uri}", tap, tap != null));
@@ -374,6 +427,9 @@ namespace AndroidHost
                     return;
                 case WebView web:
                     _items.Add(new Item(web, $"web    {SourceText(web.Source)}", tap, tap != null));
+                    return;
+                case Switch toggle:
+                    _items.Add(new Item(toggle, $"switch [{(toggle.IsToggled ? "on" : "off")}]", () => toggle.IsToggled = !toggle.IsToggled));
                     return;
                 case ListView list:
                     var cells = list.TemplatedItems;
@@ -473,7 +529,7 @@ namespace AndroidHost
                 case TextCell text:
                     return string.IsNullOrEmpty(text.Detail) ? text.Text : $"{text.Text} | {text.Detail}";
                 case ViewCell viewCell:
-                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text));
+                    return string.Join(" | ", Labels(viewCell.View).Select(l => l.Text ?? l.FormattedText?.ToString()));
                 default:
                     return cell.BindingContext?.ToString();
             }

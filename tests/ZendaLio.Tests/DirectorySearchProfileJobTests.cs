@@ -19,12 +19,12 @@ namespace ZendaLio.Tests
 
         public DirectorySearchProfileJobTests(Phone phone) => _phone = phone;
 
-        static string[] ChangePassword(string current, string next) => new[] { "tap 1", "tap 15", "tap 2", "type 4 " + current, "type 6 " + next, "type 9 " + next, "tap 10" };
+        static string[] ChangePassword(string current, string next) => new[] { "tap 1", "tap {[Settings]}", "tap {Change Password}", "type {(Enter current password)} " + current, "type {(Password)} " + next, "type {(Confirm password)} " + next, "tap {[Next]}" };
 
         [Fact]
         public void ThePeopleDirectoryFiltersByTheSearchBoxAndOpensAContactCard()
         {
-            var screens = _phone.Run(Menu.Concat(new[] { "tap 13", "type 2 zebra", "type 2 bo", "tap 3" }).ToArray());
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[People]}", "type 2 zebra", "type 2 bo", "tap {Bob Okafor}" }).ToArray());
 
             Assert.StartsWith("ZendaLio.Forms.Views.PeopleDirectory \"People\"", screens[^4]);
             Assert.Contains("row    \"Bob Okafor | Engineer\"", screens[^4]);
@@ -39,7 +39,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheSearchFindsContentNarrowsItToVideosAndOpensAResult()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 2", "type 2 safety", "", "tap 4", "tap 9", "tap 13", "", "tap 8" }).ToArray());
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap {[Search]}", "type 2 safety", "", "tap {[Content type]}", "tap {Videos only}", "tap {[Show results]}", "", "tap {Safety briefing}" }).ToArray());
 
             Assert.Contains("search \"\" (Search harbour)", screens[^8]);
             Assert.Contains("  7 row    \"Fire drill on Friday | 12/01/2026\"\n  8 row    \"Safety briefing | 10/05/2026\"", screens[^6]);
@@ -52,7 +52,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void ASearchThatMatchesNothingSaysSo()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 2", "type 2 zebra", "" }).ToArray());
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap {[Search]}", "type 2 zebra", "" }).ToArray());
 
             Assert.Contains("label  \"No results found\"", screens[^1]);
             Assert.DoesNotContain("row", screens[^1]);
@@ -64,7 +64,7 @@ namespace ZendaLio.Tests
             var picture = Path.Combine(Directory.CreateTempSubdirectory().FullName, "me.png");
             File.WriteAllBytes(picture, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
 
-            var screens = _phone.Run(Menu.Concat(new[] { "tap 14", "tap 2", "type 7 Harbour pilot", "pick " + picture, "tap 4", "tap 2", "tap 11", "tap 3", "back", "tap 2", "type 7 Deck officer", "tap 11" }).ToArray());
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[Edit profile]}", "tap {[Edit]}", "type {(Job role)} Harbour pilot", "pick " + picture, "tap {[Change profile photo]}", "tap {[Choose from library]}", "tap {[Save]}", "tap {image}", "back", "tap {[Edit]}", "type {(Job role)} Deck officer", "tap {[Save]}" }).ToArray());
 
             Assert.Contains("entry  \"Alice Moreau\" (Display name) (read-only)", screens[^11]);
             Assert.Contains("entry  \"Deck officer\" (Job role)\n", screens[^11]);
@@ -81,15 +81,17 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheSettingsClearTheCacheOpenTheRecoveryNumberAndChangeThePasswordThatSignsInAfter()
         {
-            var screens = _phone.Run(Menu.Concat(new[] { "tap 15", "tap 3", "tap 1", "tap 4", "back" })
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[Settings]}", "tap {Clear Cache}", "tap {[Clear]}", "tap {Reset password}", "type {(Mobile)} 7700900555", "tap {[Next]}", "type {●} {sms}" })
                 .Concat(ChangePassword("Harbour-2026", "Tide-2027!"))
-                .Concat(new[] { "tap 1", "tap 17", "tap 2", "type 4 Tide-2027!", "tap 5" })
+                .Concat(new[] { "tap 1", "tap {[Logout]}", "tap {[Logout]}", "type {(Password)} Tide-2027!", "tap {[Sign in]}" })
                 .Concat(ChangePassword("Tide-2027!", "Harbour-2026")).ToArray());
 
-            Assert.Contains("  2 row    \"Change Password | \"\n  3 row    \"Clear Cache | \"\n  4 row    \"Reset password | \"", screens[^24]);
-            Assert.StartsWith("dialog \"Are you sure you want to clear your cache\"", screens[^23]);
-            Assert.Contains("row    \"Clear Cache | 0 Mb\"", screens[^22]);
-            Assert.Contains("label  \"Update mobile\"", screens[^21]);
+            Assert.Contains("  2 row    \"Change Password | \"\n  3 row    \"Clear Cache | \"\n  4 row    \"Reset password | \"", screens[^26]);
+            Assert.StartsWith("dialog \"Are you sure you want to clear your cache\"", screens[^25]);
+            Assert.Contains("row    \"Clear Cache | 0 Mb\"", screens[^24]);
+            Assert.Contains("label  \"Update mobile\"", screens[^23]);
+            Assert.StartsWith("ZendaLio.Forms.Views.Onboarding.MobileConfirmationPage", screens[^21]);
+            Assert.StartsWith("ZendaLio.Forms.Views.SettingsPage", screens[^20]);
             Assert.StartsWith("ZendaLio.Forms.Views.ChangePasswordPage", screens[^17]);
             Assert.Contains("entry  \"\" (Enter current password)", screens[^17]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^13]);
@@ -110,7 +112,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnotherAppIconIsConfirmedAndItsLauncherEntryEnabledAsTheAppSleeps()
         {
-            var screens = _phone.Run(Menu.Concat(new[] { "tap 16", "tap 10", "tap 24", "tap 1" }).ToArray());
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[Choose the app icon]}", "tap {Blue}", "tap {[Confirm selection]}", "tap {[OK]}" }).ToArray());
 
             Assert.StartsWith("ZendaLio.Forms.Views.Branding.AppIconSelectionPage", screens[^4]);
             Assert.Contains(" 10 row    \"Blue\"", screens[^4]);
