@@ -37,25 +37,25 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheHeartLikesThePageWhoseLikersAreListedAndTakesTheLikeBack()
         {
-            var screens = _phone.Run(Canteen("tap 3", "tap 5", "back", "tap 3"));
+            var screens = _phone.Run(Canteen("tap 4", "tap 6", "back", "tap 4"));
 
-            Assert.Contains("  5 label  \"0 Likes\"", screens[^5]);
-            Assert.Contains("  5 label  \"1 Like\"", screens[^4]);
+            Assert.Contains("  6 label  \"0 Likes\"", screens[^5]);
+            Assert.Contains("  6 label  \"1 Like\"", screens[^4]);
             Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^3]);
             Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^3]);
-            Assert.Contains("  5 label  \"0 Likes\"", screens[^1]);
+            Assert.Contains("  6 label  \"0 Likes\"", screens[^1]);
         }
 
         [Fact]
         public void RepliesUnrollAndAReplyIsPostedUnderItsComment()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 24", "push " + App + "3", "tap 27", "type 29 Yes, from ten to two.", "tap 30" }).ToArray());
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap 25", "push " + App + "3", "tap 28", "type 30 Yes, from ten to two.", "tap 31" }).ToArray());
             Remove("from ten to two", 4);
 
             Assert.Contains("label  \"View 1 Reply\"", screens[^6]);
             Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^5]);
             Assert.DoesNotContain("View 1 Reply", screens[^5]);
-            Assert.Contains(" 28 label  \"Replying to Bob Okafor\"\n 29 entry  \"\" (Write a reply)", screens[^3]);
+            Assert.Contains(" 29 label  \"Replying to Bob Okafor\"\n 30 entry  \"\" (Write a reply)", screens[^3]);
             var thread = screens[^1].Substring(screens[^1].IndexOf("Is it open on Saturdays too?"));
             Assert.Contains("label  \"Yes, from ten to two.\"", thread);
             Assert.Contains("label  \"Write a reply\"", thread);
@@ -65,23 +65,23 @@ namespace ZendaLio.Tests
         [Fact]
         public void ACommentIsLikedItsLikersListedAndTheOwnOneEditedFromItsMenu()
         {
-            var screens = _phone.Run(Canteen("tap 25", "tap 28", "back", "tap 25", "type 28 Is the soup vegan?", "tap 29", "tap 32", "tap 2", "type 38 Is the soup vegan too?", "tap 39"));
+            var screens = _phone.Run(Canteen("tap 26", "tap 29", "back", "tap 26", "type 29 Is the soup vegan?", "tap 30", "tap 33", "tap 2", "type 39 Is the soup vegan too?", "tap 40"));
             Remove("soup");
 
-            Assert.Contains(" 28 label  \"1 Like\"", screens[^10]);
+            Assert.Contains(" 29 label  \"1 Like\"", screens[^10]);
             Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^9]);
             Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^9]);
-            Assert.Contains(" 28 entry", screens[^7]);
+            Assert.Contains(" 29 entry", screens[^7]);
             Assert.Equal("dialog \"\"\n  1 button [Remove comment]\n  2 button [Edit comment]\n  3 button [Report comment]\n", screens[^4]);
-            Assert.Contains(" 38 entry  \"Is the soup vegan?\" (Edit your comment)", screens[^3]);
-            Assert.Contains(" 33 label  \"Is the soup vegan too?\"", screens[^1]);
-            Assert.Contains(" 38 entry  \"\" (Write a comment)", screens[^1]);
+            Assert.Contains(" 39 entry  \"Is the soup vegan?\" (Edit your comment)", screens[^3]);
+            Assert.Contains(" 34 label  \"Is the soup vegan too?\"", screens[^1]);
+            Assert.Contains(" 39 entry  \"\" (Write a comment)", screens[^1]);
         }
 
         [Fact]
         public void AnotherPersonsCommentOffersOnlyTheReport()
         {
-            var screens = _phone.Run(Canteen("tap 22", "tap 1", "tap 3"));
+            var screens = _phone.Run(Canteen("tap 23", "tap 1", "tap 3"));
 
             Assert.Equal("dialog \"\"\n  1 button [Report comment]\n", screens[^3]);
             Assert.StartsWith("dialog \"Send report\"", screens[^2]);
@@ -91,39 +91,39 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnEmptyCommentCannotBePosted()
         {
-            var screens = _phone.Run(Canteen("type 28 Hello", "type 28"));
+            var screens = _phone.Run(Canteen("type 29 Hello", "type 29"));
 
-            Assert.Contains(" 28 entry  \"\" (Write a comment)\n 29 button [Post] (disabled)", screens[^3]);
-            Assert.Contains(" 29 button [Post]\n", screens[^2]);
-            Assert.Contains(" 29 button [Post] (disabled)", screens[^1]);
+            Assert.Contains(" 29 entry  \"\" (Write a comment)\n 30 button [Post] (disabled)", screens[^3]);
+            Assert.Contains(" 30 button [Post]\n", screens[^2]);
+            Assert.Contains(" 30 button [Post] (disabled)", screens[^1]);
         }
 
         [Fact]
         public void ACommentIsRemovedOnceTheRemovalIsConfirmed()
         {
-            var screens = _phone.Run(Canteen("type 28 Wrong page, sorry", "tap 29", "tap 32", "tap 1", "tap 3", "tap 32", "tap 1", "tap 2"));
+            var screens = _phone.Run(Canteen("type 29 Wrong page, sorry", "tap 30", "tap 33", "tap 1", "tap 3", "tap 33", "tap 1", "tap 2"));
 
             Assert.Contains("label  \"Wrong page, sorry\"", screens[^7]);
             Assert.Equal("dialog \"Remove comment\"\n  1 label  \"Are you sure you want to remove this comment\"\n  2 button [Remove]\n  3 button [Cancel]\n", screens[^5]);
             Assert.Contains("label  \"Wrong page, sorry\"", screens[^4]);
             Assert.DoesNotContain("Wrong page, sorry", screens[^1]);
-            Assert.Contains("  6 label  \"2 Comments\"", screens[^1]);
+            Assert.Contains("  7 label  \"2 Comments\"", screens[^1]);
         }
 
         [Fact]
         public void AMentionNamesTheChosenPersonWhoseCardItOpensAndTheirNotificationOpensTheComment()
         {
-            var screens = _phone.Run(Canteen("type 28 Lunch with @Bo", "tap 29", "type 28 Lunch with Bob Okafor on Monday?", "tap 29", "tap 34"));
-            var bob = _phone.Run(AccountJobTests.Login.Take(4).Concat(new[] { "type 2 bob", "type 4 Lighthouse-77", "tap 5", "push https://harbour.example/NotificationCenter", "", "tap 3", "", "tap 7" }).ToArray());
+            var screens = _phone.Run(Canteen("type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bob Okafor on Monday?", "tap 30", "tap 35"));
+            var bob = _phone.Run(AccountJobTests.Login.Take(4).Concat(new[] { "type 2 bob", "type 4 Lighthouse-77", "tap 5", "push https://harbour.example/NotificationCenter", "", "tap 3", "", "tap 8" }).ToArray());
             Remove("Lunch with");
 
-            Assert.Contains(" 28 entry  \"Lunch with @Bo\" (Write a comment)\n 29 label  \"Bob Okafor\"\n 30 button [Post]", screens[^5]);
-            Assert.Contains(" 28 entry  \"Lunch with Bob Okafor \" (Write a comment)\n 29 button [Post]", screens[^4]);
-            Assert.Contains(" 33 label  \"Lunch with Bob Okafor on Monday?\"\n 34 span   \"Bob Okafor\"", screens[^2]);
+            Assert.Contains(" 29 entry  \"Lunch with @Bo\" (Write a comment)\n 30 label  \"Bob Okafor\"\n 31 button [Post]", screens[^5]);
+            Assert.Contains(" 29 entry  \"Lunch with Bob Okafor \" (Write a comment)\n 30 button [Post]", screens[^4]);
+            Assert.Contains(" 34 label  \"Lunch with Bob Okafor on Monday?\"\n 35 span   \"Bob Okafor\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^1]);
             Assert.Contains("label  \"Bob Okafor\"\n  4 label  \"Engineer\"", screens[^1]);
             Assert.Contains("“Lunch with Bob Okafor on Monday?”", bob[^4]);
-            Assert.Contains("  7 label  \"View previous comments\"", bob[^2]);
+            Assert.Contains("  8 label  \"View previous comments\"", bob[^2]);
             Assert.True(bob[^2].IndexOf("View previous comments") < bob[^2].IndexOf("Lunch with Bob Okafor on Monday?"));
             Assert.DoesNotContain("Finally a salad bar!", bob[^2]);
             Assert.Contains("Finally a salad bar!", bob[^1]);
@@ -132,7 +132,7 @@ namespace ZendaLio.Tests
         [Fact]
         public void AnAuthorAndALikerOpenTheirContactCardWhichIsAddedToTheContacts()
         {
-            var screens = _phone.Run(Canteen("tap 19", "tap 1", "tap 1", "back", "tap 17", "tap 2"));
+            var screens = _phone.Run(Canteen("tap 20", "tap 1", "tap 1", "back", "tap 18", "tap 2"));
 
             Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^6]);
             Assert.Contains("  3 label  \"Bob Okafor\"\n  4 label  \"Engineer\"", screens[^6]);

@@ -73,6 +73,10 @@ namespace ZendaLio.Forms.Views
 							.Invoke(entry => entry.SetBinding(Button.TextProperty, new Binding("BindingContext.ContentViewModel.UnreadNotificationCount", converter: new FuncConverter<int, string>(count => count > 0 ? $"{notifications} ({count})" : notifications), source: this) { FallbackValue = notifications })),
 						MenuEntry(localisationService.Get(GeneralStrings.Planner), () => ViewModel?.NavigateToPlannerCommand),
 						MenuEntry(localisationService.Get(Portable.Localisation.Locker.MyLocker), () => ViewModel?.NavigateToLockerCommand),
+						MenuEntry<PeopleDirectoryViewModel>(localisationService.Get(GeneralStrings.People)),
+						MenuEntry<UserProfileViewModel>(localisationService.Get(Portable.Localisation.Profile.EditProfile)),
+						MenuEntry<SettingsViewModel>(localisationService.Get(GeneralStrings.Settings)),
+						MenuEntry<Portable.ViewModels.Branding.AppIconSelectionViewModel>(localisationService.Get(GeneralStrings.AppIconSelectionTitle)),
 						// The app library, when the user has more than one app, and the environment picker.
 						(_appLibraryEntry = MenuEntry<AppLibraryViewModel>(localisationService.Get(GeneralStrings.AppLibrary))),
 						MenuEntry<AppConfigurationViewModel>(localisationService.Get(GeneralStrings.Organisation)),
