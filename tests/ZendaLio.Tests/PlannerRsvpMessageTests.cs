@@ -27,12 +27,12 @@ namespace ZendaLio.Tests
 
             var one = messages.GetMessageForResponse(Reply(false, "{ eventStatus: { canAttendReasons: [ { canAttendStatus: 'OK' }, { canAttendStatus: 'EventClosed' } ] } }"));
             Assert.Equal(1, one.ErrorCount);
-            Assert.Equal("Event closed long", one.Body);
+            Assert.Equal("This event is closed to responses.", one.Body);
 
             var two = messages.GetMessageForResponse(Reply(false, "{ eventStatus: { canAttendReasons: [ { canAttendStatus: 'EventClosed' }, { canAttendStatus: 'EventCancelled' } ] } }"));
             Assert.Equal(2, two.ErrorCount);
             Assert.Equal("Error", two.Title);
-            Assert.Equal(" • Event closed long" + System.Environment.NewLine + " • Cancelled long", two.Body);
+            Assert.Equal(" • This event is closed to responses." + System.Environment.NewLine + " • This event has been cancelled.", two.Body);
         }
     }
 }

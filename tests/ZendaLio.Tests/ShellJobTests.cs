@@ -51,7 +51,7 @@ namespace ZendaLio.Tests
             var screens = _phone.Run(AccountJobTests.BobLogin.Concat(new[] { "push https://harbour.example/planner/events/2", "tap 9", "", "tap 3", "tap 4", "tap 4", "tap 1", "tap 1", "tap 11", "" }).ToArray());
 
             Assert.StartsWith("ZendaLio.Forms.Views.Planner.PlannerEventDetailPage \"Summer party\"", screens[^10]);
-            Assert.Contains("label  \"Event full spaces long\"", screens[^8]);
+            Assert.Contains("label  \"This event is full: there are no places left.\"", screens[^8]);
             Assert.Contains("button [Submit] (disabled)", screens[^8]);
             Assert.Contains("button [Submit]\n", screens[^7]);
             Assert.Contains("label  \"You are not attending\"", screens[^6]);
