@@ -23,7 +23,11 @@ namespace ZendaLio.Tests
         [Fact]
         public void APageShowsItsWidgetsInOrderSharesAndOpensALinkedContent()
         {
-            var screens = _phone.Run(SignedIn("tap 7", "tap 5"));
+            var screens = _phone.Run(SignedIn("link https://harbour.example/help", "tap 7", "tap 5"));
+
+            Assert.Contains("[device] start android.intent.action.VIEW https://harbour.example/help", screens[^4]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^3]);
+            Assert.Contains("web    Welcome to the Harbour staff app.", screens[^3]);
 
             var home = screens[^3];
             var widgets = new[]

@@ -23,10 +23,11 @@ namespace Android.App {
 
 		public Window Window { get; private set; }
 
-		// No layout is inflated here: no view is found by its id.
-		public T FindViewById<T> (int id) where T : View => null;
+		// No layout is inflated here: a view is found by its id among the window's views (its
+		// content frame and what the activity adds there).
+		public T FindViewById<T> (int id) where T : View => Window?.DecorView.FindViewById<T> (id);
 
-		public View FindViewById (int id) => null;
+		public View FindViewById (int id) => Window?.DecorView.FindViewById (id);
 
 		// No permission prompts here: a permission stands granted (as in the Essentials stand-in).
 		public Permission CheckSelfPermission (string permission) => Permission.Granted;

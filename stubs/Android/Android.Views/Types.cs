@@ -136,11 +136,13 @@ namespace Android.Views {
 		public WindowManagerFlags Flags { get; set; }
 	}
 
-	// The activity's window: its decor view and flags.
+	// The activity's window: its decor view, with the content frame (android.R.id.content) in
+	// it, and flags.
 	public partial class Window : Java.Lang.Object {
 		public Window (Context context)
 		{
 			DecorView = new FrameLayoutView (context);
+			((ViewGroup) DecorView).AddView (new Android.Widget.FrameLayout (context) { Id = Android.Resource.Id.Content });
 		}
 
 		public View DecorView { get; }

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.OS;
+using Android.Views;
 using Application = Xamarin.Forms.Application;
 
 namespace Xamarin.Forms.Platform.Android {
@@ -26,6 +27,8 @@ namespace Xamarin.Forms.Platform.Android {
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
 			Xamarin.Forms.Application.SetCurrentApplication (application);
 			application.NavigationProxy.Inner = new PlatformNavigation ();
+			// The platform's root view fills the content frame, as its layout does on Android.
+			FindViewById<global::Android.Widget.FrameLayout> (global::Android.Resource.Id.Content)?.AddView (new global::Android.Widget.FrameLayout (this), new global::Android.Widget.FrameLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
 			Looper.MainLooper.Idle += ShowPages;
 		}
 

@@ -1,10 +1,11 @@
 // Stands in for Xamarin.Forms.Platform.Android (renderers, effects, image source handlers): the
 // bases that the app's renderers and effects derive from. No renderer draws here: a renderer
 // keeps its element and its native control, and hears the element's changes once it is given
-// one (SetElement).
+// one (SetElement), and attaches its element's effects, as the element's effect control provider.
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
@@ -24,7 +25,11 @@ namespace Xamarin.Forms.Platform.Android {
 		public TElement OldElement { get; }
 	}
 
-	public abstract class VisualElementRenderer<TElement> : ViewGroup where TElement : VisualElement {
+	public abstract class VisualElementRenderer<TElement> : ViewGroup, IEffectControlProvider where TElement : VisualElement {
+		// Forms lets only its platforms set an effect's container and control.
+		static readonly PropertyInfo container = typeof (PlatformEffect).GetProperty (nameof (PlatformEffect.Container));
+		static readonly PropertyInfo control = typeof (PlatformEffect).GetProperty (nameof (PlatformEffect.Control));
+
 		protected VisualElementRenderer (Context context) : base (context) {}
 
 		public TElement Element { get; private set; }
@@ -38,7 +43,20 @@ namespace Xamarin.Forms.Platform.Android {
 			if (element != null)
 				element.PropertyChanged += OnElementPropertyChanged;
 			OnElementChanged (new ElementChangedEventArgs<TElement> (oldElement, element));
+			if (element != null)
+				element.EffectControlProvider = this;
 		}
+
+		// An effect works on this renderer as its container and on the native view as its control.
+		void IEffectControlProvider.RegisterEffect (Effect effect)
+		{
+			if (effect is PlatformEffect platformEffect) {
+				container.SetValue (platformEffect, this);
+				control.SetValue (platformEffect, NativeView);
+			}
+		}
+
+		protected virtual global::Android.Views.View NativeView => this;
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<TElement> e) {}
 
@@ -49,6 +67,8 @@ namespace Xamarin.Forms.Platform.Android {
 		protected ViewRenderer (Context context) : base (context) {}
 
 		public TNativeView Control { get; private set; }
+
+		protected override global::Android.Views.View NativeView => Control;
 
 		protected void SetNativeControl (TNativeView control)
 		{
