@@ -172,20 +172,24 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Types the text into a native box as a keyboard does, one key at a time: back over what
-        /// differs from it, then the rest of it.
+        /// Types the text into a native box as a keyboard does, one key at a time at the end of the
+        /// text as it stands after the key before (the app may change more than a key does, as
+        /// when a backspace removes a whole mention): back over what differs from it, then the
+        /// rest of it. It stops where a key changes nothing.
         /// </summary>
         static void Keyboard(Android.Widget.EditText box, string text)
         {
-            var old = box.Text ?? string.Empty;
-            var same = 0;
-            while (same < old.Length && same < text.Length && old[same] == text[same])
-                same++;
-            box.SetSelection(old.Length);
-            for (var i = old.Length; i > same; i--)
-                box.Type(1, string.Empty);
-            foreach (var key in text.Substring(same))
-                box.Type(0, key.ToString());
+            for (string old = box.Text ?? string.Empty, was = null; old != text && old != was; was = old, old = box.Text ?? string.Empty)
+            {
+                var same = 0;
+                while (same < old.Length && same < text.Length && old[same] == text[same])
+                    same++;
+                box.SetSelection(old.Length);
+                if (old.Length > same)
+                    box.Type(1, string.Empty);
+                else
+                    box.Type(0, text[same].ToString());
+            }
         }
 
         /// <summary>

@@ -113,10 +113,11 @@ namespace ZendaLio.Tests
         [Fact]
         public void AMentionNamesTheChosenPersonWhoseCardItOpensAndTheirNotificationOpensTheComment()
         {
-            var screens = _phone.Run(Canteen("type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bob Okafor on Monday?", "tap 30", "tap 35"));
+            var screens = _phone.Run(Canteen("type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bo", "type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bob Okafor on Monday?", "tap 30", "tap 35"));
             var bob = _phone.Run(AccountJobTests.Login.Take(4).Concat(new[] { "type 2 bob", "type 4 Lighthouse-77", "tap 5", "push https://harbour.example/NotificationCenter", "", "tap 3", "", "tap 8" }).ToArray());
             Remove("Lunch with");
 
+            Assert.Contains(" 29 entry  \"Lunch with Bo\" (Write a comment)\n 30 button [Post]", screens[^6]);
             Assert.Contains(" 29 entry  \"Lunch with @Bo\" (Write a comment)\n 30 label  \"Bob Okafor\"\n 31 button [Post]", screens[^5]);
             Assert.Contains(" 29 entry  \"Lunch with Bob Okafor \" (Write a comment)\n 30 button [Post]", screens[^4]);
             Assert.Contains(" 34 label  \"Lunch with Bob Okafor on Monday?\"\n 35 span   \"Bob Okafor\"", screens[^2]);
