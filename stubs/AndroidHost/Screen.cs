@@ -109,6 +109,7 @@ namespace AndroidHost
             AlertDialog.Showing = alert =>
             {
                 _dialog = new Dialog(alert.Title, alert.Message, alert.Cancel);
+                _dialog.Boxes.AddRange(Boxes(alert.View));
                 foreach (var (text, press) in alert.Buttons)
                     _dialog.With(text, press);
             };
@@ -151,6 +152,8 @@ namespace AndroidHost
             {
                 case "tap" when item?.Tap != null:
                     return item.Tap;
+                case "type" when item?.Box != null:
+                    return () => Keyboard(item.Box, words.Length > 2 ? words[2] : string.Empty);
                 case "type" when item?.Element is InputView input && input.IsEnabled && !input.IsReadOnly:
                     var text = words.Length > 2 ? words[2] : string.Empty;
                     if (_boxes.TryGetValue(input, out var box) && box != null)
@@ -330,6 +333,8 @@ namespace AndroidHost
                 _output.WriteLine($"== dialog \"{_dialog.Title}\"");
                 if (_dialog.Message != null)
                     _items.Add(new Item(null, $"label  \"{_dialog.Message}\"", null));
+                foreach (var box in _dialog.Boxes)
+                    _items.Add(new Item(null, $"entry  \"{box.Text}\" ({box.Hint})", null) { Box = box });
                 foreach (var (text, choose) in _dialog.Buttons)
                     _items.Add(new Item(null, $"button [{text}]", Close(choose)));
                 PrintItems();
@@ -511,6 +516,17 @@ namespace AndroidHost
         }
 
         /// <summary>
+        /// The text boxes in a dialog's own view, in order.
+        /// </summary>
+        static IEnumerable<Android.Widget.EditText> Boxes(Android.Views.View view)
+        {
+            if (view is Android.Widget.EditText box)
+                return new[] { box };
+            var group = view as Android.Views.ViewGroup;
+            return Enumerable.Range(0, group?.ChildCount ?? 0).SelectMany(i => Boxes(group.GetChildAt(i)));
+        }
+
+        /// <summary>
         /// Where a web view takes its content from: an address, or the HTML itself on one line.
         /// </summary>
         static string SourceText(object source)
@@ -545,7 +561,8 @@ namespace AndroidHost
                 : element == null ? new Label[0] : ((IElementController)element).LogicalChildren.SelectMany(Labels);
 
         /// <summary>
-        /// A Forms alert or action sheet: its buttons, and what back does.
+        /// A Forms alert or action sheet, or an Android alert dialog: its text boxes, its buttons,
+        /// and what back does.
         /// </summary>
         sealed class Dialog
         {
@@ -563,6 +580,8 @@ namespace AndroidHost
             public Action Cancel { get; }
 
             public List<(string Text, Action Choose)> Buttons { get; } = new List<(string, Action)>();
+
+            public List<Android.Widget.EditText> Boxes { get; } = new List<Android.Widget.EditText>();
 
             public Dialog With(string text, Action choose)
             {
@@ -589,6 +608,11 @@ namespace AndroidHost
             public string Text { get; }
 
             public Action Tap { get; }
+
+            /// <summary>
+            /// A dialog's text box, which type fills.
+            /// </summary>
+            public Android.Widget.EditText Box { get; init; }
         }
     }
 }

@@ -79,12 +79,15 @@ namespace ZendaLio.Tests
         }
 
         [Fact]
-        public void AnotherPersonsCommentOffersOnlyTheReport()
+        public void AnotherPersonsCommentOffersOnlyTheReportWhichMayGiveMoreDetail()
         {
-            var screens = _phone.Run(Canteen("tap 23", "tap 1", "tap 3"));
+            var screens = _phone.Run(Canteen("tap 23", "tap 1", "tap 3", "tap 1", "tap 23", "tap 1", "tap 2", "type 1 Off topic", "tap 3"));
 
-            Assert.Equal("dialog \"\"\n  1 button [Report comment]\n", screens[^3]);
-            Assert.StartsWith("dialog \"Send report\"", screens[^2]);
+            Assert.Equal("dialog \"\"\n  1 button [Report comment]\n", screens[^9]);
+            Assert.StartsWith("dialog \"Send report\"", screens[^8]);
+            Assert.StartsWith("dialog \"Thank you for your feedback\"", screens[^7]);
+            Assert.Equal("dialog \"Give more detail\"\n  1 entry  \"\" (Tell us why you are reporting the comment)\n  2 button [Cancel]\n  3 button [Send report]\n", screens[^3]);
+            Assert.Contains("  1 entry  \"Off topic\"", screens[^2]);
             Assert.StartsWith("dialog \"Thank you for your feedback\"", screens[^1]);
         }
 

@@ -215,7 +215,13 @@ namespace Android.Widget {
 		public TextView (Context context) : base (context) {}
 		protected TextView (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 
-		public string Text { get; set; }
+		string text = string.Empty;
+
+		// As on Android, the text is never null: an empty view, or one set to null, gives "".
+		public string Text {
+			get => text;
+			set => text = value ?? string.Empty;
+		}
 
 		public string Hint { get; set; }
 
