@@ -7,13 +7,15 @@
 // back, push URL (a tapped notification), pick FILE (the photo that the camera or the gallery
 // gives next), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
-// Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
-// to open, a number to dial), the Essentials stand-in's device requests, what the device
+// Android's alert dialogs (with their text boxes, which type fills), show above the page as a
+// dialog. Activities that the app starts (a link to open, a number to dial), the Essentials stand-in's device requests, what the device
 // registers with the push service and the app's components that it enables (such as the launcher
 // icon's alias) are printed: there are no other apps here. As Android does for
 // the views it shows, the host attaches their effects, and gives an entry or editor for which the
 // app exports a renderer that renderer, whose native box it types into key by key; a popup menu
-// shows as a dialog. A switch is an item too, which a tap toggles.
+// shows as a dialog. A switch is an item too, which a tap toggles. The rows printed are the rows
+// on screen: a list's row appears (ItemAppearing) the first time it is printed, as it scrolls
+// into view on a phone, so that the next page comes in once the last one has been shown.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -442,12 +444,17 @@ namespace AndroidHost
                     return;
                 case ListView list:
                     var cells = list.TemplatedItems;
+                    var appearing = new List<Cell>();
                     for (var i = 0; i < cells.Count; i++)
                     {
                         var index = i;
                         var cell = cells[i];
                         _items.Add(new Item(cell, $"row    \"{RowText(cell)}\"", () => list.NotifyRowTapped(index, cell)));
+                        if (_shown.TryAdd(cell, null))
+                            appearing.Add(cell);
                     }
+                    foreach (var cell in appearing)
+                        list.SendCellAppearing(cell);
                     // The list's header (such as a hero) shows above its rows, but follows them
                     // here so that the rows keep their numbers.
                     if (list.HeaderElement is View header)

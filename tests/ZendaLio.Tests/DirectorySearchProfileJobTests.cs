@@ -24,12 +24,16 @@ namespace ZendaLio.Tests
         [Fact]
         public void ThePeopleDirectoryFiltersByTheSearchBoxAndOpensAContactCard()
         {
-            var screens = _phone.Run(Menu.Concat(new[] { "tap {[People]}", "type 2 zebra", "type 2 bo", "tap {Bob Okafor}" }).ToArray());
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[People]}", "type 2 zebra", "type 2", "", "type 2 bo", "tap {Bob Okafor}" }).ToArray());
 
-            Assert.StartsWith("ZendaLio.Forms.Views.PeopleDirectory \"People\"", screens[^4]);
-            Assert.Contains("row    \"Bob Okafor | Engineer\"", screens[^4]);
-            Assert.Contains("label  \"Nobody found\"", screens[^3]);
-            Assert.DoesNotContain("row", screens[^3]);
+            Assert.StartsWith("ZendaLio.Forms.Views.PeopleDirectory \"People\"", screens[^6]);
+            Assert.Contains("  4 row    \"Bob Okafor | Engineer\"", screens[^6]);
+            Assert.Contains(" 22 row    \"Tara Quinlan | Fitter\"\n", screens[^6]);
+            Assert.DoesNotContain("Vera Kask", screens[^6]);
+            Assert.Contains("label  \"Nobody found\"", screens[^5]);
+            Assert.DoesNotContain("row", screens[^5]);
+            Assert.DoesNotContain("Vera Kask", screens[^4]);
+            Assert.Contains(" 22 row    \"Tara Quinlan | Fitter\"\n 23 row    \"Ugo Martin | Mate\"\n 24 row    \"Vera Kask | Lock keeper\"", screens[^3]);
             Assert.Contains("  3 row    \"Bob Okafor | Engineer\"", screens[^2]);
             Assert.DoesNotContain("Alice Moreau", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^1]);

@@ -15,7 +15,7 @@ namespace ZendaLio.Portable.ViewModels
     public sealed class PeopleDirectoryViewModel : UserListViewModel
     {
         private string _query;
-        private CancellationTokenSource _queryLoad;
+        private CancellationTokenSource _queryLoad = new CancellationTokenSource();
 
         public PeopleDirectoryViewModel(ITabApiService tabApiService, INavigationService navigationService, IChangeableCommandFactory commandFactory, IInsightsService insightsService, IMainThreadService mainThreadService)
             : base(tabApiService, navigationService, commandFactory, insightsService, mainThreadService)
@@ -42,6 +42,8 @@ namespace ZendaLio.Portable.ViewModels
 
         protected override async Task LoadItems(CancellationToken? cancellationToken = null)
         {
+            // A next page belongs to the text it was asked for.
+            cancellationToken ??= _queryLoad.Token;
             var response = await _tabApiService.SearchUsers(Query, null, Skip, Top).TakeLast(1).ToTask();
             if (cancellationToken?.IsCancellationRequested != true)
                 await OnItemsUpdated(ItemUsers.FromUserSearchResponseItems(UserSearchResponseItems.FromItemSearchResponse(response)));
