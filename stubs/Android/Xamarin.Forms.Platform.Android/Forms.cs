@@ -1,11 +1,14 @@
 // Stands in for Xamarin.Forms.Platform.Android (Forms.Init): a headless Forms platform. Nothing is
 // drawn: Forms runs its pages, bindings and navigation, the main thread is the main Looper's
 // queue, timers run on System.Threading, animations jump to their end (as on a device with
-// animations off), and a URI to open is started as an ACTION_VIEW activity, which the host hears.
+// animations off), a URI to open is started as an ACTION_VIEW activity, which the host hears, and
+// the expression search that a relative layout's bounds constraints use finds the views that an
+// expression reads.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Net.Http;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -32,6 +35,7 @@ namespace Xamarin.Forms {
 			Device.SetIdiom (TargetIdiom.Phone);
 			DependencyService.RegisterSingleton<ISystemResourcesProvider> (new SystemResourcesProvider ());
 			DependencyService.RegisterSingleton<IDeserializer> (new Deserializer ());
+			ExpressionSearch.Default = new FieldSearch ();
 			RegisterExports ();
 			IsInitialized = true;
 		}
@@ -146,6 +150,33 @@ namespace Xamarin.Forms {
 			protected override void EnableTimer () => Device.BeginInvokeOnMainThread (SendFinish);
 
 			protected override void DisableTimer () {}
+		}
+
+		// The objects of a type that an expression reads from the fields of its captured values
+		// (such as the views of a constraint's lambda).
+		sealed class FieldSearch : ExpressionVisitor, IExpressionSearch {
+			readonly List<object> found = new List<object> ();
+			Type type;
+
+			public List<T> FindObjects<T> (Expression expression) where T : class
+			{
+				lock (found) {
+					found.Clear ();
+					type = typeof (T);
+					Visit (expression);
+					return found.OfType<T> ().ToList ();
+				}
+			}
+
+			protected override Expression VisitMember (MemberExpression node)
+			{
+				if (node.Expression is ConstantExpression constant && node.Member is FieldInfo field) {
+					var value = field.GetValue (constant.Value);
+					if (type.IsInstanceOfType (value) && !found.Contains (value))
+						found.Add (value);
+				}
+				return base.VisitMember (node);
+			}
 		}
 
 		// Android's own styles and sizes are the renderers'; none here.
