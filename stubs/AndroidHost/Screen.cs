@@ -4,8 +4,8 @@
 // tappable spans, entries, buttons and list rows, the addresses of its pictures, media and web views,
 // numbered, and a flyout page's menu button) and
 // reads one command: tap N, type N text, link URL (a link tapped in the page's first web view),
-// back, push URL (a tapped notification), pick FILE (the photo that the camera or the gallery
-// gives next), quit, or an
+// back, push URL (a tapped notification), pick FILE (the photo, video or file that the camera,
+// the gallery or the file picker gives next), quit, or an
 // empty line (the screen again, once the app has settled). Forms' alerts and action sheets, and
 // Android's alert dialogs, show above the page as a dialog. Activities that the app starts (a link
 // to open, a number to dial), the Essentials stand-in's device requests, what the device
@@ -13,7 +13,9 @@
 // icon's alias) are printed: there are no other apps here. As Android does for
 // the views it shows, the host attaches their effects, and gives an entry or editor for which the
 // app exports a renderer that renderer, whose native box it types into key by key; a popup menu
-// shows as a dialog. A switch is an item too, which a tap toggles.
+// shows as a dialog. A switch is an item too, which a tap toggles; a picker shows its chosen item
+// and a tap opens its items as a dialog; a radio button shows whether it is checked, and a tap
+// checks it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -431,6 +433,13 @@ namespace AndroidHost
                 case Switch toggle:
                     _items.Add(new Item(toggle, $"switch [{(toggle.IsToggled ? "on" : "off")}]", () => toggle.IsToggled = !toggle.IsToggled));
                     return;
+                case Picker picker:
+                    var chosen = picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "";
+                    _items.Add(new Item(picker, $"picker [{chosen}] ({picker.Title})", picker.IsEnabled ? () => OpenPicker(picker) : (Action)null));
+                    return;
+                case RadioButton radio:
+                    _items.Add(new Item(radio, $"radio  ({(radio.IsChecked ? "x" : " ")}) {radio.Content}", radio.IsEnabled ? () => radio.IsChecked = true : (Action)null));
+                    return;
                 case ListView list:
                     var cells = list.TemplatedItems;
                     for (var i = 0; i < cells.Count; i++)
@@ -468,6 +477,20 @@ namespace AndroidHost
                 Walk(child, tap);
             if (_items.Count == count && tap != null && element is View)
                 _items.Add(new Item(element, $"tap    ({element.GetType().Name})", tap));
+        }
+
+        /// <summary>
+        /// A picker's dialog, as Android opens it: its items, of which a tap chooses one; back
+        /// leaves the choice as it was.
+        /// </summary>
+        void OpenPicker(Picker picker)
+        {
+            _dialog = new Dialog(picker.Title, null, () => { });
+            for (var i = 0; i < picker.Items.Count; i++)
+            {
+                var index = i;
+                _dialog.With(picker.Items[i], () => picker.SelectedIndex = index);
+            }
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 // Stand-in for NativeMedia, the Xamarin.MediaGallery package (not the real package): the
 // device's camera and photo gallery. This machine has neither: the next photo taken or picked is
-// the file on disk that the host's pick command (or a test) names, and with none named nothing is
-// taken or picked: the results are empty, as when the user cancels.
+// the file on disk that the host's pick command (or a test) names, the one file that the device's
+// pickers give next (Essentials' stand-in holds it), and with none named nothing is taken or
+// picked: the results are empty, as when the user cancels.
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
@@ -33,7 +34,11 @@ namespace NativeMedia
         /// <summary>
         /// The path of the file that the next photo taken or picked gives, once; null for none.
         /// </summary>
-        public static string Next { get; set; }
+        public static string Next
+        {
+            get => Xamarin.Essentials.FilePicker.Next;
+            set => Xamarin.Essentials.FilePicker.Next = value;
+        }
 
         public static Task<IMediaFile> CapturePhotoAsync() => Task.FromResult(Take());
 

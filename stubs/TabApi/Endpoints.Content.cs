@@ -72,6 +72,42 @@ namespace TabApi
             return Store.Json(context, Store.Page(context, found, "Profiles"));
         }
 
+        /// <summary>
+        /// A posted choice as the page shows it, "title: name", where the form's element is a
+        /// dropdown or single option (the label of the option whose value was sent) or a people or
+        /// team search (the name of the person or team whose id was sent); null otherwise.
+        /// </summary>
+        private static string ChosenName(Store store, JsonNode definition, JsonNode value)
+        {
+            if (definition == null || value?.GetValueKind() != System.Text.Json.JsonValueKind.Number)
+            {
+                return null;
+            }
+
+            var id = (int)value;
+            var name = (string)definition["Type"] switch
+            {
+                "Dropdown" => definition["OptionSets"]?.AsArray().SelectMany(o => o["Options"].AsArray()).FirstOrDefault(o => (int?)o["Value"] == id)?["Label"],
+                "SingleOption" => definition["Options"]?.AsArray().FirstOrDefault(o => (int?)o["Value"] == id)?["Label"],
+                "OrgUserSearch" => store.List("Users").Where(u => (int)u["Id"] == id).Select(u => store.Profile(u)["DisplayName"]).FirstOrDefault(),
+                "OrgTeamSearch" => store.List("Teams").FirstOrDefault(t => (int)t["Id"] == id)?["DisplayName"],
+                _ => null,
+            };
+            return name == null ? null : $"{definition["Title"]}: {name}";
+        }
+
+        /// <summary>
+        /// An uploaded file, by the address of its asset (as the app sends it back, made absolute),
+        /// as a content's file reads it.
+        /// </summary>
+        private static JsonObject UploadedFile(Store store, string url)
+        {
+            var name = url?.Split('/').Last() ?? "";
+            var asset = store.List("Assets").FirstOrDefault(a => (string)a["Uri"] == "~/files/" + name);
+            store.Uploads.TryGetValue(name, out var upload);
+            return new JsonObject { ["Url"] = url, ["FileName"] = (string)asset?["Filename"], ["MediaType"] = upload.mediaType, ["Size"] = upload.bytes?.Length ?? 0 };
+        }
+
         public static void MapContent(WebApplication app, Store store)
         {
             app.MapGet("api/app/{guid:guid}/content/{id:int}", (HttpContext c, Guid guid, int id) => Authorized(store, c, user =>
@@ -81,7 +117,8 @@ namespace TabApi
             }));
 
             // A post to a list: the form's text becomes a page at the top of the list, with the
-            // uploaded pictures under it.
+            // chosen options, people and teams (as "title: name"), the uploaded pictures and videos
+            // and the uploaded files (each a file content of its own, which its widget opens) under it.
             app.MapPost("api/app/{guid:guid}/content/{id:int}/posts", async (HttpContext c, Guid guid, int id) =>
             {
                 var body = await Store.ReadBody(c);
@@ -102,9 +139,45 @@ namespace TabApi
                     }
 
                     var widgets = new JsonArray(texts.Skip(1).Select(t => (JsonNode)new JsonObject { ["Type"] = "Text", ["Text"] = t }).ToArray());
+                    var form = store.Content(int.Parse(((string)list["PostFormUrl"]).Split('/').Last()));
+                    foreach (var element in elements)
+                    {
+                        var chosen = ChosenName(store, form?["Elements"]?.AsArray().FirstOrDefault(d => (int?)d["Id"] == (int?)element?["Id"]), element?["value"]);
+                        if (chosen != null)
+                        {
+                            widgets.Add(new JsonObject { ["Type"] = "Text", ["Text"] = chosen });
+                        }
+                    }
+
                     foreach (var file in elements.SelectMany(e => e?["photos"]?.AsArray() ?? new JsonArray()))
                     {
                         widgets.Add(new JsonObject { ["Type"] = "Image", ["Image"] = new JsonObject { ["Url"] = (string)file["Value"] } });
+                    }
+
+                    foreach (var file in elements.SelectMany(e => e?["videos"]?.AsArray() ?? new JsonArray()))
+                    {
+                        widgets.Add(new JsonObject { ["Type"] = "Video", ["Caption"] = (string)file["Caption"], ["Video"] = UploadedFile(store, (string)file["Value"]) });
+                    }
+
+                    foreach (var file in elements.SelectMany(e => e?["Files"]?.AsArray() ?? new JsonArray()))
+                    {
+                        var uploaded = UploadedFile(store, (string)file["Value"]);
+                        var fileId = store.NextId("Content");
+                        var fileUrl = $"~/api/app/{guid}/content/{fileId}";
+                        store.Data["Content"].AsArray().Add(new JsonObject
+                        {
+                            ["Id"] = fileId,
+                            ["AppGuid"] = guid.ToString(),
+                            ["Type"] = "File",
+                            ["Title"] = (string)uploaded["FileName"],
+                            ["ContentUrl"] = fileUrl,
+                            ["LikingEnabled"] = false,
+                            ["CommentingEnabled"] = false,
+                            ["AcknowledgementsEnabled"] = false,
+                            ["PublishDate"] = Store.Now(),
+                            ["File"] = uploaded.DeepClone(),
+                        });
+                        widgets.Add(new JsonObject { ["Type"] = "File", ["Title"] = (string)uploaded["FileName"], ["ContentUrl"] = fileUrl, ["File"] = uploaded });
                     }
 
                     var newId = store.NextId("Content");

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -66,11 +67,40 @@ namespace ZendaLio.Tests
         [Fact]
         public void APostSentFromTheFormAppearsAtTheTopOfItsList()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap 5", "type 3 Life jackets are checked on Friday", "tap 4"));
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var video = Path.Combine(folder, "crossing.mp4");
+            var file = Path.Combine(folder, "rota.txt");
+            File.WriteAllText(video, "a video");
+            File.WriteAllText(file, "Crew rota for December");
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap {[Post a notice]}", "type 3 Life jackets are checked on Friday",
+                "tap {picker}", "tap {[Deck]}", "tap {) Yes}", "type {(Search people)} er", "", "tap {Bob Okafor}", "type {(Search teams)} crew", "", "tap {Deck crew}",
+                "pick " + video, "tap {Add a video}", "tap {[Choose from library]}", "pick " + file, "tap {Add a file}", "tap {[Post]}", "tap 3"));
 
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^1]);
-            Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^1]);
-            Assert.Contains("  4 row    \"The canteen reopens | ", screens[^1]);
+            Assert.Contains("  5 picker [] (Choose an area)", screens[^18]);
+            Assert.Contains("button [Engine room]", screens[^16]);
+            Assert.Contains("row    \"Alice Moreau\"\n 12 row    \"Bob Okafor\"", screens[^12]);
+            Assert.Contains("  5 picker [Deck] (Choose an area)\n  6 label  \"Needs a follow-up?\"\n  7 radio  (x) Yes\n  8 radio  ( ) No", screens[^3]);
+            Assert.Contains("entry  \"Bob Okafor\" (Search people)\n 11 label  \"Team\"\n 12 entry  \"Deck crew\" (Search teams)\n 13 button []\n    media  VideoView file://" + video, screens[^3]);
+            Assert.Contains(" 15 label  \"rota.txt\"", screens[^3]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^2]);
+            Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^2]);
+            Assert.Contains("  4 row    \"The canteen reopens | ", screens[^2]);
+            Assert.Contains("    web    Area: Deck\n    web    Needs a follow-up?: Yes\n    web    Follow-up by: Bob Okafor\n    web    Team: Deck crew\n    media  VideoView http", screens[^1]);
+            Assert.Contains(".mp4?access_token=", screens[^1]);
+            Assert.Contains("(crossing.mp4)", screens[^1]);
+            Assert.Contains("  4 label  \"rota.txt\"", screens[^1]);
+        }
+
+        [Fact]
+        public void AFollowUpAsksWhoOnlyOnceChosenAndAnAreaLeftUnchosenShowsTheFormsError()
+        {
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap {[Post a notice]}", "type 3 Gangway closed at noon", "tap {) Yes}", "tap {) No}", "tap {[Post]}"));
+
+            Assert.DoesNotContain("Follow-up by", screens[^4]);
+            Assert.Contains("  7 radio  (x) Yes\n  8 radio  ( ) No\n  9 label  \"Follow-up by\"\n 10 entry  \"\" (Search people)", screens[^3]);
+            Assert.DoesNotContain("Follow-up by", screens[^2]);
+            Assert.StartsWith("ZendaLio.Forms.Views.PostFormPage \"Post a notice\"", screens[^1]);
+            Assert.Contains("  5 picker [] (Choose an area)\n  6 label  \"Choose the area\"", screens[^1]);
         }
 
         [Fact]

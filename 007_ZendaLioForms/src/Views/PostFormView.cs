@@ -1,6 +1,9 @@
+using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Windows.Input;
 using ZendaLio.Portable.Models;
+using ZendaLio.Portable.Models.FormElements.Common;
 using ZendaLio.Portable.ViewModels;
 using ZendaLio.Portable.ViewModels.FormElements;
 using Xamarin.CommunityToolkit.Markup;
@@ -105,17 +108,92 @@ namespace ZendaLio.Forms.Views
                         .Bind(IconCheckbox.TitleProperty, nameof(CheckboxViewModel.Placeholder))
                         .Bind(IconCheckbox.CheckedProperty, "Checked.Value", BindingMode.TwoWay)
                         .Bind(IconCheckbox.ErrorProperty, "Checked.Error");
+                case IconPickerViewModel _:
+                    return Field(new BorderlessPicker { Title = element?.Placeholder, ItemDisplayBinding = new Binding(nameof(Option.Label)) }
+                        .Bind(Picker.ItemsSourceProperty, nameof(IconPickerViewModel.Options))
+                        .Bind(Picker.SelectedIndexProperty, nameof(IconPickerViewModel.SelectedIndex), BindingMode.TwoWay), "SelectedItem.Error");
+                case SingleOptionViewModel single:
+                    // One radio button an option, in one group; the one checked is the chosen option.
+                    var options = new StackLayout { Spacing = 0 };
+                    RadioButtonGroup.SetGroupName(options, $"option{viewModel.FormElementId}");
+                    BindableLayout.SetItemTemplate(options, new DataTemplate(() => new RadioButton()
+                        .Bind(RadioButton.ContentProperty, nameof(Option.Label))
+                        .Bind(RadioButton.ValueProperty, nameof(Option.Value))
+                        .Invoke(radio => radio.CheckedChanged += (_, e) =>
+                        {
+                            if (e.Value)
+                                single.SelectedItem.Value = radio.BindingContext as Option;
+                        })));
+                    return Field(options.Bind(BindableLayout.ItemsSourceProperty, nameof(SingleOptionViewModel.Options)), "SelectedItem.Error");
+                case OrgUserSearchViewModel users:
+                    return SearchField(element, users.QueryChangedCommand, users.ItemTappedCommand, () => users.ResultsCollectionViewVisible = true);
+                case OrgTeamSearchViewModel teams:
+                    return SearchField(element, teams.QueryChangedCommand, teams.ItemTappedCommand, () => teams.ResultsCollectionViewVisible = true);
+                case VideoSelectionElementViewModel _:
+                    return SelectionElement(new VideoSelectionElement());
+                case FileSelectionElementViewModel _:
+                    return SelectionElement(new FileSelectionElement());
                 default:
-                    return new ImageSelectionElement()
-                        .Bind(ImageSelectionElement.FileButtonTextProperty, nameof(ImageSelectionElementViewModel.FileButtonText))
-                        .Bind(ImageSelectionElement.AddCommandProperty, nameof(ImageSelectionElementViewModel.AddFileCommand))
-                        .Bind(ImageSelectionElement.DiscardCommandProperty, nameof(ImageSelectionElementViewModel.DiscardCommand))
-                        .Bind(ImageSelectionElement.ItemsSourceProperty, "MediaFiles.Value", BindingMode.OneWay)
-                        .Bind(ImageSelectionElement.ErrorProperty, "MediaFiles.Error")
-                        .Bind(ImageSelectionElement.MaxFileCountProperty, nameof(ImageSelectionElementViewModel.MaxFileCount))
-                        .Bind(ImageSelectionElement.AddFileButtonVisibilityProperty, nameof(ImageSelectionElementViewModel.AddButtonVisibility))
-                        .Bind(ImageSelectionElement.SelectedImageContainerVisibilityProperty, nameof(ImageSelectionElementViewModel.SelectedMediaContainerVisibility));
+                    return SelectionElement(new ImageSelectionElement());
             }
         }
+
+        /// <summary>
+        /// A field of the form: its title, the view that takes its value, and its error under it.
+        /// </summary>
+        static View Field(View input, string errorPath) => new StackLayout
+        {
+            Spacing = 2,
+            Children =
+            {
+                new Label { FontFamily = Styles.Lato, FontSize = Styles.SmallFontSize }
+                    .Bind(Label.TextProperty, nameof(FormElementBaseViewModel.Title)),
+                input,
+                new ErrorBannerView { ShowFieldIndicator = true, Margin = new Thickness(0, 7, 0, 0) }
+                    .Bind(ErrorBannerView.TextProperty, errorPath)
+                    .Bind(IsVisibleProperty, errorPath, convert: (string error) => !string.IsNullOrEmpty(error))
+            }
+        };
+
+        /// <summary>
+        /// A people or team search: typing in its box searches and shows the results under it; a
+        /// tap on one chooses it, whose name the box then holds, and hides them.
+        /// </summary>
+        static View SearchField(FormElement element, ICommand queryChanged, ICommand itemTapped, Action showResults)
+        {
+            var choosing = false;
+            var box = new Entry { Placeholder = element?.Placeholder };
+            box.TextChanged += (_, e) =>
+            {
+                if (choosing)
+                    return;
+                showResults();
+                queryChanged.Execute(e.NewTextValue);
+            };
+            var results = new ListView { ItemTemplate = new DataTemplate(() => new TextCell().Bind(TextCell.TextProperty, nameof(ISearchResult.DisplayName))) }
+                .Bind(ListView.ItemsSourceProperty, "ItemViewModels")
+                .Bind(IsVisibleProperty, "ResultsCollectionViewVisible");
+            results.ItemTapped += (_, e) =>
+            {
+                choosing = true;
+                box.Text = (e.Item as ISearchResult)?.DisplayName;
+                choosing = false;
+                itemTapped.Execute(e.Item);
+            };
+            return Field(new StackLayout { Spacing = 0, Children = { box, results } }, "SelectedItem.Error");
+        }
+
+        /// <summary>
+        /// The file field of pictures, videos or files, bound to the files picked and their error.
+        /// </summary>
+        static View SelectionElement<TTemplateView>(BaseSelectionElement<TTemplateView> view) where TTemplateView : BaseTemplateView
+            => view.Bind(BaseSelectionElement<TTemplateView>.FileButtonTextProperty, nameof(BaseItemSelectionElementViewModel.FileButtonText))
+                .Bind(BaseSelectionElement<TTemplateView>.AddCommandProperty, nameof(BaseItemSelectionElementViewModel.AddFileCommand))
+                .Bind(BaseSelectionElement<TTemplateView>.DiscardCommandProperty, nameof(BaseItemSelectionElementViewModel.DiscardCommand))
+                .Bind(BaseSelectionElement<TTemplateView>.ItemsSourceProperty, "MediaFiles.Value", BindingMode.OneWay)
+                .Bind(BaseSelectionElement<TTemplateView>.ErrorProperty, "MediaFiles.Error")
+                .Bind(BaseSelectionElement<TTemplateView>.MaxFileCountProperty, nameof(BaseItemSelectionElementViewModel.MaxFileCount))
+                .Bind(BaseSelectionElement<TTemplateView>.AddFileButtonVisibilityProperty, nameof(BaseItemSelectionElementViewModel.AddButtonVisibility))
+                .Bind(BaseSelectionElement<TTemplateView>.SelectedImageContainerVisibilityProperty, nameof(BaseItemSelectionElementViewModel.SelectedMediaContainerVisibility));
     }
 }

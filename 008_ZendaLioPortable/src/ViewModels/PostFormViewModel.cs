@@ -8,10 +8,12 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Commands;
+using ZendaLio.Portable.Conditional;
 using ZendaLio.Portable.Factories;
 using ZendaLio.Portable.Localisation;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.Models.FormElements;
+using ZendaLio.Portable.Models.FormElements.Common;
 using ZendaLio.Portable.NavParams;
 using ZendaLio.Portable.Presentation;
 using ZendaLio.Portable.Services;
@@ -327,6 +329,7 @@ namespace ZendaLio.Portable.ViewModels
                 // is set, as its view shows them.
                 var formContent = await _tabApiService.GetContent(new GetContentRequest { ContentUrl = PostFormUrl }) as FormContent;
                 ViewModels = formContent.Elements.Select(ElementViewModel).Where(x => x != null).ToList();
+                ApplyRules();
                 FormContent = formContent;
 
                 SubmitButtonText = FormContent.SubmitButtonText;
@@ -363,7 +366,7 @@ namespace ZendaLio.Portable.ViewModels
         private IFormElementViewModel<IFormElementModel> ElementViewModel(FormElement element)
         {
             var validations = element.ValidationList?.ToList();
-            FormElementBaseViewModel viewModel;
+            BaseViewModel viewModel;
             switch (element)
             {
                 case TextEntryElement _:
@@ -377,23 +380,102 @@ namespace ZendaLio.Portable.ViewModels
                     ((CheckboxViewModel)viewModel).Placeholder = element.Placeholder;
                     break;
                 case PhotoElement photos:
-                    var photosViewModel = _viewModelFactory.CreateViewModel<ImageSelectionElementViewModel, ImageSelectionElementNavParams>(new ImageSelectionElementNavParams
+                    viewModel = _viewModelFactory.CreateViewModel<ImageSelectionElementViewModel, ImageSelectionElementNavParams>(new ImageSelectionElementNavParams
                     {
                         SelectedItems = ValidatableObject<RangeObservableCollection<IMediaPickerResult>>.FromValidation(validations)
                     });
-                    photosViewModel.Caption = photos.Caption;
-                    photosViewModel.MaxFileCount = photos.MaxFileCount;
-                    photosViewModel.FileButtonText = photos.ButtonText ?? photos.Placeholder;
-                    viewModel = photosViewModel;
+                    ((ImageSelectionElementViewModel)viewModel).Caption = photos.Caption;
+                    break;
+                case VideoElement videos:
+                    viewModel = _viewModelFactory.CreateViewModel<VideoSelectionElementViewModel, VideoSelectionElementNavParams>(new VideoSelectionElementNavParams
+                    {
+                        SelectedItems = ValidatableObject<RangeObservableCollection<IMediaPickerResult>>.FromValidation(validations)
+                    });
+                    ((VideoSelectionElementViewModel)viewModel).Caption = videos.Caption;
+                    break;
+                case FileElement _:
+                    viewModel = _viewModelFactory.CreateViewModel<FileSelectionElementViewModel, FileSelectionElementNavParams>(new FileSelectionElementNavParams
+                    {
+                        SelectedItems = ValidatableObject<RangeObservableCollection<IMediaPickerResult>>.FromValidation(validations)
+                    });
+                    break;
+                case DropdownElement dropdown:
+                    // The picker adds its own rule to the selection's list, so the list is there
+                    // even when the element has no validations.
+                    var picker = _viewModelFactory.CreateViewModel<IconPickerViewModel, IconPickerNavParams>(new IconPickerNavParams
+                    {
+                        SelectedItem = ValidatableObject<Option>.FromValidation(validations ?? new List<FormValidation>()),
+                        Placeholder = element.Placeholder
+                    });
+                    picker.OptionSets = new RangeObservableCollection<OptionSet>(dropdown.OptionSets ?? Enumerable.Empty<OptionSet>());
+                    if (picker.OptionSets.Any())
+                        picker.SetOptionSet(picker.OptionSets.First());
+                    viewModel = picker;
+                    break;
+                case SingleOptionElement single:
+                    viewModel = _viewModelFactory.CreateViewModel<SingleOptionViewModel, IconPickerNavParams>(new IconPickerNavParams { SelectedItem = ValidatableObject<Option>.FromValidation(validations) });
+                    ((SingleOptionViewModel)viewModel).Options = new RangeObservableCollection<Option>(single.Options ?? new Option[0]);
+                    break;
+                case OrgUserSearchElement users:
+                    viewModel = _viewModelFactory.CreateViewModel<OrgUserSearchViewModel, OrgSearchNavParams<UserViewModel>>(new OrgSearchNavParams<UserViewModel> { SelectedItem = ValidatableObject<UserViewModel>.FromValidation(validations) });
+                    ((OrgUserSearchViewModel)viewModel).Department = users.Department;
+                    break;
+                case OrgTeamSearchElement teams:
+                    viewModel = _viewModelFactory.CreateViewModel<OrgTeamSearchViewModel, OrgSearchNavParams<TeamViewModel>>(new OrgSearchNavParams<TeamViewModel> { SelectedItem = ValidatableObject<TeamViewModel>.FromValidation(validations) });
+                    ((OrgTeamSearchViewModel)viewModel).Department = teams.Department;
                     break;
                 default:
                     return null;
             }
 
+            if (viewModel is BaseItemSelectionElementViewModel files && element is MediaElement media)
+            {
+                files.MaxFileCount = media.MaxFileCount;
+                files.FileButtonText = media.ButtonText ?? media.Placeholder;
+            }
+
             viewModel.Title = element.Title;
             var formElementViewModel = (IFormElementViewModel<IFormElementModel>)viewModel;
             formElementViewModel.FormElementId = element.Id;
+            formElementViewModel.Rules = element.Rules?.ToList();
             return formElementViewModel;
+        }
+
+        /// <summary>
+        /// Points each condition of the elements' rules (and of a dropdown's option sets) at the
+        /// value of the element that it names, then applies the rules, now and again whenever the
+        /// value of a named element changes.
+        /// </summary>
+        private void ApplyRules()
+        {
+            foreach (var expression in ViewModels.SelectMany(x => x.Expressions ?? Enumerable.Empty<ConditionalExpression>()).Where(x => x != null))
+            {
+                var conditions = new List<Condition>();
+                expression.GetAllConditions(conditions);
+                foreach (var condition in conditions.Where(x => x != null))
+                {
+                    var named = ViewModels.FirstOrDefault(x => x.FormElementId == condition.ElementId);
+                    if (named == null)
+                        continue;
+
+                    condition.ValueAccessor = named.GetExpressionValue;
+                    named.SelectedOptionChanged -= OnNamedElementChanged;
+                    named.SelectedOptionChanged += OnNamedElementChanged;
+                }
+            }
+
+            OnNamedElementChanged(this, EventArgs.Empty);
+        }
+
+        private void OnNamedElementChanged(object sender, EventArgs args)
+        {
+            foreach (var viewModel in ViewModels)
+            {
+                foreach (var rule in viewModel.Rules ?? Enumerable.Empty<Rule>())
+                {
+                    rule?.Evaluate(viewModel);
+                }
+            }
         }
 
         /// <summary>

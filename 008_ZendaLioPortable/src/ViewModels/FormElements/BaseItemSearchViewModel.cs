@@ -15,7 +15,8 @@ using ZendaLio.Portable.Services;
 namespace ZendaLio.Portable.ViewModels.FormElements
 {
     public abstract class BaseItemSearchViewModel<TPage, TItem, TItemViewModel, TSearchModel, TItemProfile>
-        : BaseSearchListViewModel<TPage, TItem, TItemViewModel>, IFormElementViewModel<TSearchModel>
+        : BaseSearchListViewModel<TPage, TItem, TItemViewModel>, IFormElementViewModel<TSearchModel>,
+        IBaseViewModel<OrgSearchNavParams<TItemViewModel>>
         where TPage : IPage<TItem>
         where TItem : IMappableItem<TItemViewModel>
         where TItemViewModel : class, IMappable<TItemViewModel, TItemProfile>,
