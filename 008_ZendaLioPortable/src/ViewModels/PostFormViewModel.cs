@@ -442,9 +442,9 @@ namespace ZendaLio.Portable.ViewModels
         }
 
         /// <summary>
-        /// Points each condition of the elements' rules (and of a dropdown's option sets) at the
-        /// value of the element that it names, then applies the rules, now and again whenever the
-        /// value of a named element changes.
+        /// Points each condition of the elements' expressions at the value of the element that it
+        /// names, then applies the elements' rules, now and again whenever the value of a named
+        /// element changes.
         /// </summary>
         private void ApplyRules()
         {
