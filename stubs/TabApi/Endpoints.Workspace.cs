@@ -67,10 +67,11 @@ namespace TabApi
                 return org == null ? Results.NotFound() : Store.Json(c, org["Build"]);
             }));
 
-            // The app checks for an update as it starts, before anyone signs in.
+            // The app checks for an update as it starts, before anyone signs in. The latest version
+            // is the server's setting LatestVersion (--LatestVersion 2.0 as it starts), else the data's.
             app.MapGet("api/binary/{packageName}/updatecheck", (HttpContext c, string versionNumber) => Locked(store, () =>
             {
-                var latest = Version.Parse((string)store.Data["LatestVersion"]);
+                var latest = Version.Parse(app.Configuration["LatestVersion"] ?? (string)store.Data["LatestVersion"]);
                 var available = Version.TryParse(versionNumber, out var current) && current < latest;
                 return Store.Json(c, new JsonObject { ["UpdateAvailable"] = available, ["DownloadPageUrl"] = (string)store.Data["DownloadPageUrl"] });
             }));

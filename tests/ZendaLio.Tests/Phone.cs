@@ -47,11 +47,36 @@ namespace ZendaLio.Tests
             _server = TabApi.Program.Create(new[] { "--urls", "http://127.0.0.1:0" });
             _server.StartAsync().GetAwaiter().GetResult();
             _url = _server.Urls.Single() + "/";
-            foreach (var setting in new[] { "TABAPIURL", "LOCKERAPIURL", "ANALYTICSAPIURL" })
-                System.Environment.SetEnvironmentVariable("ZENDALIO_" + setting, _url);
-            System.Environment.SetEnvironmentVariable("ZENDALIO_REGISTERURL", _url + "client/account/register");
-            System.Environment.SetEnvironmentVariable("ZENDALIO_FORGOTPASSWORDURL", _url + "client/account/forgotpassword");
+            PointAt(_url);
             Console.SetOut(TextWriter.Synchronized(Texts));
+        }
+
+        static void PointAt(string url)
+        {
+            foreach (var setting in new[] { "TABAPIURL", "LOCKERAPIURL", "ANALYTICSAPIURL" })
+                System.Environment.SetEnvironmentVariable("ZENDALIO_" + setting, url);
+            System.Environment.SetEnvironmentVariable("ZENDALIO_REGISTERURL", url + "client/account/register");
+            System.Environment.SetEnvironmentVariable("ZENDALIO_FORGOTPASSWORDURL", url + "client/account/forgotpassword");
+        }
+
+        /// <summary>
+        /// Runs the app as Run does against a server of its own, seeded afresh and started with the
+        /// arguments (its settings), so that what the run changes there stays there.
+        /// </summary>
+        public string[] RunOnOwnServer(string[] serverArguments, params object[] commands)
+        {
+            var server = TabApi.Program.Create(new[] { "--urls", "http://127.0.0.1:0" }.Concat(serverArguments).ToArray());
+            server.StartAsync().GetAwaiter().GetResult();
+            try
+            {
+                PointAt(server.Urls.Single() + "/");
+                return Run(commands);
+            }
+            finally
+            {
+                PointAt(_url);
+                server.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            }
         }
 
         /// <summary>
