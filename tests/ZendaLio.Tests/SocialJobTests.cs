@@ -37,12 +37,13 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheHeartLikesThePageWhoseLikersAreListedAndTakesTheLikeBack()
         {
-            var screens = _phone.Run(Canteen("tap 4", "tap 6", "back", "tap 4"));
+            var screens = _phone.Run(Canteen("tap 4", "tap 6", "back", "tap 6", "back", "tap 4"));
 
-            Assert.Contains("  6 label  \"0 Likes\"", screens[^5]);
-            Assert.Contains("  6 label  \"1 Like\"", screens[^4]);
-            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^3]);
-            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^3]);
+            Assert.Contains("  6 label  \"0 Likes\"", screens[^7]);
+            Assert.Contains("  6 label  \"1 Like\"", screens[^6]);
+            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^5]);
+            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^5]);
+            Assert.Single(screens[^3].Split('\n'), line => line.Contains("row    \"Alice Moreau | Deck officer\""));
             Assert.Contains("  6 label  \"0 Likes\"", screens[^1]);
         }
 

@@ -25,8 +25,9 @@ namespace ZendaLio.Portable.ViewModels
 
         protected override Task LoadItems(CancellationToken? cancellationToken = null)
         {
-            return Task.Run(() => _tabApiService.GetLikesForComments(_url, _commentId, Top, Skip)
-                                               .Select(likesList => OnItemsUpdated(ItemUsers.FromCommentLikes(likesList))
+            var skip = Skip;
+            return Task.Run(() => _tabApiService.GetLikesForComments(_url, _commentId, Top, skip)
+                                               .Select(likesList => OnItemsUpdated(ItemUsers.FromCommentLikes(likesList), skip)
                                                 .ContinueWith(t => likesList))
                                                .Concat()
                                                .ToTask());

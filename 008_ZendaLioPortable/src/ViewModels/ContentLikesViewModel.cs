@@ -31,8 +31,9 @@ namespace ZendaLio.Portable.ViewModels
         protected override Task LoadItems(CancellationToken? cancellationToken = null)
         {
             // If Init has not run, _url is null and goes to GetLikesForContent as it is.
-            return Task.Run(() => _tabApiService.GetLikesForContent(_url, Top, Skip)
-                                               .Select(likesList => OnItemsUpdated(ItemUsers.FromContentLikes(likesList))
+            var skip = Skip;
+            return Task.Run(() => _tabApiService.GetLikesForContent(_url, Top, skip)
+                                               .Select(likesList => OnItemsUpdated(ItemUsers.FromContentLikes(likesList), skip)
                                                 .ContinueWith(t => likesList))
                                                .Concat()
                                                .ToTask());

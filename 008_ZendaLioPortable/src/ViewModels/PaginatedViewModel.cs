@@ -123,14 +123,18 @@ namespace ZendaLio.Portable.ViewModels
 
         /// <summary>
         /// Appends the page's rows. A page with no items, or one with no further skip, URL or
-        /// remaining total, is the last one.
+        /// remaining total, is the last one. A page fetched from skip replaces the rows from there
+        /// on, so that a page answered twice (cached, then fresh) shows once.
         /// </summary>
-        protected async Task OnItemsUpdated(TPage page)
+        protected async Task OnItemsUpdated(TPage page, int? skip = null)
         {
             var items = page?.Items ?? new List<TItem>();
 
             await OnMainThread(() =>
             {
+                while (skip.HasValue && ItemViewModels.Count > skip.Value)
+                    ItemViewModels.RemoveAt(ItemViewModels.Count - 1);
+
                 var index = ItemViewModels.Count;
                 var viewModels = new List<TItemViewModel>();
                 foreach (var item in items)
