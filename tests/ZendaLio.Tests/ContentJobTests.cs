@@ -121,6 +121,7 @@ namespace ZendaLio.Tests
             var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 5", "tap 6"));
 
             Assert.Contains("label  \"Harbour office\"", screens[^2]);
+            Assert.Matches(@"image  http://127\.0\.0\.1:\d+/files/harbour\.png", screens[^2]);
             Assert.Contains("entry  \"office@harbour.example\"", screens[^2]);
             Assert.Contains("label  \"Quay 3\"", screens[^2]);
             Assert.Contains("button [Telephone: +44 20 7946 0000]", screens[^1]);

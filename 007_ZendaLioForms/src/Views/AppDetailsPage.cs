@@ -342,7 +342,7 @@ namespace ZendaLio.Forms.Views
             contact.Country = content.Country;
             contact.PostalCode = content.PostalCode;
             contact.Location = content.Location;
-            contact.FeaturedImage = _viewModelFactory.CreateViewModel<ImageViewModel, ImageNavParams>(new ImageNavParams { Image = content.FeaturedImage });
+            contact.FeaturedImage = _viewModelFactory.CreateViewModel<ImageViewModel, ImageNavParams>(new ImageNavParams { Image = content.FeaturedImage, File = content.FeaturedImage });
             contact.IsActive = true;
             return contact;
         }
