@@ -148,11 +148,15 @@ namespace ZendaLio.Tests
         public void AReplysLinkOpensItsPageWithTheReplyShownInItsThread()
         {
             var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "push " + App + "1/Comment/2", "" }).ToArray());
+            var beforeSignIn = _phone.Run(new[] { "push " + App + "1/Comment/2" }.Concat(AccountJobTests.Login.Skip(1)).ToArray());
 
             Assert.Contains("label  \"View 1 Reply\"", screens[^3]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
             Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^1]);
             Assert.DoesNotContain("View 1 Reply", screens[^1]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", beforeSignIn[^1]);
+            Assert.Contains("label  \"Thanks Bob, found it.\"", beforeSignIn[^1]);
+            Assert.DoesNotContain("View 1 Reply", beforeSignIn[^1]);
         }
     }
 }

@@ -510,8 +510,8 @@ namespace ZendaLio.Forms.Services
         public async Task NavigateToComment(ToolkitUrl toolkitUrl, Task<SocialComment> focusCommentTask)
         {
             // The API base URL and the toolkit path are joined to form the content address for the
-            // details page.
-            var appUrl = Settings.TabApiUrl + toolkitUrl.ToApiUrlRelative();
+            // details page, with one slash between them.
+            var appUrl = Flurl.Url.Combine(Settings.TabApiUrl, toolkitUrl.ToApiUrlRelative());
 
             // The comment is awaited before navigating, so the details page receives the comment
             // itself.

@@ -47,11 +47,12 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// The page for the content at the URL, bound to its own view model from the start.
+        /// The page for the content at the URL, bound to its own view model from the start, with the
+        /// comment that a link names first.
         /// </summary>
-        public AppDetailsPage(IViewModelFactory viewModelFactory, IChangeableCommandFactory commandFactory, ILocalisationService localisationService, string contentUrl) : this(viewModelFactory, commandFactory, localisationService)
+        public AppDetailsPage(IViewModelFactory viewModelFactory, IChangeableCommandFactory commandFactory, ILocalisationService localisationService, string contentUrl, SocialComment socialComment = null) : this(viewModelFactory, commandFactory, localisationService)
         {
-            ViewModel = viewModelFactory.CreateViewModel<AppDetailsViewModel, AppDetailsNavParams>(new AppDetailsNavParams { ContentUrl = contentUrl });
+            ViewModel = viewModelFactory.CreateViewModel<AppDetailsViewModel, AppDetailsNavParams>(new AppDetailsNavParams { ContentUrl = contentUrl, SocialComment = socialComment });
         }
 
         void Build() => Content = new StackLayout

@@ -59,6 +59,11 @@ namespace ZendaLio.Portable.Services
         /// </summary>
         Task DeepLinkNavigateToContent(ToolkitUrl toolkitUrl);
 
+        /// <summary>
+        /// Opens the content of the link with the comment, once it is fetched, first.
+        /// </summary>
+        Task NavigateToComment(ToolkitUrl toolkitUrl, Task<SocialComment> focusCommentTask);
+
         bool IsOnRootPage();
 
         Task PopToRoot();

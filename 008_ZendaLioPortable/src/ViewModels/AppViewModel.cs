@@ -168,6 +168,12 @@ namespace ZendaLio.Portable.ViewModels
                 {
                     await _lockerAuthService.NavigateToLocker(toolkitUrl.LockerFileId);
                 }
+                else if (toolkitUrl.CommentId.HasValue)
+                {
+                    // A comment's link kept over the sign-in: its comment is fetched now.
+                    await _navigationService.NavigateToComment(toolkitUrl, _apiService.GetSocialCommentForContentNoCaching(
+                        Flurl.Url.Combine(Settings.TabApiUrl, toolkitUrl.ToApiUrlRelative(), "social"), toolkitUrl.CommentId.Value));
+                }
                 else if (toolkitUrl.ContentId.HasValue)
                 {
                     await _navigationService.DeepLinkNavigateToContent(toolkitUrl);
