@@ -123,7 +123,7 @@ namespace TabApi
                         ["LikedBy"] = new JsonArray(),
                     });
                     list["ItemIds"].AsArray().Insert(0, newId);
-                    return Store.Json(c, new JsonObject { ["Id"] = newId, ["Type"] = "Page" });
+                    return Store.Json(c, new JsonObject { ["Id"] = newId, ["Type"] = "Page", ["ResponseMessage"] = new JsonObject { ["Title"] = "Posted", ["Body"] = $"Your post is at the top of {list["Title"]}." } });
                 });
             });
 

@@ -66,20 +66,26 @@ namespace ZendaLio.Tests
         [Fact]
         public void APostSentFromTheFormAppearsAtTheTopOfItsList()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap 5", "type 3 Life jackets are checked on Friday", "tap 4"));
+            var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap 5", "type 3 Life jackets are checked on Friday", "tap 4", "tap {[OK]}"));
 
+            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of Crew notices.\"", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^1]);
             Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^1]);
             Assert.Contains("  4 row    \"The canteen reopens | ", screens[^1]);
         }
 
         [Fact]
-        public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredField()
+        public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredFieldAndIsNewOnceSent()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 9", "tap 9"));
+            // Its posts go to News, on a server of its own: the other tests' News keeps its rows.
+            var screens = _phone.RunOnOwnServer(new string[0], SignedIn("tap 1", "tap 9", "tap 9", "type 4 Wet paint on quay 2", "tap {[Publish]}", "tap {[OK]}", "tap {[Publish]}", "tap 1", "tap {News}"));
 
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^1]);
-            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^1]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^7]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^7]);
+            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of News.\"", screens[^5]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Story\"", screens[^4]);
+            Assert.Contains("  5 label  \"Give your story a headline\"", screens[^3]);
+            Assert.Single(screens[^1].Split('\n'), line => line.Contains("Wet paint on quay 2"));
         }
 
         [Fact]

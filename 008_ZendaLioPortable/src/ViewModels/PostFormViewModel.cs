@@ -461,13 +461,19 @@ namespace ZendaLio.Portable.ViewModels
         }
 
         /// <summary>
-        /// Success goes back one page with true; failure navigates to the start page.
+        /// Success goes back one page with true, or, on the form at the root (the menu's), loads
+        /// the form again as new; failure navigates to the start page.
         /// </summary>
         private Task FormExited(bool success)
         {
             if (!success)
             {
                 return _navigationService.NavigateTo<BuildViewModel>();
+            }
+
+            if (_navigationService.IsOnRootPage())
+            {
+                return Appearing();
             }
 
             return _navigationService.GoBack(true);
