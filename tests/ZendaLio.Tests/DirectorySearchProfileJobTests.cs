@@ -81,23 +81,25 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheSettingsClearTheCacheOpenTheRecoveryNumberAndChangeThePasswordThatSignsInAfter()
         {
-            var screens = _phone.Run(Menu.Concat(new[] { "tap {[Settings]}", "tap {Clear Cache}", "tap {[Clear]}", "tap {Reset password}", "type {(Mobile)} 7700900555", "tap {[Next]}", "type {●} {sms}" })
+            var screens = _phone.Run(Menu.Concat(new[] { "tap {[Settings]}", "tap {Clear Cache}", "tap {[Clear]}", "tap {Reset password}", "type {(Mobile)} 7700900555", "tap {[Next]}", "type {●} {sms}", "tap {Change Password}", "back" })
                 .Concat(ChangePassword("Harbour-2026", "Tide-2027!"))
                 .Concat(new[] { "tap 1", "tap {[Logout]}", "tap {[Logout]}", "type {(Password)} Tide-2027!", "tap {[Sign in]}" })
                 .Concat(ChangePassword("Tide-2027!", "Harbour-2026")).ToArray());
 
-            Assert.Contains("  2 row    \"Change Password | \"\n  3 row    \"Clear Cache | \"\n  4 row    \"Reset password | \"", screens[^26]);
-            Assert.StartsWith("dialog \"Are you sure you want to clear your cache\"", screens[^25]);
-            Assert.Contains("row    \"Clear Cache | 0 Mb\"", screens[^24]);
-            Assert.Contains("label  \"Update mobile\"", screens[^23]);
-            Assert.StartsWith("ZendaLio.Forms.Views.Onboarding.MobileConfirmationPage", screens[^21]);
+            Assert.Contains("  2 row    \"Change Password | \"\n  3 row    \"Clear Cache | \"\n  4 row    \"Reset password | \"", screens[^28]);
+            Assert.StartsWith("dialog \"Are you sure you want to clear your cache\"", screens[^27]);
+            Assert.Contains("row    \"Clear Cache | 0 Mb\"", screens[^26]);
+            Assert.Contains("label  \"Update mobile\"", screens[^25]);
+            Assert.StartsWith("ZendaLio.Forms.Views.Onboarding.MobileConfirmationPage", screens[^23]);
+            Assert.StartsWith("ZendaLio.Forms.Views.SettingsPage", screens[^22]);
+            Assert.StartsWith("ZendaLio.Forms.Views.ChangePasswordPage", screens[^21]);
             Assert.StartsWith("ZendaLio.Forms.Views.SettingsPage", screens[^20]);
             Assert.StartsWith("ZendaLio.Forms.Views.ChangePasswordPage", screens[^17]);
             Assert.Contains("entry  \"\" (Enter current password)", screens[^17]);
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^13]);
+            Assert.StartsWith("ZendaLio.Forms.Views.SettingsPage", screens[^13]);
             Assert.StartsWith("ZendaLio.Forms.Views.LoginPage", screens[^10]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^8]);
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
+            Assert.StartsWith("ZendaLio.Forms.Views.SettingsPage", screens[^1]);
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace ZendaLio.Portable.ViewModels
             AppearingCommand = commandFactory.CreateAsync(Appearing);
             LoadCacheSizeCommand = commandFactory.Create(LoadCacheSize);
             ClearCacheCommand = commandFactory.CreateAsync(ClearCache);
-            NavigateToChangePasswordCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<NewPasswordRetroactiveViewModel>());
+            NavigateToChangePasswordCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<NewPasswordRetroactiveViewModel>(new PushNavigationPresentationOptions()));
             NavigateToSetRecoveryCommand = commandFactory.CreateAsync(() => _navigationService.NavigateTo<SetMobileRecoverySettingsViewModel>());
         }
 

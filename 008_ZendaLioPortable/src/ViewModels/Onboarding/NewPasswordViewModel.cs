@@ -249,7 +249,7 @@ public class NewPasswordViewModel : BrandedViewModel, IErrorText {
 		IsExecutingNext = true;
 	}
 
-	private Task OnNextSteps (StepsResource steps)
+	protected virtual Task OnNextSteps (StepsResource steps)
 	{
 		return _stepsManager.HandleSteps (steps);
 	}
