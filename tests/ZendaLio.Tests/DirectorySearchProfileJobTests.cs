@@ -39,7 +39,9 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheSearchFindsContentNarrowsItToVideosAndOpensAResult()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "tap {[Search]}", "type 2 safety", "", "tap {[Content type]}", "tap {Videos only}", "tap {[Show results]}", "", "tap {Safety briefing}" }).ToArray());
+            var data = Directory.CreateTempSubdirectory().FullName;
+            var screens = _phone.RunOn(data, AccountJobTests.Login.Concat(new[] { "tap {[Search]}", "type 2 safety", "", "tap {[Content type]}", "tap {Videos only}", "tap {[Show results]}", "", "tap {Safety briefing}" }).ToArray());
+            var restarted = _phone.RunOn(data, "tap 1", "tap {Home}", "tap {[Search]}");
 
             Assert.Contains("search \"\" (Search harbour)", screens[^8]);
             Assert.Contains("  7 row    \"Fire drill on Friday | 12/01/2026\"\n  8 row    \"Safety briefing | 10/05/2026\"", screens[^6]);
@@ -47,6 +49,7 @@ namespace ZendaLio.Tests
             Assert.DoesNotContain("Fire drill", screens[^2]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Safety briefing\"", screens[^1]);
             Assert.DoesNotContain("toolbar [Search]", screens[^1]);
+            Assert.Contains("search \"\" (Search harbour)", restarted[^1]);
         }
 
         [Fact]

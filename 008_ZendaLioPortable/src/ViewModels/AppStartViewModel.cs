@@ -193,10 +193,11 @@ namespace ZendaLio.Portable.ViewModels
 
             if (state != null && Guid.Empty != state.AppGuid)
             {
-                // The token is put in the in-memory cache before navigating, for lorbedor page to
-                // use.
+                // The token and the workspace's name are put in the in-memory cache before
+                // navigating, for lorbedor page to use.
                 if (!string.IsNullOrEmpty(state.Token))
                     _cacheContext.InMemoryCache.Set("Token", state.Token);
+                _cacheContext.InMemoryCache.Set("WorkspaceName", CurrentWorkspaceName);
 
                 if (ToolkitUrl == null)
                 {

@@ -141,6 +141,7 @@ namespace ZendaLio.Portable.ViewModels
             }
 
             ShouldEnterWorkspaceName = false;
+            _cacheContext.InMemoryCache.Set("WorkspaceName", CurrentWorkspaceName);
 
             try
             {
