@@ -158,7 +158,9 @@ namespace ZendaLio.Tests
         {
             var data = Directory.CreateTempSubdirectory().FullName;
 
-            var output = RunProcess(data, AccountJobTests.Login.Concat(new[] { "tap 1", "tap {[Organisation]}", "tap {QA}", "tap {[Save]}" }).ToArray());
+            // The phone has run the app before: its last app is saved, as the app sleeps.
+            _phone.RunOn(data, AccountJobTests.Login);
+            var output = RunProcess(data, "tap 1", "tap {[Organisation]}", "tap {QA}", "tap {[Save]}");
             var screens = _phone.RunOn(data);
 
             Assert.Contains("label  \"Environment: QA\"", output.Split("\n== ").Last());

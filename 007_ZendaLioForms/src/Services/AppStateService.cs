@@ -46,6 +46,8 @@ namespace ZendaLio.Forms.Services
             Application.Current.Properties.Remove(_contentUrlKey);
             Application.Current.Properties.Remove(_appGuidKey);
             Application.Current.Properties.Remove(_lastTimeStored);
+            // Written at once: the app may quit before it sleeps, which would write them.
+            await Device.InvokeOnMainThreadAsync(Application.Current.SavePropertiesAsync);
 
             // The token is cleared only if one is stored.
             var token = await _accountStore.GetToken();

@@ -173,11 +173,18 @@ namespace Xamarin.Forms {
 					return Task.FromResult ((IDictionary<string, object>) new DataContractSerializer (typeof (Dictionary<string, object>)).ReadObject (stream));
 			}
 
+			// As on Android, properties holding a value of a type the serializer doesn't know (such as
+			// an enum) are not written, and the file keeps what it had.
 			public Task SerializePropertiesAsync (IDictionary<string, object> properties)
 			{
+				var written = new MemoryStream ();
+				try {
+					new DataContractSerializer (typeof (Dictionary<string, object>)).WriteObject (written, new Dictionary<string, object> (properties));
+				} catch (SerializationException) {
+					return Task.CompletedTask;
+				}
 				Directory.CreateDirectory (Path.GetDirectoryName (FilePath));
-				using (var stream = File.Create (FilePath))
-					new DataContractSerializer (typeof (Dictionary<string, object>)).WriteObject (stream, new Dictionary<string, object> (properties));
+				File.WriteAllBytes (FilePath, written.ToArray ());
 				return Task.CompletedTask;
 			}
 		}
