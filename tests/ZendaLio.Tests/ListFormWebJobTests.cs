@@ -74,14 +74,15 @@ namespace ZendaLio.Tests
             File.WriteAllText(file, "Crew rota for December");
             var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap {[Post a notice]}", "type 3 Life jackets are checked on Friday",
                 "tap {picker}", "tap {[Deck]}", "tap {) Yes}", "type {(Search people)} er", "", "tap {Bob Okafor}", "type {(Search teams)} crew", "", "tap {Deck crew}",
-                "pick " + video, "tap {Add a video}", "tap {[Choose from library]}", "pick " + file, "tap {Add a file}", "tap {[Post]}", "tap 3"));
+                "pick " + video, "tap {Add a video}", "tap {[Choose from library]}", "pick " + file, "tap {Add a file}", "tap {[Post]}", "tap {[OK]}", "tap 3"));
 
-            Assert.Contains("  5 picker [] (Choose an area)", screens[^18]);
-            Assert.Contains("button [Engine room]", screens[^16]);
-            Assert.Contains("row    \"Alice Moreau\"\n 12 row    \"Bob Okafor\"", screens[^12]);
-            Assert.Contains("  5 picker [Deck] (Choose an area)\n  6 label  \"Needs a follow-up?\"\n  7 radio  (x) Yes\n  8 radio  ( ) No", screens[^3]);
-            Assert.Contains("entry  \"Bob Okafor\" (Search people)\n 11 label  \"Team\"\n 12 entry  \"Deck crew\" (Search teams)\n 13 button []\n    media  VideoView file://" + video, screens[^3]);
-            Assert.Contains(" 15 label  \"rota.txt\"", screens[^3]);
+            Assert.Contains("  5 picker [] (Choose an area)", screens[^19]);
+            Assert.Contains("button [Engine room]", screens[^17]);
+            Assert.Contains("row    \"Alice Moreau\"\n 12 row    \"Bob Okafor\"", screens[^13]);
+            Assert.Contains("  5 picker [Deck] (Choose an area)\n  6 label  \"Needs a follow-up?\"\n  7 radio  (x) Yes\n  8 radio  ( ) No", screens[^4]);
+            Assert.Contains("entry  \"Bob Okafor\" (Search people)\n 11 label  \"Team\"\n 12 entry  \"Deck crew\" (Search teams)\n 13 button []\n    media  VideoView file://" + video, screens[^4]);
+            Assert.Contains(" 15 label  \"rota.txt\"", screens[^4]);
+            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of Crew notices.\"", screens[^3]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^2]);
             Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^2]);
             Assert.Contains("  4 row    \"The canteen reopens | ", screens[^2]);
@@ -104,12 +105,17 @@ namespace ZendaLio.Tests
         }
 
         [Fact]
-        public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredField()
+        public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredFieldAndIsNewOnceSent()
         {
-            var screens = _phone.Run(SignedIn("tap 1", "tap 9", "tap 9"));
+            // Its posts go to News, on a server of its own: the other tests' News keeps its rows.
+            var screens = _phone.RunOnOwnServer(new string[0], SignedIn("tap 1", "tap 9", "tap 9", "type 4 Wet paint on quay 2", "tap {[Publish]}", "tap {[OK]}", "tap {[Publish]}", "tap 1", "tap {News}"));
 
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^1]);
-            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^1]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^7]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^7]);
+            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of News.\"", screens[^5]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Story\"", screens[^4]);
+            Assert.Contains("  5 label  \"Give your story a headline\"", screens[^3]);
+            Assert.Single(screens[^1].Split('\n'), line => line.Contains("Wet paint on quay 2"));
         }
 
         [Fact]

@@ -37,12 +37,13 @@ namespace ZendaLio.Tests
         [Fact]
         public void TheHeartLikesThePageWhoseLikersAreListedAndTakesTheLikeBack()
         {
-            var screens = _phone.Run(Canteen("tap 4", "tap 6", "back", "tap 4"));
+            var screens = _phone.Run(Canteen("tap 4", "tap 6", "back", "tap 6", "back", "tap 4"));
 
-            Assert.Contains("  6 label  \"0 Likes\"", screens[^5]);
-            Assert.Contains("  6 label  \"1 Like\"", screens[^4]);
-            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^3]);
-            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^3]);
+            Assert.Contains("  6 label  \"0 Likes\"", screens[^7]);
+            Assert.Contains("  6 label  \"1 Like\"", screens[^6]);
+            Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^5]);
+            Assert.Contains("row    \"Alice Moreau | Deck officer\"", screens[^5]);
+            Assert.Single(screens[^3].Split('\n'), line => line.Contains("row    \"Alice Moreau | Deck officer\""));
             Assert.Contains("  6 label  \"0 Likes\"", screens[^1]);
         }
 
@@ -151,11 +152,15 @@ namespace ZendaLio.Tests
         public void AReplysLinkOpensItsPageWithTheReplyShownInItsThread()
         {
             var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "push " + App + "1/Comment/2", "" }).ToArray());
+            var beforeSignIn = _phone.Run(new[] { "push " + App + "1/Comment/2" }.Concat(AccountJobTests.Login.Skip(1)).ToArray());
 
             Assert.Contains("label  \"View 1 Reply\"", screens[^3]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
             Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^1]);
             Assert.DoesNotContain("View 1 Reply", screens[^1]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", beforeSignIn[^1]);
+            Assert.Contains("label  \"Thanks Bob, found it.\"", beforeSignIn[^1]);
+            Assert.DoesNotContain("View 1 Reply", beforeSignIn[^1]);
         }
     }
 }
