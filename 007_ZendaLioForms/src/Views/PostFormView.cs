@@ -130,9 +130,9 @@ namespace ZendaLio.Forms.Views
                 case OrgTeamSearchViewModel teams:
                     return SearchField(element, teams.QueryChangedCommand, teams.ItemTappedCommand, () => teams.ResultsCollectionViewVisible = true);
                 case VideoSelectionElementViewModel _:
-                    return SelectionElement(new VideoSelectionElement());
+                    return SelectionElement(new MediaSelectionElement<VideoTemplateView>());
                 case FileSelectionElementViewModel _:
-                    return SelectionElement(new FileSelectionElement());
+                    return SelectionElement(new MediaSelectionElement<FileTemplateView>());
                 default:
                     return SelectionElement(new ImageSelectionElement());
             }

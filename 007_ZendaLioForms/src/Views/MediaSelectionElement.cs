@@ -4,16 +4,18 @@ using Xamarin.Forms;
 namespace ZendaLio.Forms.Views
 {
     /// <summary>
-    /// File field for any file: an add button and the name of each picked file.
+    /// File field for pictures, videos or any file: an add button and a view of each picked file
+    /// (its picture, its player or its name).
     /// </summary>
-    public class FileSelectionElement : BaseSelectionElement<FileTemplateView>
+    public class MediaSelectionElement<TTemplateView> : BaseSelectionElement<TTemplateView>
+        where TTemplateView : BaseTemplateView, new()
     {
-        public FileSelectionElement()
+        public MediaSelectionElement()
         {
             Build();
         }
 
-        protected override BaseTemplateView FileView => new FileTemplateView().Invoke(v =>
+        protected override BaseTemplateView FileView => new TTemplateView().Invoke(v =>
         {
             v.DiscardCommand = DiscardCommand;
             v.DiscardButtonTapped += (s, e) => RemoveItem(e.Item);
