@@ -13,7 +13,7 @@
 // icon's alias) are printed: there are no other apps here. As Android does for
 // the views it shows, the host attaches their effects, and gives an entry or editor for which the
 // app exports a renderer that renderer, whose native box it types into key by key; a popup menu
-// shows as a dialog. A switch is an item too, which a tap toggles; a picker shows its chosen item
+// shows as a dialog. A switch or a checkbox is an item too, which a tap toggles; a picker shows its chosen item
 // and a tap opens its items as a dialog; a radio button shows whether it is checked, and a tap
 // checks it. The rows printed are the rows on screen: a list's row appears (ItemAppearing) the
 // first time it is printed, as it scrolls into view on a phone, so that the next page comes in
@@ -443,6 +443,9 @@ namespace AndroidHost
                     return;
                 case Switch toggle:
                     _items.Add(new Item(toggle, $"switch [{(toggle.IsToggled ? "on" : "off")}]", () => toggle.IsToggled = !toggle.IsToggled));
+                    return;
+                case CheckBox box:
+                    _items.Add(new Item(box, $"check  [{(box.IsChecked ? "x" : " ")}]", () => box.IsChecked = !box.IsChecked));
                     return;
                 case Picker picker:
                     var chosen = picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "";

@@ -75,10 +75,16 @@ namespace TabApi
         /// <summary>
         /// A posted choice as the page shows it, "title: name", where the form's element is a
         /// dropdown or single option (the label of the option whose value was sent) or a people or
-        /// team search (the name of the person or team whose id was sent); null otherwise.
+        /// team search (the name of the person or team whose id was sent), or a checkbox (Yes when
+        /// ticked, else No); null otherwise.
         /// </summary>
         private static string ChosenName(Store store, JsonNode definition, JsonNode value)
         {
+            if ((string)definition?["Type"] == "Checkbox" && value?.GetValueKind() is System.Text.Json.JsonValueKind.True or System.Text.Json.JsonValueKind.False)
+            {
+                return $"{definition["Title"]}: {((bool)value ? "Yes" : "No")}";
+            }
+
             if (definition == null || value?.GetValueKind() != System.Text.Json.JsonValueKind.Number)
             {
                 return null;
@@ -117,7 +123,7 @@ namespace TabApi
             }));
 
             // A post to a list: the form's text becomes a page at the top of the list, with the
-            // chosen options, people and teams (as "title: name"), the uploaded pictures and videos
+            // chosen options, people, teams and checkboxes (as "title: name"), the uploaded pictures and videos
             // and the uploaded files (each a file content of its own, which its widget opens) under it.
             app.MapPost("api/app/{guid:guid}/content/{id:int}/posts", async (HttpContext c, Guid guid, int id) =>
             {

@@ -180,15 +180,15 @@ namespace TabApi
         public static void MapFiles(WebApplication app, Store store)
         {
             // Stored files: those of the data file (text or base64) and uploads. A locker file
-            // needs its owner's locker token; others any signed-in user's token, in the header or
-            // in the address.
+            // needs its owner's locker token; a public one (the download page, which a browser
+            // opens) none; others any signed-in user's token, in the header or in the address.
             app.MapGet("files/{name}", (HttpContext c, string name) =>
             {
                 lock (store.Sync)
                 {
                     var lockerFile = store.List("LockerFiles").FirstOrDefault(f => ((string)f["FileUri"]).EndsWith("/files/" + name));
                     var caller = lockerFile != null ? store.Caller(c, "locker") : store.Caller(c) ?? store.QueryCaller(c) ?? store.Caller(c, "locker");
-                    if (caller == null || (lockerFile != null && (int)lockerFile["UserId"] != (int)caller["Id"]))
+                    if ((caller == null && (bool?)store.Data["Files"][name]?["Public"] != true) || (lockerFile != null && (int)lockerFile["UserId"] != (int)caller["Id"]))
                     {
                         return Results.Unauthorized();
                     }

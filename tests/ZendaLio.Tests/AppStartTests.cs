@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Http;
 using System.Threading;
 using Xunit;
 
@@ -16,7 +18,10 @@ namespace ZendaLio.Tests
         {
             var screens = _phone.Run("tap 1", (Action)(() => Thread.Sleep(1500)), "");
             // The app's version is the running program's: here the test host's, below 100.
-            var offered = _phone.RunOnOwnServer(new[] { "--LatestVersion", "100.0" }, "tap 1", (Action)(() => Thread.Sleep(1500)), "", "tap {[OK]}");
+            // The download page is asked for as a browser does, with no token.
+            var download = HttpStatusCode.OK;
+            var offered = _phone.RunOnOwnServer(new[] { "--LatestVersion", "100.0" }, "tap 1", (Action)(() => Thread.Sleep(1500)), "", "tap {[OK]}",
+                (Action)(() => download = new HttpClient().GetAsync(Environment.GetEnvironmentVariable("ZENDALIO_TABAPIURL") + "files/download.html").Result.StatusCode));
 
             Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", screens[1]);
             Assert.Matches(@"\d+ entry  ", screens[1]);
@@ -25,6 +30,7 @@ namespace ZendaLio.Tests
             Assert.StartsWith("dialog \"Update available\"", offered[2]);
             Assert.Matches(@"\[device\] open http://127\.0\.0\.1:\d+/files/download\.html", offered[2]);
             Assert.StartsWith("ZendaLio.Forms.Views.BuildLoadPage", offered[3]);
+            Assert.Equal(HttpStatusCode.OK, download);
         }
     }
 }

@@ -74,19 +74,20 @@ namespace ZendaLio.Tests
             File.WriteAllText(file, "Crew rota for December");
             var screens = _phone.Run(SignedIn("tap 1", "tap 2", "tap 8", "tap {[Post a notice]}", "type 3 Life jackets are checked on Friday",
                 "tap {picker}", "tap {[Deck]}", "tap {) Yes}", "type {(Search people)} er", "", "tap {Bob Okafor}", "type {(Search teams)} crew", "", "tap {Deck crew}",
-                "pick " + video, "tap {Add a video}", "tap {[Choose from library]}", "pick " + file, "tap {Add a file}", "tap {[Post]}", "tap {[OK]}", "tap 3"));
+                "pick " + video, "tap {Add a video}", "tap {[Choose from library]}", "pick " + file, "tap {Add a file}", "tap {check  [}", "tap {[Post]}", "tap {[OK]}", "tap 3"));
 
-            Assert.Contains("  5 picker [] (Choose an area)", screens[^19]);
-            Assert.Contains("button [Engine room]", screens[^17]);
-            Assert.Contains("row    \"Alice Moreau\"\n 12 row    \"Bob Okafor\"", screens[^13]);
-            Assert.Contains("  5 picker [Deck] (Choose an area)\n  6 label  \"Needs a follow-up?\"\n  7 radio  (x) Yes\n  8 radio  ( ) No", screens[^4]);
-            Assert.Contains("entry  \"Bob Okafor\" (Search people)\n 11 label  \"Team\"\n 12 entry  \"Deck crew\" (Search teams)\n 13 button []\n    media  VideoView file://" + video, screens[^4]);
-            Assert.Contains(" 15 label  \"rota.txt\"", screens[^4]);
+            Assert.Contains("  5 picker [] (Choose an area)", screens[^20]);
+            Assert.Contains("button [Engine room]", screens[^18]);
+            Assert.Contains("row    \"Alice Moreau\"\n 12 row    \"Bob Okafor\"", screens[^14]);
+            Assert.Contains("  5 picker [Deck] (Choose an area)\n  6 label  \"Needs a follow-up?\"\n  7 radio  (x) Yes\n  8 radio  ( ) No", screens[^5]);
+            Assert.Contains("entry  \"Bob Okafor\" (Search people)\n 11 label  \"Team\"\n 12 entry  \"Deck crew\" (Search teams)\n 13 button []\n    media  VideoView file://" + video, screens[^5]);
+            Assert.Contains(" 15 label  \"rota.txt\"", screens[^5]);
+            Assert.Contains("check  [x]", screens[^4]);
             Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of Crew notices.\"", screens[^3]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Crew notices\"", screens[^2]);
             Assert.Contains("  3 row    \"Life jackets are checked on Friday | ", screens[^2]);
             Assert.Contains("  4 row    \"The canteen reopens | ", screens[^2]);
-            Assert.Contains("    web    Area: Deck\n    web    Needs a follow-up?: Yes\n    web    Follow-up by: Bob Okafor\n    web    Team: Deck crew\n    media  VideoView http", screens[^1]);
+            Assert.Contains("    web    Area: Deck\n    web    Needs a follow-up?: Yes\n    web    Follow-up by: Bob Okafor\n    web    Team: Deck crew\n    web    Urgent: Yes\n    media  VideoView http", screens[^1]);
             Assert.Contains(".mp4?access_token=", screens[^1]);
             Assert.Contains("(crossing.mp4)", screens[^1]);
             Assert.Contains("  4 label  \"rota.txt\"", screens[^1]);
@@ -108,14 +109,20 @@ namespace ZendaLio.Tests
         public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredFieldAndIsNewOnceSent()
         {
             // Its posts go to News, on a server of its own: the other tests' News keeps its rows.
-            var screens = _phone.RunOnOwnServer(new string[0], SignedIn("tap 1", "tap 9", "tap 9", "type 4 Wet paint on quay 2", "tap {[Publish]}", "tap {[OK]}", "tap {[Publish]}", "tap 1", "tap {News}"));
+            // Eleven more give News a second page, which News opened again shows once.
+            var more = Enumerable.Range(1, 11).SelectMany(i => new[] { $"type 4 Ferry notice {i}", "tap {[Publish]}", "tap {[OK]}" });
+            var screens = _phone.RunOnOwnServer(new string[0], SignedIn(new[] { "tap 1", "tap 9", "tap 9", "type 4 Wet paint on quay 2", "tap {[Publish]}", "tap {[OK]}", "tap {[Publish]}" }
+                .Concat(more).Concat(new[] { "tap 1", "tap {News}", "", "tap 1", "tap {Home}", "tap 1", "tap {News}", "" }).ToArray()));
+            var sent = 33 + 6;
 
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^7]);
-            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^7]);
-            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of News.\"", screens[^5]);
-            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Story\"", screens[^4]);
-            Assert.Contains("  5 label  \"Give your story a headline\"", screens[^3]);
-            Assert.Single(screens[^1].Split('\n'), line => line.Contains("Wet paint on quay 2"));
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^(7 + sent)]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^(7 + sent)]);
+            Assert.StartsWith("dialog \"Posted\"\n  1 label  \"Your post is at the top of News.\"", screens[^(5 + sent)]);
+            Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Story\"", screens[^(4 + sent)]);
+            Assert.Contains("  5 label  \"Give your story a headline\"", screens[^(3 + sent)]);
+            Assert.Single(screens[^7].Split('\n'), line => line.Contains("Wet paint on quay 2"));
+            Assert.Contains("row    \"Staff feed | ", screens[^6]);
+            Assert.Single(screens[^1].Split('\n'), line => line.Contains("Staff feed"));
         }
 
         [Fact]

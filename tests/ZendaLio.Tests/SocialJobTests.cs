@@ -141,6 +141,7 @@ namespace ZendaLio.Tests
 
             Assert.StartsWith("ZendaLio.Forms.Views.ContactPage", screens[^6]);
             Assert.Contains("  3 label  \"Bob Okafor\"\n  4 label  \"Engineer\"", screens[^6]);
+            Assert.Matches(@"image  http://127\.0\.0\.1:\d+/files/bob\.png\n", screens[^6]);
             Assert.Contains("entry  \"bob@harbour.example\"", screens[^6]);
             Assert.StartsWith("dialog \"This entry has been added to your contacts\"", screens[^5]);
             Assert.StartsWith("ZendaLio.Forms.Views.UserListPage \"Liked by\"", screens[^2]);
@@ -151,13 +152,15 @@ namespace ZendaLio.Tests
         [Fact]
         public void AReplysLinkOpensItsPageWithTheReplyShownInItsThread()
         {
-            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "push " + App + "1/Comment/2", "" }).ToArray());
+            var screens = _phone.Run(AccountJobTests.Login.Concat(new[] { "push " + App + "1/Comment/2", "", "push " + App + "3/Comment/99" }).ToArray());
             var beforeSignIn = _phone.Run(new[] { "push " + App + "1/Comment/2" }.Concat(AccountJobTests.Login.Skip(1)).ToArray());
 
-            Assert.Contains("label  \"View 1 Reply\"", screens[^3]);
-            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^1]);
-            Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^1]);
-            Assert.DoesNotContain("View 1 Reply", screens[^1]);
+            Assert.Contains("label  \"View 1 Reply\"", screens[^4]);
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", screens[^2]);
+            Assert.Contains("label  \"Thanks Bob, found it.\"", screens[^2]);
+            Assert.DoesNotContain("View 1 Reply", screens[^2]);
+            // A comment that the server doesn't have: its link opens the content.
+            Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"The canteen reopens\"", screens[^1]);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Welcome to Harbour\"", beforeSignIn[^1]);
             Assert.Contains("label  \"Thanks Bob, found it.\"", beforeSignIn[^1]);
             Assert.DoesNotContain("View 1 Reply", beforeSignIn[^1]);

@@ -514,8 +514,14 @@ namespace ZendaLio.Forms.Services
             var appUrl = Flurl.Url.Combine(Settings.TabApiUrl, toolkitUrl.ToApiUrlRelative());
 
             // The comment is awaited before navigating, so the details page receives the comment
-            // itself.
+            // itself; one that the server doesn't have leaves the link to open its content.
             var commentToFocus = await focusCommentTask;
+            if (commentToFocus == null)
+            {
+                await DeepLinkNavigateToContent(toolkitUrl);
+                return;
+            }
+
             await NavigateTo(ViewKey.AppDetails, appUrl, commentToFocus);
         }
 

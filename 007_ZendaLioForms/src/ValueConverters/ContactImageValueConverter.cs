@@ -12,7 +12,8 @@ namespace ZendaLio.Forms.ValueConverters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var url = (value as ImageViewModel)?.Url ?? value as string;
+            // A file's address, else the picture's own (a person's card hands on no file).
+            var url = (value as ImageViewModel)?.Url ?? (value as ImageViewModel)?.FeaturedImage?.Url ?? value as string;
             return string.IsNullOrEmpty(url) ? ProfilePicUrlConverter.DefaultProfilePicture : url;
         }
 

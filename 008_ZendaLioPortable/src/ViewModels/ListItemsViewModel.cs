@@ -122,10 +122,13 @@ namespace ZendaLio.Portable.ViewModels
         protected override Task LoadItems(CancellationToken? cancellationToken = null)
         {
             // Each page result is handed to OnItemsUpdated, and the returned task finishes only
-            // after that handling is done, since Concat keeps the updates in arrival order.
+            // after that handling is done, since Concat keeps the updates in arrival order. Each
+            // answer (the cached page, then the fresh one) replaces the rows from those already
+            // shown on; the hero is an item but no row, so Skip may be one more.
+            var rows = ItemViewModels.Count;
             return Task.Run(() =>
                 _apiService.GetContent(new GetContentRequest() { ContentUrl = _parentListContent.ContentUrl, Top = Top, Skip = Skip })
-                .Select(content => OnItemsUpdated(content as ListContent).ContinueWith(t => content))
+                .Select(content => OnItemsUpdated(content as ListContent, rows).ContinueWith(t => content))
                 .Concat()
                 .ToTask());
         }
