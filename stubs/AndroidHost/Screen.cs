@@ -13,8 +13,8 @@
 // icon's alias) are printed: there are no other apps here. As Android does for
 // the views it shows, the host attaches their effects, and gives an entry or editor for which the
 // app exports a renderer that renderer, whose native box it types into key by key; a popup menu
-// shows as a dialog. A switch or a checkbox is an item too, which a tap toggles; a picker shows its chosen item
-// and a tap opens its items as a dialog; a radio button shows whether it is checked, and a tap
+// shows as a dialog. A switch or a checkbox is an item too, which a tap toggles; a picker shows
+// its chosen item and a tap opens its items as a dialog; a radio button shows whether it is checked, and a tap
 // checks it. The rows printed are the rows on screen: a list's row appears (ItemAppearing) the
 // first time it is printed, as it scrolls into view on a phone, so that the next page comes in
 // once the last one has been shown.

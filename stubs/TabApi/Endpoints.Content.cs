@@ -123,8 +123,9 @@ namespace TabApi
             }));
 
             // A post to a list: the form's text becomes a page at the top of the list, with the
-            // chosen options, people, teams and checkboxes (as "title: name"), the uploaded pictures and videos
-            // and the uploaded files (each a file content of its own, which its widget opens) under it.
+            // chosen options, people, teams and checkboxes (as "title: name"), the uploaded pictures
+            // and videos and the uploaded files (each a file content of its own, which its widget
+            // opens) under it.
             app.MapPost("api/app/{guid:guid}/content/{id:int}/posts", async (HttpContext c, Guid guid, int id) =>
             {
                 var body = await Store.ReadBody(c);
