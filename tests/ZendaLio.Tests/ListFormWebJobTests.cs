@@ -110,10 +110,12 @@ namespace ZendaLio.Tests
         {
             // Its posts go to News, on a server of its own: the other tests' News keeps its rows.
             // Eleven more give News a second page, which News opened again shows once.
-            var more = Enumerable.Range(1, 11).SelectMany(i => new[] { $"type 4 Ferry notice {i}", "tap {[Publish]}", "tap {[OK]}" });
+            var more = Enumerable.Range(1, 11).SelectMany(i => new[] { $"type 4 Ferry notice {i}", "tap {[Publish]}", "tap {[OK]}" }).ToArray();
             var screens = _phone.RunOnOwnServer(new string[0], SignedIn(new[] { "tap 1", "tap 9", "tap 9", "type 4 Wet paint on quay 2", "tap {[Publish]}", "tap {[OK]}", "tap {[Publish]}" }
                 .Concat(more).Concat(new[] { "tap 1", "tap {News}", "", "tap 1", "tap {Home}", "tap 1", "tap {News}", "" }).ToArray()));
-            var sent = 33 + 6;
+            // The screens that the posts and the steps after them add behind the empty form's error:
+            // one a post's command, and eight steps where two stood before.
+            var sent = more.Length + 6;
 
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"Post news\"", screens[^(7 + sent)]);
             Assert.Contains("  4 entry  \"\" (What happened?)\n  5 label  \"Give your story a headline\"", screens[^(7 + sent)]);
