@@ -78,7 +78,7 @@ namespace ElnoNix.Location {
 		int RequestCode { [global::Android.Runtime.Register ("getRequestCode", "()I", "GetGetRequestCodeHandler:ElnoNix.Location.ILocationAdapterInvoker, PelroFen")] get; }
 	}
 
-	[global::Android.Runtime.Register ("com/elnonix/location/LocationCallback", "", "ElnoNix.ILocationCallbackInvoker")]
+	[global::Android.Runtime.Register ("com/elnonix/location/LocationCallback", "", "ElnoNix.Location.ILocationCallbackInvoker")]
 	public partial interface ILocationCallback : global::Android.Runtime.IJavaObject {
 		/// <summary>
 		/// Java reaches this method through the handler named in the connector string, which is
