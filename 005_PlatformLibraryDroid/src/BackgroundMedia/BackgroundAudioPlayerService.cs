@@ -164,9 +164,9 @@ namespace Platform.Library.Droid.BackgroundMedia
 		[return: GeneratedEnum]
 		public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
 		{
-			// Sticky asks the system to recreate the service after it is killed; OnCreate then
-			// rebuilds playback from the static CurrentTrack.
-			return StartCommandResult.Sticky;
+			// Not sticky, so the system does not recreate the service after it is killed; the
+			// static CurrentTrack that OnCreate reads does not survive a new process.
+			return StartCommandResult.NotSticky;
 		}
 
 		internal void OnPlayerStateChanged(bool playWhenReady, int playbackState)
