@@ -80,7 +80,7 @@ namespace Platform.Library.Droid.BackgroundMedia
         {
             return new Java.Lang.String(
                 BackgroundAudioPlayerService.CurrentTrack.GetString(
-                    MediaMetadataCompat.MetadataKeyDisplaySubtitle) ?? string.Empty);
+                    MediaMetadataCompat.MetadataKeyDisplayTitle) ?? string.Empty);
         }
 
         /// <inheritdoc />
