@@ -55,6 +55,11 @@ namespace Platform.Library.Droid.Glidex
         public static void ClearDiskCacheDirectory(Context context, string packageName)
         {
             var diskCacheDirectory = GetDiskCacheDirectory(context, packageName);
+            if (!Directory.Exists(diskCacheDirectory))
+            {
+                return;
+            }
+
             // Only files directly inside the directory are deleted, and subdirectories are left
             // alone. Directory.GetFiles throws if the directory does not exist yet.
             foreach (var file in Directory.GetFiles(diskCacheDirectory, "*"))
