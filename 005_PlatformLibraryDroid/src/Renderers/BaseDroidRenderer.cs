@@ -38,9 +38,9 @@ namespace Platform.Library.Droid.Renderers
             if (e.NewElement != null)
             {
                 var control = _impl.Initialise(e.NewElement, Control);
-                // The native control is set only once; later element changes reuse the existing
-                // Control.
-                if (Control == null)
+                // The native control is set whenever Initialise returns a control other than the
+                // existing Control.
+                if (control != Control)
                 {
                     SetNativeControl(control);
                 }
