@@ -64,6 +64,7 @@ namespace Platform.Library.Droid.Renderers
         private Context _context;
         private int _initialStatusBarColor;
         private int _initialDecorViewColor;
+        private Drawable _initialDecorViewBackground;
         private readonly IPlatformService _platformService = ((IContainer) Container.Instance).Retrieve<IPlatformService>();
         private readonly IMainThreadService _mainThreadService = ((IContainer) Container.Instance).Retrieve<IMainThreadService>();
         private readonly FontImageSourceHandler _fontImageSourceHandler = new FontImageSourceHandler();
@@ -160,10 +161,18 @@ namespace Platform.Library.Droid.Renderers
             Window window = (_context.GetActivity() ?? _platformService.GetCurrentActivity()).Window;
             window.AddContentView(_fullScreenPlayerView, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
             // These are read after the view is added and before the window is recoloured, so
-            // ExitFullscreen can restore them. The decor background must be a ColorDrawable or
-            // this cast gives null and throws.
+            // ExitFullscreen can restore them. A plain colour background is saved as its colour;
+            // any other background is kept as the drawable itself.
             _initialStatusBarColor = window.StatusBarColor;
-            _initialDecorViewColor = (int) (window.DecorView.Background as ColorDrawable).Color;
+            _initialDecorViewBackground = null;
+            if (window.DecorView.Background is ColorDrawable colorDrawable)
+            {
+                _initialDecorViewColor = (int) colorDrawable.Color;
+            }
+            else
+            {
+                _initialDecorViewBackground = window.DecorView.Background;
+            }
 
             // The display cutout mode exists only from API 28, so older devices skip it.
             if ((int) Build.VERSION.SdkInt >= 28)
@@ -412,7 +421,14 @@ namespace Platform.Library.Droid.Renderers
                 window.AddFlags(WindowManagerFlags.TranslucentStatus);
                 window.ClearFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
                 window.SetStatusBarColor(new Color(_initialStatusBarColor));
-                window.DecorView.SetBackgroundColor(new Color(_initialDecorViewColor));
+                if (_initialDecorViewBackground != null)
+                {
+                    window.DecorView.Background = _initialDecorViewBackground;
+                }
+                else
+                {
+                    window.DecorView.SetBackgroundColor(new Color(_initialDecorViewColor));
+                }
                 _fullScreenPlayerView?.RemoveFromParent();
             }
 

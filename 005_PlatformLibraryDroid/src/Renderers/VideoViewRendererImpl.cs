@@ -50,6 +50,8 @@ namespace Platform.Library.Droid.Renderers
         private Context _context;
         private int _initialStatusBarColor;
         private int _initialDecorViewColor;
+        private Drawable _initialDecorViewBackground;
+        private bool _isFullscreen;
 
         public VideoViewRendererImpl(Context context)
         {
@@ -57,12 +59,14 @@ namespace Platform.Library.Droid.Renderers
         }
 
         /// <summary>
-        /// Leaves full screen first, passing true so that no new source is loaded while the
+        /// Leaves full screen first if it was entered, passing true so that no new source is loaded while the
         /// renderer is being torn down, then detaches every handler this renderer added.
         /// </summary>
         public override void Cleanup(VideoView oldElement, RelativeLayout relativeLayout)
         {
-            ExitFullscreen(true);
+            if (_isFullscreen)
+                ExitFullscreen(true);
+            (_fullScreenPlayerView?.Parent as ViewGroup)?.RemoveView(_fullScreenPlayerView);
             BackgroundAudioPlayerService.OnCreated -= HandleVideoPlayerCreated;
             _enterFullscreenButton.Click -= HandleEnterFullscreen;
             _exitFullscreenButton.Click -= HandleExitFullscreen;
@@ -79,9 +83,13 @@ namespace Platform.Library.Droid.Renderers
             var activity = _context.GetActivity() ?? _platformService.GetCurrentActivity();
             var window = activity.Window;
             _initialStatusBarColor = window.StatusBarColor;
-            // This cast assumes the decor view's background is a ColorDrawable. Any other
-            // background gives null here, and reading Color then throws.
-            _initialDecorViewColor = (int)(window.DecorView.Background as ColorDrawable).Color;
+            // A plain colour background is saved as its colour; any other background is kept as
+            // the drawable itself.
+            _initialDecorViewBackground = null;
+            if (window.DecorView.Background is ColorDrawable colorDrawable)
+                _initialDecorViewColor = (int)colorDrawable.Color;
+            else
+                _initialDecorViewBackground = window.DecorView.Background;
 
             // Display cutout mode exists only from API 28, so older devices skip it.
             if ((int)Android.OS.Build.VERSION.SdkInt >= 28) //Build.VERSION_CODES.P
@@ -100,6 +108,7 @@ namespace Platform.Library.Droid.Renderers
             // playback carries on without interruption.
             PlayerView.SwitchTargetView(BackgroundAudioPlayerService.PlayerInstance, _playerView, _fullScreenPlayerView);
             BackgroundAudioPlayerService.IsFullscreen = true;
+            _isFullscreen = true;
 
             // No player exists yet, for example when the service has not been created, so a source
             // load is started. HandleVideoPlayerCreated then attaches the new player to the
@@ -280,13 +289,17 @@ namespace Platform.Library.Droid.Renderers
                 window.AddFlags(WindowManagerFlags.TranslucentStatus);
                 window.ClearFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
                 window.SetStatusBarColor(new Android.Graphics.Color(_initialStatusBarColor));
-                window.DecorView.SetBackgroundColor(new Android.Graphics.Color(_initialDecorViewColor));
+                if (_initialDecorViewBackground != null)
+                    window.DecorView.Background = _initialDecorViewBackground;
+                else
+                    window.DecorView.SetBackgroundColor(new Android.Graphics.Color(_initialDecorViewColor));
             }
 
             PlayerView.SwitchTargetView(BackgroundAudioPlayerService.PlayerInstance, _fullScreenPlayerView, _playerView);
             _playerView.Visibility = ViewStates.Visible;
             _fullScreenPlayerView.Visibility = ViewStates.Gone;
             BackgroundAudioPlayerService.IsFullscreen = false;
+            _isFullscreen = false;
 
             // The source is reloaded only during normal use, never while the renderer is being
             // disposed.
