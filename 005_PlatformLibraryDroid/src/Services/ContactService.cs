@@ -51,8 +51,8 @@ namespace Platform.Library.Droid.Services
                     op.WithValue("mimetype", Android.Provider.ContactsContract.CommonDataKinds.Organization.ContentItemType);
                     if (contactDetails.Subtitle != null && contactDetails.Subtitle.Length > 0) //Business Title
                     {
-                        // data6 is the Organization title column.
-                        op.WithValue("data6", contactDetails.Subtitle);
+                        // data4 is the Organization title column.
+                        op.WithValue("data4", contactDetails.Subtitle);
                     }
                     if (contactDetails.Department != null && contactDetails.Department.Length > 0) //Department
                     {

@@ -53,7 +53,7 @@ namespace ZendaLio.Droid.Services
                     op1.WithValue("mimetype", "vnd.android.cursor.item/organization");
                     if (contactDetails.Subtitle != null && contactDetails.Subtitle.Length > 0)
                     {
-                        op1.WithValue("data6", contactDetails.Subtitle);
+                        op1.WithValue("data4", contactDetails.Subtitle);
                     }
                     if (contactDetails.Department != null && contactDetails.Department.Length > 0)
                     {
