@@ -21,7 +21,7 @@ namespace Platform.Library.Droid.Services
             {
                 hasEmoji = Paint.HasGlyph(text);
             }
-            catch (NoSuchMethodException)
+            catch (NoSuchMethodError)
             {
                 var desiredTextWidth = Paint.MeasureText(text);
                 var comparisonEmojiTextWidth = Paint.MeasureText("🐧");

@@ -20,7 +20,7 @@ namespace ZendaLio.Droid.Services
             {
                 hasEmoji = Paint.HasGlyph(text);
             }
-            catch (NoSuchMethodException)
+            catch (NoSuchMethodError)
             {
                 // When HasGlyph is unavailable, text narrower than 1.25 times the reference
                 // emoji's width is treated as renderable.

@@ -49,6 +49,6 @@ namespace Java.Lang {
 		public Exception (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}
 
-	public class NoSuchMethodException : Exception {
+	public class NoSuchMethodError : Throwable {
 	}
 }
