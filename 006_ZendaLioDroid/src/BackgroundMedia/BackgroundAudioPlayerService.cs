@@ -160,9 +160,9 @@ namespace ZendaLio.Droid.BackgroundMedia
 
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
-            // Sticky: the system may recreate the service after it is killed, and OnCreate then
-            // reads the CurrentTrack still held in memory.
-            return StartCommandResult.Sticky;
+            // Not sticky: the system does not recreate the service after it is killed, because
+            // OnCreate needs the CurrentTrack held in memory.
+            return StartCommandResult.NotSticky;
         }
 
         internal void OnPlayerStateChanged(bool playWhenReady, int playbackState)
