@@ -45,7 +45,9 @@ namespace ZendaLio.Droid
             {
                 // The method is async void, so any exception is reported here rather than escaping
                 // to the receiver.
-                await (Xamarin.Forms.Application.Current as Forms.App)?.InsightsService.Report(exception);
+                var reportTask = (Xamarin.Forms.Application.Current as Forms.App)?.InsightsService.Report(exception);
+                if (reportTask != null)
+                    await reportTask;
             }
         }
     }
