@@ -61,6 +61,8 @@ namespace ZendaLio.Droid.Effects
             if (ViewModel == null)
                 return;
 
+            var requestingViewModel = ViewModel;
+
             // Turns the menu's click and dismiss callbacks into one awaitable result.
             var completionSource = new TaskCompletionSource<string>();
 
@@ -84,7 +86,7 @@ namespace ZendaLio.Droid.Effects
             var result = await completionSource.Task;
 
             // The binding context may change while the menu is open; the action is then dropped.
-            if (ViewModel == null)
+            if (ViewModel == null || ViewModel != requestingViewModel)
                 return;
 
             var action = new SocialCommentAction
