@@ -42,8 +42,8 @@ namespace ZendaLio.Droid.Effects
                     drawable.SetCornerRadius(cornerRadius);
                     drawable.SetStroke(strokeWidth, Android.Graphics.Color.LightGray);
 
-                    // The white rounded rectangle replaces the image content of the view.
-                    control.SetImageDrawable(drawable);
+                    // The white rounded rectangle is drawn as the background behind the image content.
+                    control.Background = drawable;
                 }
             }
         }
