@@ -26,7 +26,7 @@ namespace ZendaLio.Droid {
             int resId = context.GetResourceIdFromDrawableFileName( imageResourceName );
 
             // add the color filter for greyscale to the icon
-            Drawable drawable = ResourcesCompat.GetDrawable( context.Resources, resId, null );
+            Drawable drawable = ResourcesCompat.GetDrawable( context.Resources, resId, null ).Mutate();
 
             // Light backgrounds get a black icon and dark ones a white icon. SrcAtop keeps the
             // icon's alpha shape and replaces its colour.

@@ -404,6 +404,9 @@ namespace Android.Graphics.Drawables {
 	public partial class Drawable : Java.Lang.Object {
 		public ColorFilter ColorFilter { get; private set; }
 
+		// Each drawable here holds its own state already.
+		public Drawable Mutate () => this;
+
 		public void SetColorFilter (ColorFilter colorFilter)
 		{
 			ColorFilter = colorFilter;
