@@ -38,6 +38,8 @@ namespace ZendaLio.Droid
 
         protected override void OnAttachedToWindow()
         {
+            base.OnAttachedToWindow();
+
             if (Page == null || Activity == null)
                 return;
 
@@ -52,6 +54,8 @@ namespace ZendaLio.Droid
 
         protected override void OnDetachedFromWindow()
         {
+            base.OnDetachedFromWindow();
+
             // The same guard as attach, so a mode is only restored when one was saved.
             if (Page == null || Activity == null)
                 return;

@@ -24,6 +24,8 @@ namespace ZendaLio.Droid {
         private Android.App.Activity Activity => _context as Android.App.Activity;
 
         protected override void OnAttachedToWindow() {
+            base.OnAttachedToWindow();
+
             if ( Element == null || Activity == null )
                 return;
 
@@ -37,6 +39,8 @@ namespace ZendaLio.Droid {
         }
 
         protected override void OnDetachedFromWindow() {
+            base.OnDetachedFromWindow();
+
             if ( Element == null || Activity == null )
                 return;
 
