@@ -86,6 +86,7 @@ namespace ZendaLio.Droid.Renderers
                 return roundedImageView;
             }
 
+            _bitmap = null;
             var roundedImageViewNoAdaptive = new RoundedImageView(context)
             {
                 HasBorder = fastRoundedImageView.HasBorder,
