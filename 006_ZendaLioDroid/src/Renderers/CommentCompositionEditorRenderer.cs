@@ -137,6 +137,7 @@ namespace ZendaLio.Droid.Renderers
 
             if (beforeCount == afterCount)
             {
+                (Element.BindingContext as SocialViewModel).CommentBody = Control.EditableText.ToString();
                 return;
             }
 
