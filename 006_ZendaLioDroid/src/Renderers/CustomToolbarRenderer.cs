@@ -182,11 +182,10 @@ namespace ZendaLio.Droid.Renderers
                 // later.
                 this.SetLeftSideImage(fontImageSource).FireAndForgetSafeAsync();
             }
-            else
+            else if (_toolbarItemToGoLeft.IconImageSource is FileImageSource fileImageSource)
             {
-                // Any source that is neither a FontImageSource nor a FileImageSource makes this
-                // cast null and the File read throw.
-                string iconPath = (_toolbarItemToGoLeft.IconImageSource as FileImageSource).File;
+                // Only a FileImageSource is read here; any other source leaves the icon empty.
+                string iconPath = fileImageSource.File;
                 // Only the bare file name is used as the resource name, e.g. "icons/back.png"
                 // becomes "back".
                 string icon =  Path.GetFileNameWithoutExtension(iconPath);
@@ -232,9 +231,9 @@ namespace ZendaLio.Droid.Renderers
 
         private void LeftToolbarItemClicked(object sender, EventArgs e)
         {
-            if (_toolbarItemToGoLeft.Command != null && _toolbarItemToGoLeft.Command.CanExecute(null))
+            if (_toolbarItemToGoLeft.Command == null || _toolbarItemToGoLeft.Command.CanExecute(_toolbarItemToGoLeft.CommandParameter))
             {
-                _toolbarItemToGoLeft.Command.Execute(null);
+                ((IMenuItemController)_toolbarItemToGoLeft).Activate();
             }
         }
 
