@@ -68,6 +68,9 @@ namespace ZendaLio.Droid.Renderers
             // The URL is the target of the link that was tapped.
             var url = view?.GetHitTestResult().Extra;
 
+            if (string.IsNullOrEmpty(url))
+                return false;
+
             Context context =view.Context;
             Intent browserIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
             context.StartActivity(browserIntent);
