@@ -73,7 +73,13 @@ namespace ZendaLio.Droid.Renderers
 
             Context context =view.Context;
             Intent browserIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-            context.StartActivity(browserIntent);
+            try
+            {
+                context.StartActivity(browserIntent);
+            }
+            catch (ActivityNotFoundException)
+            {
+            }
             // Returns false, so no new window is created inside lorbedor.
             return false;
         }

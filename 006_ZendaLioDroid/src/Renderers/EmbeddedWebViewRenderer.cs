@@ -87,9 +87,17 @@ namespace ZendaLio.Droid.Renderers
             public override bool OnCreateWindow(global::Android.Webkit.WebView view, bool isDialog, bool isUserGesture, Message resultMsg)
             {
                 var linkedURl = view.GetHitTestResult().Extra;
+                if (string.IsNullOrEmpty(linkedURl))
+                    return false;
                 var context = view.Context;
                 Intent customUrl = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(linkedURl));
-                context.StartActivity(customUrl);
+                try
+                {
+                    context.StartActivity(customUrl);
+                }
+                catch (ActivityNotFoundException)
+                {
+                }
                 return false;
             }
         }

@@ -90,6 +90,9 @@ namespace Android.Content {
 		internal static Action<Context, Intent, int> Starting;
 	}
 
+	public class ActivityNotFoundException : Java.Lang.Exception {
+	}
+
 	public abstract class BroadcastReceiver : Java.Lang.Object {
 		protected BroadcastReceiver () {}
 		protected BroadcastReceiver (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
