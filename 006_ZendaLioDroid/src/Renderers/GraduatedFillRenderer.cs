@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -64,8 +65,12 @@ namespace ZendaLio.Droid.Renderers
 
 			// The drawable replaces the whole view background; colours are passed as packed ARGB
 			// ints.
+			int[] graduation = view.GraduationColors?.Select(c => (int)c.ToAndroid()).ToArray();
+			int[] colors = graduation != null && graduation.Length > 1
+				? graduation
+				: new[] { (int)startColor.ToAndroid(), (int)endColor.ToAndroid() };
 			AndroidX.Core.View.ViewCompat.SetBackground(this,
-				new GradientDrawable(orientation, new[] { (int)startColor.ToAndroid(), (int)endColor.ToAndroid() }));
+				new GradientDrawable(orientation, colors));
 		}
 	}
 }
