@@ -65,6 +65,7 @@ namespace ZendaLio.Droid.Renderers
 			// The null check keeps repeated Dispose calls from disposing the adapter twice.
 			if (_gridViewAdapter != null)
 			{
+				_gridViewAdapter.Items = null;
 				_gridViewAdapter.Dispose();
 				_gridViewAdapter = null;
 			}
