@@ -277,6 +277,7 @@ namespace ZendaLio.Droid.Renderers
 
             MessagingCenter.Unsubscribe<MainActivity>(this, "OnPause");
             MessagingCenter.Unsubscribe<MainActivity>(this, "OnResume");
+            Xamarin.Forms.Application.Current.RequestedThemeChanged -= Current_RequestedThemeChanged;
             Control.RemoveJavascriptInterface("native");
             Control.SetWebViewClient(null);
             Control.SetWebChromeClient(null);

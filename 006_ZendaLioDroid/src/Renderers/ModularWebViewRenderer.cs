@@ -201,6 +201,7 @@ namespace ZendaLio.Droid.Renderers
             this.Control!.StopLoading();
             MessagingCenter.Unsubscribe<MainActivity>(this, "OnPause");
             MessagingCenter.Unsubscribe<MainActivity>(this, "OnResume");
+            Application.Current.RequestedThemeChanged -= Current_RequestedThemeChanged;
             this.Control.RemoveJavascriptInterface("native");
             this.Control.RemoveJavascriptInterface("nativeheight");
             this.Control.SetDownloadListener(null);
