@@ -33,7 +33,7 @@ namespace ZendaLio.Droid.Renderers
 
             // The cast assumes this renderer is used only for PaddedButton; any other button
             // throws here.
-            if ((Element as PaddedButton).EnableDropShadow)
+            if (e.NewElement != null && (Element as PaddedButton).EnableDropShadow)
             {
                 this.OutlineProvider = new RoundedRectOutlineProvider();
                 // Elevation and TranslationZ are both needed for the shadow to show.
