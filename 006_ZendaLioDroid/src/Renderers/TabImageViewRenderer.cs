@@ -51,6 +51,10 @@ namespace ZendaLio.Droid.Renderers
 
                     contol.Error += NativeImage_Error;
                 }
+                else if (e.OldElement != null)
+                {
+                    (Control as ImageView).Error += NativeImage_Error;
+                }
 
                 var tabImage = e.NewElement as TabImageView;
 
