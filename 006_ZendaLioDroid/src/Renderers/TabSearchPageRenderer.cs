@@ -457,8 +457,8 @@ public sealed class TabSearchPageRenderer : PageRenderer
     }
 
     /// <summary>
-    /// Undoes what setup attached. The cast to TabSearchPage assumes element is one, and a null
-    /// element would throw here.
+    /// Undoes what setup attached. The scroll handler is removed only when element is a
+    /// TabSearchPage; a null element is skipped.
     /// </summary>
     private void CleanUpElement(Page element)
     {
@@ -468,7 +468,10 @@ public sealed class TabSearchPageRenderer : PageRenderer
             toolBar.LayoutChange -= ToolBarLayoutChange;
         }
 
-        ((element as TabSearchPage)!).ScrollChanged -= HandleScrollChange;
+        if (element is TabSearchPage tabSearchPage)
+        {
+            tabSearchPage.ScrollChanged -= HandleScrollChange;
+        }
         // Uses Element and not the element argument, so the pop handlers are removed from the
         // current page's parent.
         if (Element is ITabSearchPage)
@@ -490,7 +493,8 @@ public sealed class TabSearchPageRenderer : PageRenderer
 
         if (toolBar is not null)
         {
-            toolBar.Menu?.RemoveItem(Resource.Menu.search_menu);
+            toolBar.Menu?.RemoveItem(Resource.Id.toolbar_search);
+            toolBar.Menu?.RemoveItem(Resource.Id.toolbar_filter);
         }
         _keyboardInteractionService.Unsubscribe();
         _keyboardHeightSubscription?.Dispose();
