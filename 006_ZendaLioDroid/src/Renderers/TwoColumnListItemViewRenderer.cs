@@ -295,10 +295,18 @@ namespace ZendaLio.Droid.Renderers
                 {
                     _icon.Visibility = ViewStates.Gone;
                 }
+                else if (viewModel.DisplayIcons)
+                {
+                    _icon.Visibility = ViewStates.Visible;
+                }
 
                 if (!viewModel.DisplayGradients && _graduatedFillView.Visibility != ViewStates.Gone)
                 {
                     _graduatedFillView.Visibility = ViewStates.Gone;
+                }
+                else if (viewModel.DisplayGradients)
+                {
+                    _graduatedFillView.Visibility = ViewStates.Visible;
                 }
 
                 if (viewModel.ShouldDisplayDate)
@@ -327,6 +335,19 @@ namespace ZendaLio.Droid.Renderers
                 else
                 {
                     _clockLayout.Visibility = ViewStates.Gone;
+
+                    _titleLabel.LayoutParameters = new RelativeLayout.LayoutParams(_width, _titleLabelFullHeight)
+                    {
+                        TopMargin = _textViewMargin + _imageHeight,
+                        LeftMargin = _textViewMargin,
+                        RightMargin = _textViewMargin,
+                        BottomMargin = _textViewMargin,
+                    };
+
+                    _textGradientLayout.LayoutParameters = new RelativeLayout.LayoutParams(_width, _whiteShadeHeight)
+                    {
+                        TopMargin = Convert.ToInt32(_height - _whiteShadeHeight)
+                    };
                 }
 
                 _downloadIcon.Visibility = viewModel.ItemContentType == ContentType.DownloadableFile ? ViewStates.Visible : ViewStates.Gone;
