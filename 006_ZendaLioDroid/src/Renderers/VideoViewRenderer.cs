@@ -38,6 +38,7 @@ namespace ZendaLio.Droid.Renderers
         /// </summary>
         int _initialStatusBarColor;
         int _initialDecorViewColor;
+        Drawable _initialDecorViewBackground;
         bool _fullscreen = false;
 
         public VideoViewRenderer(Context context) : base(context)
@@ -55,6 +56,12 @@ namespace ZendaLio.Droid.Renderers
                 BackgroundAudioPlayerService.OnCreated -= HandleVideoPlayerCreated;
                 _enterFullscreenButton.Click -= HandleEnterFullScreen;
                 _exitFullscreenButton.Click -= HandleExitFullscreen;
+
+                if (e.NewElement != null && Control != null)
+                {
+                    _enterFullscreenButton.Click += HandleEnterFullScreen;
+                    _exitFullscreenButton.Click += HandleExitFullscreen;
+                }
             }
 
             // Native views are built only once; a later element change reuses the existing
@@ -196,9 +203,13 @@ namespace ZendaLio.Droid.Renderers
             var window = Context.GetActivity().Window;
 
             _initialStatusBarColor = window.StatusBarColor;
-            // Assumes the decor view background is a ColorDrawable; a different drawable gives
-            // null here.
-            _initialDecorViewColor = (int)((window.DecorView.Background as ColorDrawable).Color);
+            // A ColorDrawable background is saved as its colour; any other background is kept as
+            // the drawable itself.
+            _initialDecorViewBackground = window.DecorView.Background;
+            if (_initialDecorViewBackground is ColorDrawable decorColorDrawable)
+            {
+                _initialDecorViewColor = (int)decorColorDrawable.Color;
+            }
 
             if ((int)Build.VERSION.SdkInt >= 28)
             {
@@ -281,7 +292,14 @@ namespace ZendaLio.Droid.Renderers
                 // Restores the values saved on entering. If fullscreen was never entered, they are
                 // still 0.
                 window.SetStatusBarColor(new Color(_initialStatusBarColor));
-                window.DecorView.SetBackgroundColor(new Color(_initialDecorViewColor));
+                if (_initialDecorViewBackground is ColorDrawable)
+                {
+                    window.DecorView.SetBackgroundColor(new Color(_initialDecorViewColor));
+                }
+                else
+                {
+                    window.DecorView.Background = _initialDecorViewBackground;
+                }
             }
 
             PlayerView.SwitchTargetView(BackgroundAudioPlayerService.PlayerInstance, _fullScreenPlayerView, _playerView);
@@ -313,9 +331,17 @@ namespace ZendaLio.Droid.Renderers
 
         protected override void Dispose(bool disposing)
         {
-            // Always runs, even if fullscreen was never entered, so the window flags and
-            // orientation message are reset whenever the renderer goes away.
-            ExitFullscreen(true);
+            // Runs only if fullscreen is active, so the window flags and orientation message are
+            // reset when the renderer goes away in fullscreen.
+            if (_fullscreen)
+            {
+                ExitFullscreen(true);
+            }
+
+            if (disposing)
+            {
+                (_fullScreenPlayerView?.Parent as ViewGroup)?.RemoveView(_fullScreenPlayerView);
+            }
 
             base.Dispose(disposing);
         }
