@@ -39,6 +39,8 @@ namespace ZendaLio.Forms.Services
         /// </summary>
         private volatile int _overlayModalCount;
 
+        private Task _modalStackCleared = Task.CompletedTask;
+
         public bool ShouldAnimate { get; set; }
 
         public static INavigation Navigation
@@ -150,10 +152,13 @@ namespace ZendaLio.Forms.Services
                 // HandleAppearing even when the platform does not raise it on return.
                 navigationCompleted.Task.ContinueWith(boolTask =>
                 {
-                    (((Application.Current?.MainPage as AppMasterPage)
-                        ?.Detail as NavigationPage)
-                        ?.CurrentPage as AppDetailsPage)
-                        ?.HandleAppearing();
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        (((Application.Current?.MainPage as AppMasterPage)
+                            ?.Detail as NavigationPage)
+                            ?.CurrentPage as AppDetailsPage)
+                            ?.HandleAppearing();
+                    });
                 });
             }
 
@@ -295,6 +300,7 @@ namespace ZendaLio.Forms.Services
             {
                 // Pops every modal already open before pushing this one.
                 WorkAroundForMultipleModalStackLoading_DO4123();
+                await _modalStackCleared;
 
                 await Navigation.PushModalAsync(page);
                 navigationCompleted.SetResult(true);
@@ -529,7 +535,7 @@ namespace ZendaLio.Forms.Services
         {
             var popTasks = new List<Task>();
             Navigation.ModalStack.ToList().ForEach(m => popTasks.Add(Navigation.PopModalAsync()));
-            Task.WhenAll(popTasks).ConfigureAwait(false);
+            _modalStackCleared = Task.WhenAll(popTasks);
         }
     }
 }
