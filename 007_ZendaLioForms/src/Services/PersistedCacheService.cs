@@ -69,7 +69,10 @@ namespace ZendaLio.Forms.Services
             var value = _memoryCacheService.Get(key, defaultValue);
 
             if (value == null || value == defaultValue)
-                value = _preferencesService.Get(key, defaultValue ?? DateTime.MinValue);
+            {
+                var stored = _preferencesService.Get(key, defaultValue ?? DateTime.MinValue);
+                value = defaultValue == null && stored == DateTime.MinValue ? null : (DateTime?)stored;
+            }
 
             return value;
         }
