@@ -11,8 +11,9 @@ namespace ZendaLio.Forms.ValueConverters
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// True when at least one link can delete, post or report, so the links show. A null or
-			// non-array value makes the cast null and Any throws.
-			var notAllDeleteLink = (value as SocialCommentLink[]).Any(link => link.IsDelete || link.IsPost || link.IsReport);
+			// non-array value gives false.
+			var links = value as SocialCommentLink[];
+			var notAllDeleteLink = links != null && links.Any(link => link.IsDelete || link.IsPost || link.IsReport);
 			return notAllDeleteLink;
 		}
 
