@@ -192,6 +192,7 @@ namespace ZendaLio.Forms.Views
         private ErrorBannerView _errorView;
         private Xamarin.Forms.BoxView _divider;
         private FlexLayout _flexLayout;
+        private ObservableCollection<IMediaPickerResult> _subscribedCollection;
 
 
         protected BaseItemSelectionElementViewModel ViewModel => BindingContext as BaseItemSelectionElementViewModel;
@@ -214,10 +215,10 @@ namespace ZendaLio.Forms.Views
             var imagesCollection = sender as RangeObservableCollection<IMediaPickerResult>;
             var collectionCount = imagesCollection?.Count;
             var maxFilesCount = MaxFileCount;
-            // Null counts or a null MaxFileCount compare as false, so the add button hides when
-            // the sender is not a RangeObservableCollection or no limit is set. With a limit of 3,
+            // With no MaxFileCount set the add button stays visible. Otherwise a null count hides it,
+            // as when the sender is not a RangeObservableCollection. With a limit of 3,
             // counts 0 to 2 show it and 3 hides it.
-            AddFileButtonVisibility = collectionCount < maxFilesCount && collectionCount.HasValue && maxFilesCount.HasValue;
+            AddFileButtonVisibility = !maxFilesCount.HasValue || (collectionCount.HasValue && collectionCount < maxFilesCount);
         }
 
         /// <summary>
@@ -227,6 +228,11 @@ namespace ZendaLio.Forms.Views
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();
+            if (_subscribedCollection != null)
+            {
+                _subscribedCollection.CollectionChanged -= OnCollectionChanged;
+                _subscribedCollection = null;
+            }
             if (ViewModel?.MediaFiles?.Value != null)
             {
                 // This direct cast throws if the view model's value is not an
@@ -234,6 +240,7 @@ namespace ZendaLio.Forms.Views
                 var observableCollection = (ObservableCollection<IMediaPickerResult>)ViewModel.MediaFiles.Value;
                 observableCollection.CollectionChanged -= OnCollectionChanged;
                 observableCollection.CollectionChanged += OnCollectionChanged;
+                _subscribedCollection = observableCollection;
             }
         }
 
