@@ -92,15 +92,18 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// The caption is pushed both to the entry and back to the bound result, so the bound
-        /// result must be a MediaPickerResultWithCaption or this throws.
+        /// The caption is pushed to the entry, and back to the bound result when that result is a
+        /// MediaPickerResultWithCaption.
         /// </summary>
         protected static void OnOptionalCaptionPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             if (bindable is BaseTemplateView bindableObject)
             {
                 bindableObject._captionIconEntry.Text = newValue?.ToString();
-                (bindableObject.ViewModel as MediaPickerResultWithCaption).Caption = newValue?.ToString();
+                if (bindableObject.ViewModel is MediaPickerResultWithCaption captionResult)
+                {
+                    captionResult.Caption = newValue?.ToString();
+                }
             }
         }
 
