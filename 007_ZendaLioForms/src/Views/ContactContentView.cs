@@ -71,6 +71,10 @@ namespace ZendaLio.Forms.Views
                 // layout instead, and none of their data is copied.
                 if (ViewModel.IsActive)
                 {
+                    _userNotAvailable.IsVisible = false;
+                    _userNotFoundLabel.IsVisible = false;
+                    _contactDetails.IsVisible = true;
+                    _displayNameLabel.IsVisible = true;
                     _displayNameLabel.Text = ViewModel.DisplayName;
                     _subtitleLabel.Text = ViewModel.Subtitle;
 
