@@ -46,11 +46,11 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// OneWayToSource: the view only pushes IsLastPage out to its binding source, and the
+        /// OneWay: the view takes IsLastPage from its binding source, and the
         /// default of false keeps the more-items footer showing until set.
         /// </summary>
         public static readonly BindableProperty IsLastPageProperty = BindableProperty.Create("IsLastPage",
-            typeof(bool), typeof(ListContentView), false, BindingMode.OneWayToSource);
+            typeof(bool), typeof(ListContentView), false, BindingMode.OneWay);
         
         private void ListContentView_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
