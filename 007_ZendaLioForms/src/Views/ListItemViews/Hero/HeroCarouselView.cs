@@ -136,6 +136,8 @@ namespace ZendaLio.Forms.Views.ListItemViews.Hero
                 }
                 else
                 {
+                    _autoScrollTimer?.Dispose();
+                    _autoScrollTimer = null;
                     if (ViewModel?.ContentPreviewItemsViewModel is null)
                         return;
                     
