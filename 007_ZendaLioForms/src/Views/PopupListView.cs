@@ -172,7 +172,7 @@ namespace ZendaLio.Forms.Views
                     SelectedItem = SelectableListView.SelectedItem;
                     // The index comes from ItemsSource, so it is -1 when the pick is not of type T
                     // or not in that collection.
-                    SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(e, ItemsSource.IndexOf(item)));
+                    SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(item, ItemsSource.IndexOf(item)));
                 };
             });
     }
