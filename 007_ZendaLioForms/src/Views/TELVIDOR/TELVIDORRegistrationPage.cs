@@ -129,8 +129,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
                     // CurrentSection. First throws if no section has that type.
                     var offset = Sections.IndexOf(Sections.First(v => v.GetType() == ViewForSection(ViewModel.CurrentSection)));
 
-                    // Select is lazy, so no LayoutTo starts here. The animations begin when
-                    // Task.WhenAll enumerates this sequence.
+                    // The sequence is materialised here, so every LayoutTo starts on the main thread.
                     var animations = Sections.Select(section =>
                     {
                         var bounds = section.Bounds;
@@ -144,7 +143,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
                         bounds.X = (Sections.First().Width + Margin) * change;
 
                         return section.LayoutTo(bounds, 250, Easing.CubicInOut);
-                    });
+                    }).ToList();
 
                     Sections[offset].SwitchedTo();
 
@@ -152,15 +151,18 @@ namespace ZendaLio.Forms.Views.TELVIDOR
                     {
                         await Task.WhenAll(animations);
 
-                        // Pin the first section to its final position so the layout keeps the new offset.
-                        var newBounds = Sections.First().Bounds;
-                        // Pins the first section at the same X the animation gave it. The other
-                        // sections are chained to it, so they keep the new offset when the layout
-                        // is next run.
-                        newBounds.X = -offset * (Sections.First().Width + Margin);
-                        var xConstraint = BoundsConstraint.FromExpression(() => newBounds);
-                        RelativeLayout.SetBoundsConstraint(Sections.First(), xConstraint);
-                        _relativeLayout.ForceLayout();
+                        Device.BeginInvokeOnMainThread(() =>
+                        {
+                            // Pin the first section to its final position so the layout keeps the new offset.
+                            var newBounds = Sections.First().Bounds;
+                            // Pins the first section at the same X the animation gave it. The other
+                            // sections are chained to it, so they keep the new offset when the layout
+                            // is next run.
+                            newBounds.X = -offset * (Sections.First().Width + Margin);
+                            var xConstraint = BoundsConstraint.FromExpression(() => newBounds);
+                            RelativeLayout.SetBoundsConstraint(Sections.First(), xConstraint);
+                            _relativeLayout.ForceLayout();
+                        });
                     });
                 });
 
