@@ -100,8 +100,8 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 				SetupAuthenticationFields();
 			}
 
-			// Next on the identification field jumps to the first verification field. First()
-			// throws if there are none.
+			// Next on the identification field jumps to the first verification field, if there
+			// is one.
 			entryKeyboardCompleteNextEffect.Completed += GoToFirstAuthenticationField;
 			// Handlers are added on every binding-context change and never removed, so a second
 			// context adds them again.
@@ -115,7 +115,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 		void GoToFirstAuthenticationField(object sender, EventArgs args)
 		{
 			//focus first field
-			AuthenticationFields.First().FocusEntry();
+			AuthenticationFields.FirstOrDefault()?.FocusEntry();
 		}
 		
 		void SetupAuthenticationFields(NotifyCollectionChangedEventArgs args = null)
@@ -124,7 +124,7 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 			// changed on the main thread.
 			Device.BeginInvokeOnMainThread(() =>
 			{
-				// Reset and Move events carry no NewItems, so items is null and no entries are
+				// Move events carry no NewItems, so items is null and no entries are
 				// added for them.
 				var items = args?.NewItems;
 				// A null args means a full rebuild from the whole collection, so the layout is
@@ -132,6 +132,12 @@ namespace ZendaLio.Forms.Views.TELVIDOR
 				if (args == null)
 				{
 					items = ViewModel.AuthenticationFields;
+					_authenticationFieldsLayout.Children.Clear();
+				}
+				// A Reset (the collection cleared) removes every entry; the fields added after it
+				// come with their own Add events, queued behind this one.
+				else if (args.Action == NotifyCollectionChangedAction.Reset)
+				{
 					_authenticationFieldsLayout.Children.Clear();
 				}
 
