@@ -254,9 +254,9 @@ namespace ZendaLio.Forms.Views
 				_clockLayout.Children.Add(_clockHourHand);
 				_clockLayout.Children.Add(_clockMinuteHand);
 			}
-			// New images start unrotated, so the hands are re-applied. The current time is used,
-			// not _dateTime.
-			SetClockTimeTo(DateTimeOffset.UtcNow);
+			// New images start unrotated, so the hands are re-applied. The stored time is used,
+			// or the current time when none is set.
+			SetClockTimeTo(_dateTime ?? DateTimeOffset.UtcNow);
 		}
 
 		/// <summary>
