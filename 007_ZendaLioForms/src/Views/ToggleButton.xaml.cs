@@ -252,12 +252,12 @@ namespace ZendaLio.Forms.Views
                 .AbsoluteFlags();        
 
         /// <summary>
-        /// Returns early when either the command or its parameter is null. A bound command whose
-        /// parameter is left null therefore never runs from this button.
+        /// Returns early when the command is null. A null parameter is passed on to the command
+        /// as is.
         /// </summary>
         private void Button_Clicked(object sender, EventArgs e)
         {
-            if(ButtonCommand == null || ButtonCommandParameters == null)
+            if(ButtonCommand == null)
             {
                 return;
             }            
@@ -276,12 +276,12 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// Mirrors Button_Clicked for the alternate face. It also needs a non-null parameter, and
-        /// it sets Toggled instead of Untoggled.
+        /// Mirrors Button_Clicked for the alternate face. It also needs only a non-null command,
+        /// and it sets Toggled instead of Untoggled.
         /// </summary>
         private void UntoggleButton_Clicked(object sender, EventArgs e)
         {
-            if (UntoggleCommand == null || UntoggleCommandParameters == null)
+            if (UntoggleCommand == null)
             {
                 return;
             }            
@@ -325,10 +325,11 @@ namespace ZendaLio.Forms.Views
                     break;
                 case ToggleButtonState.Toggled:
                     ToggleViewVisibility(bindable, false);
+                    bindable.ToggleOnButton.IsEnabled = !bindable.IsBusy;
                     break;
                 // Inactive, Unset and any undefined enum value land here. ToggleViewVisibility(false)
-                // shows the floating button, so it is also disabled to stay inert. Only
-                // OnIsBusyPropertyChanged enables it again.
+                // shows the floating button, so it is also disabled to stay inert. Entering
+                // Toggled or OnIsBusyPropertyChanged enables it again.
                 default:
                     ToggleViewVisibility(bindable, false);
                     bindable.ToggleOnButton.IsEnabled = false;
@@ -386,12 +387,13 @@ namespace ZendaLio.Forms.Views
         }
 
         /// <summary>
-        /// Only sets the caption. Visibility is not recomputed here, so an empty-to-text change
-        /// shows up on the next SetVisibility call.
+        /// Sets the caption and recomputes visibility, since an empty caption hides the floating
+        /// button.
         /// </summary>
         private static void OnButtonTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             (bindable as ToggleButton).ToggleOnButton.Text = newValue as string;
+            SetVisibility(bindable as ToggleButton);
         }
 
         private static void OnToggleIconSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
