@@ -36,7 +36,7 @@ namespace ZendaLio.Forms.Views.ViewCells
                     new StackLayout
                     {
                         // Vertical margin gives each row its height; the divider below is laid out
-                        // over the same full bounds.
+                        // along the bottom edge of the same bounds.
                         Margin = new Thickness(0, 10),
                         HorizontalOptions = LayoutOptions.FillAndExpand,
                         Orientation=StackOrientation.Horizontal,
@@ -74,7 +74,7 @@ namespace ZendaLio.Forms.Views.ViewCells
                         HorizontalOptions= LayoutOptions.FillAndExpand,
                         VerticalOptions = LayoutOptions.End
                     }.AbsoluteBounds(1, 1, 1, 1)
-                    .AbsoluteFlags(AbsoluteLayoutFlags.All)
+                    .AbsoluteFlags(AbsoluteLayoutFlags.PositionProportional | AbsoluteLayoutFlags.WidthProportional)
                     .SetDynamicResourceFluent(BackgroundColorProperty, nameof(Styles.CommentDividerColor))
                 }
             };
