@@ -148,7 +148,7 @@ namespace ZendaLio.Portable.Extensions
             // image still has full resolution.
             return new ImageUrl(urlBuilder)
                 .AtQuality(100)
-                .ToFitView((int)Math.Ceiling(deviceInfoService.DeviceScreenSize().Width * Constants.PinchPanMaxScale), image, maxImgSize)
+                .ToFitView((int)Math.Ceiling(deviceInfoService.DeviceScreenSize().Width * deviceInfoService.PixelDensity() * Constants.PinchPanMaxScale), image, maxImgSize)
                 .ToString();
         }
 
