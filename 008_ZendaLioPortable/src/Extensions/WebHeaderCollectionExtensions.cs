@@ -18,6 +18,7 @@ namespace ZendaLio.Portable.Extensions
         {
             // The token is read on every call so each request uses the current value.
             var token = cacheContext.InMemoryCache.Get("Token");
+            headers.Remove("Authorization");
             if (!string.IsNullOrWhiteSpace(token))
                 headers.Add("Authorization", $"Bearer {token}");
             var organisation = workspaceNameResolver.GetWorkspaceName();
