@@ -117,6 +117,8 @@ namespace ZendaLio.Tests
         [Fact]
         public void AMentionNamesTheChosenPersonWhoseCardItOpensAndTheirNotificationOpensTheComment()
         {
+            var atEnd = _phone.Run(Canteen("type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bob Okafor", "tap 30"));
+            Remove("Lunch with");
             var screens = _phone.Run(Canteen("type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bo", "type 29 Lunch with @Bo", "tap 30", "type 29 Lunch with Bob Okafor on Monday?", "tap 30", "tap 35"));
             var bob = _phone.Run(AccountJobTests.Login.Take(4).Concat(new[] { "type 2 bob", "type 4 Lighthouse-77", "tap 5", "push https://harbour.example/NotificationCenter", "", "tap 3", "", "tap 8" }).ToArray());
             Remove("Lunch with");
@@ -132,6 +134,7 @@ namespace ZendaLio.Tests
             Assert.True(bob[^2].IndexOf("View previous comments") < bob[^2].IndexOf("Lunch with Bob Okafor on Monday?"));
             Assert.DoesNotContain("Finally a salad bar!", bob[^2]);
             Assert.Contains("Finally a salad bar!", bob[^1]);
+            Assert.Contains(" 34 label  \"Lunch with Bob Okafor\"\n 35 span   \"Bob Okafor\"", atEnd[^1]);
         }
 
         [Fact]

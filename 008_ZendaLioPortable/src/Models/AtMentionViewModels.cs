@@ -138,7 +138,7 @@ public class AtMentions
          select m).ToList().ForEach(delegate (AtMention mention)
          {
              // A mention whose offset no longer holds its display name is left as plain text.
-             if (commentWithTagsText.Length > mention.StartIndex + mention.DisplayName.Length && commentWithTagsText.Substring(mention.StartIndex, mention.DisplayName.Length) == mention.DisplayName)
+             if (commentWithTagsText.Length >= mention.StartIndex + mention.DisplayName.Length && commentWithTagsText.Substring(mention.StartIndex, mention.DisplayName.Length) == mention.DisplayName)
              {
                  commentWithTagsText = commentWithTagsText.Remove(mention.StartIndex, mention.DisplayName.Length);
                  commentWithTagsText = commentWithTagsText.Insert(mention.StartIndex, mention.AtMentionTag);
