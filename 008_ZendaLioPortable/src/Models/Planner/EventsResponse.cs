@@ -51,7 +51,7 @@ namespace ZendaLio.Portable.Models.Planner
             hashCode = hashCode * -1521134295 + NextSkip.GetHashCode();
             hashCode = hashCode * -1521134295 + PreviousSkip.GetHashCode();
             hashCode = hashCode * -1521134295 + TotalItemCount.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<IList<VisibleEventResource>>.Default.GetHashCode(Items);
+            hashCode = hashCode * -1521134295 + (Items?.Aggregate(seed: 17, func: (acc, item) => acc * 31 + EqualityComparer<VisibleEventResource>.Default.GetHashCode(item)) ?? 0);
             return hashCode;
         }
     }
