@@ -26,7 +26,7 @@ namespace ZendaLio.Portable.Models
                    TotalReplies == social.TotalReplies &&
                    UserCommented == social.UserCommented &&
                    (Comments == null && social.Comments == null ||
-                    Comments.SequenceEqual(social.Comments));
+                    Comments != null && social.Comments != null && Comments.SequenceEqual(social.Comments));
 
         /// <summary>
         /// Each field is folded in as hash * -1521134295 + fieldHash. Null fields go through
@@ -40,7 +40,7 @@ namespace ZendaLio.Portable.Models
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalComments);
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalReplies);
             hashCode = hashCode * -1521134295 + EqualityComparer<bool?>.Default.GetHashCode(UserCommented);
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<SocialComment>>.Default.GetHashCode(Comments);
+            hashCode = hashCode * -1521134295 + (Comments?.Aggregate(17, (h, c) => h * -1521134295 + EqualityComparer<SocialComment>.Default.GetHashCode(c)) ?? 0);
             return hashCode;
         }
     }
