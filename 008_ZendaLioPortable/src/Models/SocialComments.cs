@@ -26,7 +26,7 @@ namespace ZendaLio.Portable.Models
         public bool Equals(SocialComments other) =>
             other != null &&
             ContentID == other.ContentID &&
-            (Comments == null || Comments.SequenceEqual(other?.Comments)) &&
+            (Comments == other.Comments || (Comments != null && other.Comments != null && Comments.SequenceEqual(other.Comments))) &&
             NextUrl == other.NextUrl &&
             PreviousUrl == other.PreviousUrl;
 
@@ -34,7 +34,7 @@ namespace ZendaLio.Portable.Models
         {
             int hashCode = 1137781176;
             hashCode = hashCode * -1521134295 + ContentID.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<SocialComment[]>.Default.GetHashCode(Comments);
+            hashCode = hashCode * -1521134295 + (Comments == null ? 0 : Comments.Aggregate(17, (h, c) => h * 31 + EqualityComparer<SocialComment>.Default.GetHashCode(c)));
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NextUrl);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PreviousUrl);
             return hashCode;
