@@ -92,7 +92,7 @@ namespace ZendaLio.Portable.Models
 
         public override int GetHashCode()
         {
-            return unchecked(((HASH_CONSTANT * HASH_MULTIPLIER ^ (Steps != null ? Steps.GetHashCode() : 0)) * HASH_MULTIPLIER ^
+            return unchecked(((HASH_CONSTANT * HASH_MULTIPLIER ^ (Steps != null ? Steps.Count : 0)) * HASH_MULTIPLIER ^
                 (OnboardingCompleteModalSeen != null ? OnboardingCompleteModalSeen.GetHashCode() : 0)) * HASH_MULTIPLIER ^ (PendingRegistration != null ? PendingRegistration.GetHashCode() : 0));
         }
     }
