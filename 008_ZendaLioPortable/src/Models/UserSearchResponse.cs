@@ -20,7 +20,7 @@ namespace ZendaLio.Portable.Models
             return (other != null) &&
                    NextUrl == other.NextUrl && 
                    PreviousUrl == other.PreviousUrl && 
-                   Profiles?.SequenceEqual(other?.Profiles) != false;
+                   (Profiles == other.Profiles || (Profiles != null && other.Profiles != null && Profiles.SequenceEqual(other.Profiles)));
         }
 
         public override int GetHashCode()
@@ -28,7 +28,7 @@ namespace ZendaLio.Portable.Models
             int hashCode = -711598031;
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NextUrl);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PreviousUrl);
-            hashCode = hashCode * -1521134295 + EqualityComparer<IList<UserProfile>>.Default.GetHashCode(Profiles);
+            hashCode = hashCode * -1521134295 + (Profiles == null ? 0 : Profiles.Aggregate(17, (h, p) => h * 31 + EqualityComparer<UserProfile>.Default.GetHashCode(p)));
             return hashCode;
         }
         /// <summary>
