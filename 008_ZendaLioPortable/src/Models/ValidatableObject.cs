@@ -26,7 +26,7 @@ namespace ZendaLio.Portable.Models
             get => _errors;
             private set
             {
-                _errors = value;
+                SetProperty(ref _errors, value);
 
                 // Error shows the first message; a null list clears it.
                 if (value != null)
@@ -37,8 +37,6 @@ namespace ZendaLio.Portable.Models
                 {
                     Error = null;
                 }
-
-                SetProperty(ref _errors, value);
             }
         }
 
@@ -148,7 +146,7 @@ namespace ZendaLio.Portable.Models
             Errors?.Clear();
 
             Errors = Validations?
-                .Where(v => !v.Check(Value))
+                .Where(v => v != null && !v.Check(Value))
                 .Select(v => v.ValidationMessage)
                 .ToList();
 
