@@ -13,9 +13,9 @@ namespace ZendaLio.Portable.Serialization
     {
         public override ICanRespondReason Create(Type objectType, JObject jObject)
         {
-            // GetValue returns null when the field is absent, so Value<string>() on it throws
-            // rather than falling back.
-            if (Enum.TryParse(jObject.GetValue("CanRespondStatus", StringComparison.OrdinalIgnoreCase).Value<string>(), true, out CanRespondStatus searchType))
+            // GetValue returns null when the field is absent, so the read yields null, which
+            // does not parse and falls back to the unknown reason.
+            if (Enum.TryParse(jObject.GetValue("CanRespondStatus", StringComparison.OrdinalIgnoreCase)?.Value<string>(), true, out CanRespondStatus searchType))
             {
                 switch (searchType)
                 {

@@ -12,7 +12,7 @@ namespace ZendaLio.Portable.Serialization
     {
         public override FoundIn Create(Type objectType, JObject jObject)
         {
-            Enum.TryParse(jObject.GetValue("FoundInType", StringComparison.OrdinalIgnoreCase).Value<string>(), true, out FoundInType type);
+            Enum.TryParse(jObject.GetValue("FoundInType", StringComparison.OrdinalIgnoreCase)?.Value<string>(), true, out FoundInType type);
             switch (type)
             {
                 case FoundInType.Single:

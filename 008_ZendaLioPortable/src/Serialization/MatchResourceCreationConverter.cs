@@ -12,7 +12,7 @@ namespace ZendaLio.Portable.Serialization
     {
         public override Match Create(Type objectType, JObject jObject)
         {
-            Enum.TryParse(jObject.GetValue("MatchType", StringComparison.OrdinalIgnoreCase).Value<string>(), true, out MatchType type);
+            Enum.TryParse(jObject.GetValue("MatchType", StringComparison.OrdinalIgnoreCase)?.Value<string>(), true, out MatchType type);
             switch (type)
             {
                 case MatchType.Text:
