@@ -106,6 +106,14 @@ namespace ZendaLio.Tests
         }
 
         [Fact]
+        public void AFormsTextFieldReadsItsDefaultText()
+        {
+            var field = Newtonsoft.Json.JsonConvert.DeserializeObject<ZendaLio.Portable.Models.FormElement>("{ \"Type\": \"TextEntry\", \"Id\": 1, \"DefaultValue\": \"Gangway\" }");
+
+            Assert.Equal("Gangway", field.DefaultValue);
+        }
+
+        [Fact]
         public void AFormFromTheMenuShowsItsOwnErrorForAnEmptyRequiredFieldAndIsNewOnceSent()
         {
             // Its posts go to News, on a server of its own: the other tests' News keeps its rows.

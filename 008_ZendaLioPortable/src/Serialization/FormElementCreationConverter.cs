@@ -23,11 +23,11 @@ namespace ZendaLio.Portable.Serialization
             var department = jObject.GetValue("department", StringComparison.OrdinalIgnoreCase)?.Value<string>();
             // A missing id becomes 0 rather than failing.
             var id = jObject.GetValue("id", StringComparison.OrdinalIgnoreCase)?.Value<int>() ?? 0;
-            var defaultValueId = jObject.GetValue("defaultValue", StringComparison.OrdinalIgnoreCase)?.Value<int?>();
+            var defaultValueId = jObject.GetValue("defaultValue", StringComparison.OrdinalIgnoreCase)?.Value<string>();
             // The same "defaultValue" field serves two meanings: text fields get it as a string
             // default, while photo, video and file fields use it as the file count limit.
-            var defaultValue = jObject.GetValue("defaultValue", StringComparison.OrdinalIgnoreCase)?.Value<int?>();
-            var validation = jObject.GetValue("validationList", StringComparison.OrdinalIgnoreCase)?.Value<IEnumerable<FormValidation>>();
+            var defaultValue = int.TryParse(defaultValueId, out var parsedDefault) ? parsedDefault : (int?)null;
+            var validation = jObject.GetValue("validationList", StringComparison.OrdinalIgnoreCase)?.ToObject<IEnumerable<FormValidation>>();
             var rules = jObject.GetValue("rules", StringComparison.OrdinalIgnoreCase)?.ToObject<IEnumerable<Rule>>();
             var options = jObject.GetValue("options", StringComparison.OrdinalIgnoreCase)?.ToObject<IEnumerable<Option>>();
             var optionSets = jObject.GetValue("optionSets", StringComparison.OrdinalIgnoreCase)?.ToObject<IEnumerable<OptionSet>>();
@@ -61,7 +61,7 @@ namespace ZendaLio.Portable.Serialization
                     case FormElementType.SingleOption:
                         // For single-option fields the default stays a number, the id of the
                         // chosen option.
-                        return new SingleOptionElement(id, title, options?.ToArray(), defaultValueId, validation, rules);
+                        return new SingleOptionElement(id, title, options?.ToArray(), defaultValue, validation, rules);
                 }
             }
             throw new NotImplementedException();
