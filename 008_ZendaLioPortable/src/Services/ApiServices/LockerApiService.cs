@@ -225,6 +225,11 @@ namespace ZendaLio.Portable.Services.ApiServices
                     return new ToolkitResult<LockerFileSearchFilterOptionsResponse>(false, null);
                 }
 
+                if (!response.IsSuccessStatusCode)
+                {
+                    return new ToolkitResult<LockerFileSearchFilterOptionsResponse>(false, null);
+                }
+
                 var optionsResponse = JsonConvert.DeserializeObject<LockerFileSearchFilterOptionsResponse>(responseContent);
 
                 if (optionsResponse == null)
@@ -266,6 +271,11 @@ namespace ZendaLio.Portable.Services.ApiServices
                 var response = await GetAsyncConfigureAwait(_lockerTokenHttpClient, HttpMethod.Get, url);
                 var responseContent = await response.Content.ReadAsStringAsync();
                 if (string.IsNullOrEmpty(responseContent))
+                {
+                    return new ToolkitResult<LockerFileSearchCountResponse>(false, null);
+                }
+
+                if (!response.IsSuccessStatusCode)
                 {
                     return new ToolkitResult<LockerFileSearchCountResponse>(false, null);
                 }
