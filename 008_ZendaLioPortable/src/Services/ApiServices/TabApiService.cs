@@ -1655,9 +1655,10 @@ namespace ZendaLio.Portable.Services.ApiServices
             try
             {
                 var endpoint = Url.Combine(_httpClient.BaseAddress.AbsoluteUri, "connect/token");
+                var sentToken = _cacheContext.InMemoryCache.Get("Token");
                 var content = new FormUrlEncodedContent(new Dictionary<string, string>
                 {
-                    {"access_token", _cacheContext.InMemoryCache.Get("Token")},
+                    {"access_token", sentToken},
                     {"pin", passcode},
                     {"grant_type", "access_token+pin"},
                     {"client_id", "locker.client"}
@@ -1695,6 +1696,12 @@ namespace ZendaLio.Portable.Services.ApiServices
                         if (string.IsNullOrEmpty(_cacheContext.InMemoryCache.Get("Token")))
                         {
                             _cacheContext.InMemoryCache.Remove("Token");
+                            return new ToolkitResult<LockerTokenResponse>(false, null);
+                        }
+
+                        //If the renewal gave back the token that was just rejected, stop here
+                        if (_cacheContext.InMemoryCache.Get("Token") == sentToken)
+                        {
                             return new ToolkitResult<LockerTokenResponse>(false, null);
                         }
 
