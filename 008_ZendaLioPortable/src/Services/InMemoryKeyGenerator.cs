@@ -5,16 +5,23 @@ namespace ZendaLio.Portable.Services
 {
     public class InMemoryKeyGenerator : IKeyMaterialGenerator
     {
+        private byte[] key;
+
         public virtual byte[] GetOrGenerateKey()
         {
-            // A new random 32-byte key on every call, held only in memory, so cached data
+            // A random 32-byte key generated on first use, held only in memory, so cached data
             // encrypted earlier cannot be decrypted after the key is invalidated.
-            return WinRTCrypto.CryptographicBuffer.GenerateRandom(32);
+            if (key == null)
+            {
+                key = WinRTCrypto.CryptographicBuffer.GenerateRandom(32);
+            }
+            return key;
         }
 
         public Task InvalidateKey()
         {
-            // Nothing is persisted, so invalidation has nothing to clear.
+            // Nothing is persisted, so invalidation only drops the in-memory key.
+            key = null;
             return Task.Delay(0);
         }
     }
