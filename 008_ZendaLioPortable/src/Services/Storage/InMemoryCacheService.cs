@@ -41,11 +41,12 @@ namespace ZendaLio.Portable.Services.Storage
 
         public DateTime? Get(string key, DateTime? defaultValue = null)
         {
-            // A null default becomes DateTime.MinValue so Value can be read; the result is
-            // therefore never null.
+            // A null default becomes DateTime.MinValue so Value can be read; with a null default,
+            // a MinValue result is returned as null.
+            var requestedDefault = defaultValue;
             defaultValue = defaultValue.HasValue ? defaultValue : DateTime.MinValue;
             var result = _memoryCache.Get(key, defaultValue.Value);
-            return result;
+            return !requestedDefault.HasValue && result == DateTime.MinValue ? null : (DateTime?)result;
         }
 
         public void Set(string key, string value)
