@@ -17,14 +17,20 @@ namespace ZendaLio.Portable
 
         public override async Task ExecuteAsync(object parameter)
         {
-            // The flag is not thread-safe. If _execute throws, the flag stays set and blocks every
-            // later run.
+            // The flag is not thread-safe. If _execute throws, the flag is still cleared so later
+            // runs can proceed.
             if (CanExecute(parameter) && !_isExecuting)
             {
                 _isExecuting = true;
-                // ConfigureAwait(false) means the flag may be cleared off the UI thread.
-                await _execute(parameter).ConfigureAwait(false);
-                _isExecuting = false;
+                try
+                {
+                    // ConfigureAwait(false) means the flag may be cleared off the UI thread.
+                    await _execute(parameter).ConfigureAwait(false);
+                }
+                finally
+                {
+                    _isExecuting = false;
+                }
             }
         }
     }
