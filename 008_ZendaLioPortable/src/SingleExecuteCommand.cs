@@ -21,10 +21,16 @@ namespace ZendaLio.Portable
             if (CanExecute(parameter) && !_isExecuting)
             {
                 _isExecuting = true;
-                _execute(parameter);
-                // Further calls are ignored for 500 ms after an execution. The flag is reset on a
-                // pool thread.
-                Task.Delay(500).ContinueWith((task) => _isExecuting = false);
+                try
+                {
+                    _execute(parameter);
+                }
+                finally
+                {
+                    // Further calls are ignored for 500 ms after an execution. The flag is reset on a
+                    // pool thread.
+                    Task.Delay(500).ContinueWith((task) => _isExecuting = false);
+                }
             }
         }
     }
