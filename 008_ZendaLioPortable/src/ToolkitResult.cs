@@ -63,7 +63,7 @@ namespace ZendaLio.Portable
         /// empty list.
         /// </summary>
         public ToolkitResult(bool succeeded)
-            : this(succeeded, default(TResult), succeeded ? null : new ToolkitError(ToolkitErrorType.Unspecified))
+            : this(succeeded, default(TResult), succeeded ? null : new List<ToolkitError>() { new ToolkitError(ToolkitErrorType.Unspecified) })
         { }
 
         public ToolkitResult(bool succeeded, TResult result, ToolkitErrorType errorType)
