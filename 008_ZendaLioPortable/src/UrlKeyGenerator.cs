@@ -59,7 +59,7 @@ namespace ZendaLio.Portable
 
             // Matches the base key alone or followed by a query string. For example, "/api/items"
             // matches "/api/items?skip=20" but not "/api/items/5".
-            return new Regex("^" + castItemKey + "(\\z|\\?)");
+            return new Regex("^" + Regex.Escape(castItemKey.Split('?')[0]) + "(\\z|\\?)");
         }
     }
 }
