@@ -66,7 +66,7 @@ namespace ZendaLio.Portable.ViewModels
             OpenExternallyCommand = commandFactory?.CreateAsync(OpenExternally, CanOpenExternally);
 
             // Retry is wired to AppearingCommand, so a retry follows the same path as the first
-            // load; that path never clears ShowError.
+            // load; that path clears ShowError first.
             ErrorContentViewModel = _viewModelFactory?.CreateViewModel<ErrorContentViewModel, ErrorContentNavParams>(
                 new ErrorContentNavParams
                 {
@@ -134,6 +134,8 @@ namespace ZendaLio.Portable.ViewModels
         {
             try
             {
+                ShowError = false;
+
                 if (string.IsNullOrWhiteSpace(Url))
                 {
                     ShowError = true;
@@ -228,12 +230,21 @@ namespace ZendaLio.Portable.ViewModels
         public Image FeaturedImage { get => _featuredImage; set => SetProperty(ref _featuredImage, value); }
         public string LocalFilePathToRender { get => _localFilePathToRender; private set => SetProperty(ref _localFilePathToRender, value); }
         /// <summary>
-        /// ShowError overrides both flags in their getters, but changing ShowError raises no change
-        /// notice for ShowPdf or ShowDownloading.
+        /// ShowError overrides both flags in their getters, so changing ShowError raises change
+        /// notices for ShowPdf and ShowDownloading.
         /// </summary>
         public bool ShowPdf { get => _showPdf && !ShowError; private set => SetProperty(ref _showPdf, value); }
         public bool ShowDownloading { get => _showDownloading && !ShowError; private set => SetProperty(ref _showDownloading, value); }
-        public bool ShowError { get => _showError; private set => SetProperty(ref _showError, value); }
+        public bool ShowError
+        {
+            get => _showError;
+            private set
+            {
+                SetProperty(ref _showError, value);
+                OnPropertyChanged(nameof(ShowPdf));
+                OnPropertyChanged(nameof(ShowDownloading));
+            }
+        }
         public ErrorContentViewModel ErrorContentViewModel { get => _errorContentViewModel; private set => SetProperty(ref _errorContentViewModel, value); }
 
         public void Init(FileNavParams navigationParams)
