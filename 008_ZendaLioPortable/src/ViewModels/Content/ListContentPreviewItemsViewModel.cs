@@ -76,6 +76,10 @@ namespace ZendaLio.Portable.ViewModels.Content
 				_mainThreadService.BeginInvokeOnMainThread(() =>
 				{
 					_stopCheckingIfMediaItemMatches = false;
+					if (listContent.Items == null)
+					{
+						return;
+					}
 					ItemViewModels.AddRange(listContent.Items.Where(i => i != null).Select(Map).Where(i => i != null).ToList());
 				});
 			}
@@ -112,7 +116,7 @@ namespace ZendaLio.Portable.ViewModels.Content
 			_stopCheckingIfMediaItemMatches = true;
 			return new ContentPreviewItemViewModel(_cacheContext, _deviceInfoService, _commandFactory)
 			{
-				IsPlaying = index == 0,
+				IsPlaying = index == 0 && ItemViewModels.Count == 0,
 				Image = content.FeaturedImage,
 				Video = (content as VideoContent)?.Video,
 				NavigateToContentCommand = NavigateToContentCommand,
