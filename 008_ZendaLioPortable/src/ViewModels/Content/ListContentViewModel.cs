@@ -334,6 +334,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             else if (e.PropertyName == nameof(SelectedItem) && SelectedItem != null)
             {
                 OnItemSelected();
+                SelectedItem = null;
             }
             else if (e.PropertyName == nameof(IsReachable))
             {
@@ -439,17 +440,18 @@ namespace ZendaLio.Portable.ViewModels.Content
 
             try
             {
-                // The offset is the number of items already shown. IsBusy is cleared only in the
-                // completion callback, so CanLoadMoreItems stays false while a request is in
-                // flight.
+                // The offset is the number of items already shown. IsBusy is cleared when the
+                // request completes or fails, so CanLoadMoreItems stays false while a request is
+                // in flight.
                 _apiService.GetContent(ContentUrl, postId: 0, count: count, offset: Items.Count, bypassCache: false)
                            .Subscribe(
                                async content => await HandleMoreItems(content),
-                               async ex => await HandleError(ex),
+                               async ex => { IsBusy = false; await HandleError(ex); },
                                () => { IsBusy = false; });
             }
             catch (Exception e)
             {
+                IsBusy = false;
                 await HandleError(e);
             }
         }
