@@ -266,7 +266,13 @@ namespace ZendaLio.Portable.ViewModels.Content
             ReturnFromFullscreenBackButton?.Invoke(this, true);
         }
 
-        public bool ShouldShowShareButton { get; private set; }
+        private bool _shouldShowShareButton;
+
+        public bool ShouldShowShareButton
+        {
+            get => _shouldShowShareButton;
+            private set => SetProperty(ref _shouldShowShareButton, value);
+        }
 
         private void OnWidgetTapped(INavigationWidget widget)
         {
