@@ -110,8 +110,8 @@ namespace ZendaLio.Portable.ViewModels.ForgotPassword
             base.OnPropertyChanged(e);
 
             // Reachability can change without user input, so the button state is refreshed here as
-            // well. IsExecuting changes do not trigger this refresh.
-            if (e.PropertyName == nameof(IsBusy) || e.PropertyName == nameof(IsReachable))
+            // well. IsExecuting changes also trigger this refresh.
+            if (e.PropertyName == nameof(IsBusy) || e.PropertyName == nameof(IsReachable) || e.PropertyName == nameof(IsExecuting))
             {
                 NextCommand.ChangeCanExecute();
             }
