@@ -117,7 +117,7 @@ namespace ZendaLio.Portable.ViewModels.ForgotPassword
         private async Task OnNextBuild(Build build)
         {
             // Stored before the API call, so ContactSupport has the support address and the guard
-            // in InitiateRecovery holds even when recovery then fails.
+            // in InitiateRecovery holds even when recovery then returns a failed result.
             _build = build;
             var result = await _apiService.InitiateSmsRecovery(_recoveryUserId, _appInfoService.PackageName);
             if (result.Succeeded)
@@ -181,7 +181,18 @@ namespace ZendaLio.Portable.ViewModels.ForgotPassword
             IsBusy = true;
             _apiService.GetBuild(_appInfoService.PackageName)
                 .TakeLast(1)
-                .Subscribe(async build => await OnNextBuild(build), OnError);
+                .Subscribe(async build =>
+                {
+                    try
+                    {
+                        await OnNextBuild(build);
+                    }
+                    catch (Exception ex)
+                    {
+                        _build = null;
+                        OnError(ex);
+                    }
+                }, OnError);
         }
 
         private void ContactSupport()
