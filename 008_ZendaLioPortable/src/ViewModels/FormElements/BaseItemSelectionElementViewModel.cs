@@ -326,9 +326,14 @@ public abstract class BaseItemSelectionElementViewModel : FormElementBaseViewMod
 
     public virtual void Init(ItemSelectionElementNavParams<IMediaPickerResult> navigationParams)
     {
-        // A null navigationParams or SelectedItems leaves MediaFiles null and the next line
-        // throws.
+        // A null navigationParams or SelectedItems leaves MediaFiles null, so there is nothing
+        // more to set up.
         MediaFiles = navigationParams?.SelectedItems;
+
+        if (MediaFiles is null)
+        {
+            return;
+        }
         MediaFiles.Value ??= new RangeObservableCollection<IMediaPickerResult>();
 
         // Removing before adding keeps a second Init on the same object from attaching the handler

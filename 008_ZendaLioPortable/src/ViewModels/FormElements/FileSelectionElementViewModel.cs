@@ -61,8 +61,13 @@ namespace ZendaLio.Portable.ViewModels.FormElements
 
         public void Init(FileSelectionElementNavParams navigationParams)
         {
-            // A null navigationParams leaves MediaFiles null, and the next line would then throw.
+            // A null navigationParams leaves MediaFiles null, so there is nothing more to set up.
             MediaFiles = navigationParams?.SelectedItems;
+
+            if (MediaFiles is null)
+            {
+                return;
+            }
 
             // Guarantees a collection so GetModel returns a model, possibly with an empty file
             // list, rather than null.

@@ -61,8 +61,13 @@ namespace ZendaLio.Portable.ViewModels.FormElements
 
         public void Init(ImageSelectionElementNavParams navigationParams)
         {
-            // A null navigationParams leaves MediaFiles null and the next line would throw.
+            // A null navigationParams leaves MediaFiles null, so there is nothing more to set up.
             MediaFiles = navigationParams?.SelectedItems;
+
+            if (MediaFiles is null)
+            {
+                return;
+            }
 
             // Ensures a collection exists so GetModel returns a model, with an empty photo list
             // when none are chosen.
