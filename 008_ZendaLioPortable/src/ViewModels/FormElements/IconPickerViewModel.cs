@@ -53,7 +53,7 @@ namespace ZendaLio.Portable.ViewModels.FormElements
             {
                 _selectedItem = value;
                 
-                if (_selectedItem?.Value == null)
+                if (_selectedItem != null && _selectedItem.Value == null)
                 {
                     _notMatchRule = new RegexNotMatchRule<Option>($"^{_placeholder}$")
                     {
@@ -193,6 +193,9 @@ namespace ZendaLio.Portable.ViewModels.FormElements
         {
             Placeholder = navigationParams.Placeholder;
             SelectedItem = navigationParams.SelectedItem;
+
+            if (SelectedItem == null)
+                return;
 
             SelectedItem.ValueChanged -= OnSelectedOptionChanged;
             SelectedItem.ValueChanged += OnSelectedOptionChanged;
