@@ -32,8 +32,8 @@ namespace ZendaLio.Portable.ViewModels
 
         /// <summary>
         /// Rebuilds the attributes from scratch with indexes matching collection order; frames are
-        /// placeholders until LayoutItems runs. Visible, added and removed lists are left
-        /// untouched.
+        /// placeholders until LayoutItems runs. Visible entries are moved to the removed list;
+        /// the added list is left untouched.
         /// </summary>
         public void NewItems(System.Collections.ObjectModel.ObservableCollection<ListItemViewModel> newItems)
         {
@@ -41,6 +41,8 @@ namespace ZendaLio.Portable.ViewModels
             {
                 _layoutItemAttributes.Clear();
             }
+            _removedItems.AddRange(_visibleItems);
+            _visibleItems.Clear();
 
             int itemIndex = 0;
             foreach (ListItemViewModel item in newItems)
