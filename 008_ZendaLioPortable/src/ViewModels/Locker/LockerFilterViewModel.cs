@@ -150,8 +150,8 @@ namespace ZendaLio.Portable.ViewModels.Locker
 
         public IEnumerable<DateFilter> GetSelectedFilterOptions ()
         {
-            // Unlike the enabled query, null FilterValue is not filtered out here.
-            var filterOptions = FilterOptions.Where (o => o.Selected).Select (x => x.FilterValue);
+            // As in the enabled query, null FilterValue is filtered out here.
+            var filterOptions = FilterOptions.Where (o => o.Selected && o.FilterValue != null).Select (x => x.FilterValue);
             return filterOptions.Select (x => x.Year).OrderBy (x => x).Distinct ().ToList ().Select (y => new DateFilter
             {
                 Year = y,
