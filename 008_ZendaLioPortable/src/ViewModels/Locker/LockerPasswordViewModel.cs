@@ -142,7 +142,7 @@ namespace ZendaLio.Portable.ViewModels.Locker
             }
             else
             {
-                if (!string.IsNullOrEmpty(response.Result))
+                if (!string.IsNullOrEmpty(response?.Result))
                 {
                     // Only a lockout message logs the user out. Any other failure just shows the
                     // incorrect-password error below.
