@@ -76,9 +76,14 @@ namespace ZendaLio.Portable.ViewModels
             LockoutEndDateTime = lockoutEnd;
 
             _lockoutTaskCancelationSource = new CancellationTokenSource();
-            // The continuation runs even when the delay is cancelled, which starts another check.
+            // The continuation runs even when the delay is cancelled, but only starts another check
+            // when the delay completed.
             await Task.Delay(1000, _lockoutTaskCancelationSource.Token).ContinueWith(async (t) =>
             {
+                if (t.IsCanceled)
+                {
+                    return;
+                }
                 await HandleSavedLockout();
             });
         }
