@@ -102,10 +102,11 @@ namespace ZendaLio.Portable.ViewModels
             LockedOut = true;
 
             _lockoutTaskCancelationSource = new CancellationTokenSource();
-            // The continuation runs even when the delay is cancelled, and this method's task
+            // The continuation returns at once when the delay is cancelled, and this method's task
             // completes before the next check finishes.
             return Task.Delay(1000, _lockoutTaskCancelationSource.Token).ContinueWith(async (t) =>
             {
+                if (t.IsCanceled) return;
                 await HandleSavedLockout();
             });
         }
