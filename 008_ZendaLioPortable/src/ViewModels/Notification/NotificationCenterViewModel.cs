@@ -195,7 +195,8 @@ namespace ZendaLio.Portable.ViewModels.Notification
                            // The button text follows the count: "mark all as read" while any group
                            // is unread, otherwise "all caught up".
                            MarkAllAsReadButtonText = UnreadNotificationsCount > 0 ? _markAllAsReadText : _allCaughtUpText;
-                       });
+                       },
+                       _ => { });
 
             await base.InitialLoad(cancellationToken);
         }
