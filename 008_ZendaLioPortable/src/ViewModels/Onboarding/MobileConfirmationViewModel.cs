@@ -152,7 +152,17 @@ namespace ZendaLio.Portable.ViewModels.Onboarding
         {
             _apiService.GetOnboardingSteps(_appInfoService.PackageName)
                 .TakeLast(1)
-                .Subscribe(async steps => await OnGotRemainingSteps(steps), OnError);
+                .Subscribe(async steps =>
+                {
+                    try
+                    {
+                        await OnGotRemainingSteps(steps);
+                    }
+                    catch (Exception ex)
+                    {
+                        OnError(ex);
+                    }
+                }, OnError);
 
             return Task.CompletedTask;
         }

@@ -220,7 +220,13 @@ public class NewPasswordViewModel : BrandedViewModel, IErrorText {
 			// The steps subscription is not awaited, so EndExecutingNext below runs before the
 			// steps are handled; OnError resets the busy flag again if the request fails.
 			_apiService.GetOnboardingSteps (_appInfoService.PackageName).TakeLast (1).Subscribe (
-				async steps => await OnNextSteps (steps),
+				async steps => {
+					try {
+						await OnNextSteps (steps);
+					} catch (Exception ex) {
+						OnError (ex);
+					}
+				},
 				OnError);
 		} else if (result?.FirstError?.Type == ToolkitErrorType.SamePassword) {
 			ErrorText = _localisationService.Get (Localisation.Onboarding.PasswordSameAsOld);
@@ -267,6 +273,7 @@ public class NewPasswordViewModel : BrandedViewModel, IErrorText {
 	private bool CanExecuteNext ()
 	{
 		return IsReachable
+			&& !IsExecutingNext
 			&& !string.IsNullOrWhiteSpace (CurrentPassword)
 			&& !string.IsNullOrWhiteSpace (Password)
 			&& !string.IsNullOrWhiteSpace (ConfirmPassword);
