@@ -290,6 +290,7 @@ namespace ZendaLio.Portable.ViewModels.Onboarding
             // IsBusy is cleared half a second after the fields are set.
             await Task.Delay(500);
             IsBusy = false;
+            GetTokenCommand.ChangeCanExecute();
             // TrySetResult because the task source may already be completed; the result tells
             // callers whether the load succeeded.
             source?.TrySetResult(true);
@@ -313,6 +314,7 @@ namespace ZendaLio.Portable.ViewModels.Onboarding
         private void OnError(Exception ex, TaskCompletionSource<bool> source = null)
         {
             IsBusy = false;
+            GetTokenCommand.ChangeCanExecute();
             source?.TrySetResult(false);
         }
 
