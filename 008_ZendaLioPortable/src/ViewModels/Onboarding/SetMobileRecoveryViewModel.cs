@@ -249,12 +249,19 @@ namespace ZendaLio.Portable.ViewModels.Onboarding
                 {
                     // This subscription is not awaited. DoThisLater returns while the steps are
                     // still being fetched, and IsBusy stays true until OnNextStepsAfterSkip or
-                    // OnError clears it. An exception thrown inside the async lambda does not
-                    // reach OnError.
+                    // OnError clears it. An exception thrown inside the async lambda is passed to
+                    // OnError.
                     _apiService.GetOnboardingSteps(_appInfoService.PackageName).TakeLast(1).Subscribe(
                         async steps =>
                             {
-                                await OnNextStepsAfterSkip(steps);
+                                try
+                                {
+                                    await OnNextStepsAfterSkip(steps);
+                                }
+                                catch (Exception ex)
+                                {
+                                    OnError(ex);
+                                }
                             },
                             OnError);
                 }
