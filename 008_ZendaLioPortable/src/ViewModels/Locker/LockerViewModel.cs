@@ -250,7 +250,7 @@ namespace ZendaLio.Portable.ViewModels.Locker
                     }
 
                     TotalNumberOfFiles = response.TotalItemCount.GetValueOrDefault();
-                    await OnItemsUpdated(response).ContinueWith(_ => response);
+                    await OnItemsUpdated(response);
                 }
                 catch (System.Exception ex)
                 {

@@ -57,7 +57,7 @@ public sealed class PlannerNewEventsViewModel : PlannerEventsViewModel
                 if (cancellationToken?.IsCancellationRequested == true)
                     return;
 
-                await OnItemsUpdated(response).ContinueWith(t => response);
+                await OnItemsUpdated(response);
             }
             catch (Exception ex)
             {

@@ -57,7 +57,7 @@ public sealed class PlannerUpcomingDeclinedEventsViewModel : PlannerEventsViewMo
                 if (cancellationToken?.IsCancellationRequested == true)
                     return;
 
-                await OnItemsUpdated(response).ContinueWith(t => response);
+                await OnItemsUpdated(response);
             }
             catch (Exception ex)
             {
