@@ -56,7 +56,7 @@ public sealed class PlannerUpcomingAcceptedEventsViewModel : PlannerEventsViewMo
                 if (cancellationToken?.IsCancellationRequested == true)
                     return;
 
-                await OnItemsUpdated(response).ContinueWith(t => response);
+                await OnItemsUpdated(response);
             }
             catch (Exception ex)
             {
