@@ -48,8 +48,11 @@ public sealed partial class VisibleEventDataViewModel : BaseEventDataViewModel
         if (e.PropertyName == nameof(AttendingStatus))
         {
             // Recomputing from AttendingStatus alone would replace a Cancelled status set at
-            // mapping time.
-            UserEventStatus = AttendingStatus.ToUserEventStatus();
+            // mapping time, so a Cancelled status is kept.
+            if (UserEventStatus != UserEventStatus.Cancelled)
+            {
+                UserEventStatus = AttendingStatus.ToUserEventStatus();
+            }
         }
     }
 }
