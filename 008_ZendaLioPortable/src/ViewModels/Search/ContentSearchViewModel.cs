@@ -420,9 +420,9 @@ namespace ZendaLio.Portable.ViewModels.Search
 		public override Task InitialLoad(CancellationToken? cancellationToken = null)
 		{
 			// Rechecked because LoadItemsCommand also reaches here from Appearing. The token is
-			// not passed on, so loads already started are not cancelled.
+			// passed on, so a superseded load is cancelled.
 			return !ShouldSkipSearch()
-				? base.InitialLoad(null)
+				? base.InitialLoad(cancellationToken)
 				: Task.CompletedTask;
 		}
 
@@ -463,6 +463,9 @@ namespace ZendaLio.Portable.ViewModels.Search
 				};
 
 				var result = await _tabApiService.SearchContent(request);
+
+				if (cancellationToken?.IsCancellationRequested == true)
+					return;
 
 				results = ContentSearchResponseItems.FromContentSearchResponse(result);
 
