@@ -741,9 +741,9 @@ namespace ZendaLio.Portable.ViewModels.Social
 
 		void OnErrorReplies(Exception e)
 		{
-			// Only marks the error. The exception itself is discarded, and the loading flag is
-			// left as it was.
+			// Only marks the error and clears the loading flag. The exception itself is discarded.
 			LoadRepliesError = true;
+			LoadingReplies = false;
 		}
 
 		/// <summary>

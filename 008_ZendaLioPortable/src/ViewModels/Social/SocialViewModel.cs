@@ -269,7 +269,7 @@ namespace ZendaLio.Portable.ViewModels.Social
             set
             {
                 SetProperty(ref _isNextCommentsPage, value);
-                OnPropertyChanged(nameof(ShowLoadPreviousButton));
+                OnPropertyChanged(nameof(ShowLoadNextButton));
             }
         }
 
@@ -279,7 +279,7 @@ namespace ZendaLio.Portable.ViewModels.Social
             set
             {
                 SetProperty(ref _isPreviousCommentsPage, value);
-                OnPropertyChanged(nameof(ShowLoadNextButton));
+                OnPropertyChanged(nameof(ShowLoadPreviousButton));
             }
         }
 
@@ -298,7 +298,12 @@ namespace ZendaLio.Portable.ViewModels.Social
         public SocialCommentViewModel EditingComment
         {
             get => _editingComment;
-            set => SetProperty(ref _editingComment, value);
+            set
+            {
+                SetProperty(ref _editingComment, value);
+                OnPropertyChanged(nameof(IsEditing));
+                OnPropertyChanged(nameof(CommentingStatus));
+            }
         }
 
         public ISocialCommentViewModel ParentComment
@@ -617,7 +622,11 @@ namespace ZendaLio.Portable.ViewModels.Social
                     .TakeLast(1)
                     .Subscribe(
                         c => HandleMoreComments(c, true, sort),
-                        OnErrorGet,
+                        ex =>
+                        {
+                            IsBusy = false;
+                            OnErrorGet(ex);
+                        },
                         () => IsBusy = false);
             }
             catch (Exception ex)
@@ -915,6 +924,7 @@ namespace ZendaLio.Portable.ViewModels.Social
         void OnErrorMoreComments(Exception ex)
         {
             LoadMoreCommentsError = true;
+            LoadingMoreComments = false;
             IsBusy = false;
             OnErrorGet(ex);
         }
