@@ -68,9 +68,18 @@ namespace ZendaLio.Droid.Renderers
             // The URL is the target of the link that was tapped.
             var url = view?.GetHitTestResult().Extra;
 
+            if (string.IsNullOrEmpty(url))
+                return false;
+
             Context context =view.Context;
             Intent browserIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-            context.StartActivity(browserIntent);
+            try
+            {
+                context.StartActivity(browserIntent);
+            }
+            catch (ActivityNotFoundException)
+            {
+            }
             // Returns false, so no new window is created inside lorbedor.
             return false;
         }
