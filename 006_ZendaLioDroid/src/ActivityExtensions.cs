@@ -14,8 +14,7 @@ namespace ZendaLio.Droid
         {
             var decorView = activity.Window.DecorView;
             var rootView = decorView.FindViewById(Android.Resource.Id.Content);
-            var rootToolbar = rootView.FindViewById<Toolbar>(Resource.Id.rootToolbar);
-            return rootToolbar;
+            return rootView.FindViewById<Toolbar>(Resource.Id.rootToolbar);
         }
     }
 }

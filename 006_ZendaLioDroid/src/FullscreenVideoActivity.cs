@@ -30,7 +30,7 @@ namespace ZendaLio.Droid
         {
             base.OnCreate(savedInstanceState);
             // Display cutout mode exists only from API 28, so older versions skip it.
-            if ((int) Android.OS.Build.VERSION.SdkInt >= 28)
+            if ((int) Android.OS.Build.VERSION.SdkInt >= (int) BuildVersionCodes.P)
             {
             	Window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
             }

@@ -34,11 +34,11 @@ namespace ZendaLio.Droid {
         private void OnAirshipReady( UAirship airship ) {
             var elnoNixReceiver = new ElnoNixReceiver();
 
-            var s = airship.PushManager;
-            s.NotificationListener = elnoNixReceiver;
-            s.AddPushListener( new PushListener() );
+            var pushManager = airship.PushManager;
+            pushManager.NotificationListener = elnoNixReceiver;
+            pushManager.AddPushListener( new PushListener() );
             // Replaces the default provider so notifications without a title show lorbedor name.
-            s.NotificationProvider = new CustomNotificationProvider( this, airship.AirshipConfigOptions );
+            pushManager.NotificationProvider = new CustomNotificationProvider( this, airship.AirshipConfigOptions );
 
             var contextAccessor = new ContextAccessor();
             var channelFactory = new NotificationChannelFactory( new NotificationManagerWrapper( contextAccessor ), contextAccessor, new FeatureSupport() );

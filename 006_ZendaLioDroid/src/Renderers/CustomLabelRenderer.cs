@@ -90,22 +90,21 @@ namespace ZendaLio.Droid.Renderers
             }
             // The hint is cleared during measuring so it does not affect the size, then put back.
             string hint = Control.Hint;
-            bool flag = Control.LayoutParameters != null;
-            if (!string.IsNullOrEmpty(hint) && flag)
+            bool setHint = Control.LayoutParameters != null;
+            if (!string.IsNullOrEmpty(hint) && setHint)
                 Control.Hint = string.Empty;
             Measure(widthConstraint, heightConstraint);
-            var sizeRequest1 = new SizeRequest(new Xamarin.Forms.Size(MeasuredWidth, MeasuredHeight));
-            if (flag)
+            var result = new SizeRequest(new Xamarin.Forms.Size(MeasuredWidth, MeasuredHeight));
+            if (setHint)
                 Control.Hint = hint;
             // The minimum width is 10 dp in pixels, or the requested width if that is smaller; the
             // height cannot shrink.
-            double num = Math.Min(Context.ToPixels(10.0), sizeRequest1.Request.Width);
-            sizeRequest1.Minimum = new Xamarin.Forms.Size(num, sizeRequest1.Request.Height);
+            double minimumWidth = Math.Min(Context.ToPixels(10.0), result.Request.Width);
+            result.Minimum = new Xamarin.Forms.Size(minimumWidth, result.Request.Height);
             _lastConstraintWidth = widthConstraint;
             _lastConstraintHeight = heightConstraint;
-            var sizeRequest2 = sizeRequest1;
-            _lastSizeRequest = sizeRequest2;
-            return sizeRequest2;
+            _lastSizeRequest = result;
+            return result;
         }
         #endregion
 

@@ -28,10 +28,10 @@ namespace ZendaLio.Droid.Renderers
 
         public void Loaded()
         {
-            var entry = ((EmbeddedWebView)Element);
-            if (entry?.Loaded == false)
+            var webView = ((EmbeddedWebView)Element);
+            if (webView?.Loaded == false)
             {
-                entry.Loaded = true;
+                webView.Loaded = true;
             }
         }
 
@@ -90,10 +90,10 @@ namespace ZendaLio.Droid.Renderers
                 if (string.IsNullOrEmpty(linkedURl))
                     return false;
                 var context = view.Context;
-                Intent customUrl = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(linkedURl));
+                Intent browserIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(linkedURl));
                 try
                 {
-                    context.StartActivity(customUrl);
+                    context.StartActivity(browserIntent);
                 }
                 catch (ActivityNotFoundException)
                 {

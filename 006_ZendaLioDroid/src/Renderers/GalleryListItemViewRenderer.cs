@@ -172,7 +172,7 @@ namespace ZendaLio.Droid.Renderers
                     ContentDescription = "DateLabel"
                 };
                 _clockLabel.SetTextColor(Styles.LightListIconLabelColor.ToAndroid());
-                _clockLabel.SetTextSize(global::Android.Util.ComplexUnitType.Sp, (float)Styles.GeneralMetaFontSize);
+                _clockLabel.SetTextSize(global::Android.Util.ComplexUnitType.Sp, Styles.GeneralMetaFontSize);
                 _clockLabel.SetTypeface(_latoTypeface, TypefaceStyle.Normal);
                 _clockLabel.Gravity = GravityFlags.Right;
 

@@ -14,20 +14,20 @@ namespace ZendaLio.Droid.Renderers
 		public static async Task SetSource(
 			this ImageRenderer renderer)
 		{
-			var fei = renderer.Element as TabImageView;
+			var tabImageView = renderer.Element as TabImageView;
 			// IsFuncLoading stays true until the awaited load finishes.
-			fei.IsFuncLoading = true;
-			var sourceFunc = fei?.FuncSource;
+			tabImageView.IsFuncLoading = true;
+			var sourceFunc = tabImageView?.FuncSource;
 			// Without a FuncSource, the fallback is the URI of a UriImageSource; any other source
 			// yields a function that returns null.
 			if (sourceFunc == null)
 			{
-				string sourceUri = (fei?.Source as UriImageSource)?.Uri?.AbsoluteUri;
+				string sourceUri = (tabImageView?.Source as UriImageSource)?.Uri?.AbsoluteUri;
 				sourceFunc = () => sourceUri;
 			}
 
 			await ((CachedImageView)renderer.Control).SetSource(sourceFunc);
-			fei.IsFuncLoading = false;
+			tabImageView.IsFuncLoading = false;
 		}
 
 		public static async Task SetFontIconSource(this ImageRenderer renderer, Context context)

@@ -74,7 +74,7 @@ namespace ZendaLio.Droid.Renderers
                 // Without algorithmic darkening, only the page's own dark theme is used rather
                 // than automatic inversion.
                 if (deviceInfoService.Value.SupportsDarkMode()
-                    && !AndroidX.WebKit.WebViewFeature.IsFeatureSupported("ALGORITHMIC_DARKENING"))
+                    && !AndroidX.WebKit.WebViewFeature.IsFeatureSupported(AndroidX.WebKit.WebViewFeature.AlgorithmicDarkening))
                 {
                     WebSettingsCompat.SetForceDarkStrategy(this.Control.Settings, WebSettingsCompat.DarkStrategyWebThemeDarkeningOnly);
                 }
@@ -120,7 +120,7 @@ namespace ZendaLio.Droid.Renderers
             {
                 try
                 {
-                    if (AndroidX.WebKit.WebViewFeature.IsFeatureSupported("ALGORITHMIC_DARKENING"))
+                    if (AndroidX.WebKit.WebViewFeature.IsFeatureSupported(AndroidX.WebKit.WebViewFeature.AlgorithmicDarkening))
                     {
                         WebSettingsCompat.SetAlgorithmicDarkeningAllowed(this.Control.Settings,
                             Forms.Views.Styles.EffectiveTheme == OSAppTheme.Dark);

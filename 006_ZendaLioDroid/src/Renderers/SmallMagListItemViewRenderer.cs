@@ -73,17 +73,17 @@ namespace ZendaLio.Droid.Renderers
 				// Half the screen width in pixels, after taking one pixel of padding off each side
 				// of both columns. For example, a 360-wide screen at density 3 gives (1080 - 4) /
 				// 2 = 538.
-				int width = Convert.ToInt32(((screenSize.Width * pixelDensity) - (2 * NumColumns * padding)) / 2);
+				int width = Convert.ToInt32(((screenSize.Width * pixelDensity) - (2 * NumColumns * padding)) / NumColumns);
 				// The picture is cropped to 4:3. Integer division runs first, so 538 / 4 * 3 =
 				// 402, not 403.
-				int height = Convert.ToInt32(width / 4 * 3);
+				int height = width / 4 * 3;
 				// This is the picture height, not a width. The bottom shade, title and their top
 				// margins are measured from it, so they line up with the picture's lower edge.
-				int widthWithPadding = height;
+				int imageHeight = height;
 
 				var rootLayout = new RelativeLayout (Context){ ContentDescription = "SmallMagListView"};
 				var imageHolder = new RelativeLayout (Context);
-				var layoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent) { TopMargin = Convert.ToInt32 (padding), LeftMargin = Convert.ToInt32 (padding), RightMargin = Convert.ToInt32 (padding) };
+				var layoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent) { TopMargin = padding, LeftMargin = padding, RightMargin = padding };
 				rootLayout.AddView (imageHolder, layoutParams);
 
 				_featuredImage = new CachedImageView (Context) { ContentDescription = "SmallMagListViewImage" };
@@ -117,14 +117,14 @@ namespace ZendaLio.Droid.Renderers
 				// Hidden until a bound item turns out to be a file.
 				_downloadIcon.Visibility = ViewStates.Gone;
 
-				var bottomFillViewHeight = Convert.ToInt32 (widthWithPadding * 0.45);
+				var bottomFillViewHeight = Convert.ToInt32 (imageHeight * 0.45);
 				_bottomFillView = new RelativeLayout (Context);
-				imageHolder.AddView (_bottomFillView, new RelativeLayout.LayoutParams (width, bottomFillViewHeight) { TopMargin = widthWithPadding - bottomFillViewHeight });
+				imageHolder.AddView (_bottomFillView, new RelativeLayout.LayoutParams (width, bottomFillViewHeight) { TopMargin = imageHeight - bottomFillViewHeight });
 				var bottomGd = new GradientDrawable (GradientDrawable.Orientation.TopBottom, new int[] { (int)Styles.ScrimGradientLightColor.ToAndroid(), (int)Styles.ScrimGradientDarkColor.ToAndroid() });
 				_bottomFillView.Background = bottomGd;
 
 
-				var clockHeight = Convert.ToInt32(widthWithPadding * 0.1);
+				var clockHeight = Convert.ToInt32(imageHeight * 0.1);
 
 				_titleLabel = new TextView(Context);
 				_titleLabel.SetTextColor(Color.White.ToAndroid());
@@ -138,8 +138,8 @@ namespace ZendaLio.Droid.Renderers
 
 				var titlePadding = Convert.ToInt32(8f * pixelDensity);
 
-				var titleHeight = Convert.ToInt32(widthWithPadding * 0.4);
-				imageHolder.AddView(_titleLabel, new RelativeLayout.LayoutParams(width, titleHeight){ TopMargin = widthWithPadding - titleHeight, LeftMargin = titlePadding, RightMargin = titlePadding, BottomMargin = titlePadding });							
+				var titleHeight = Convert.ToInt32(imageHeight * 0.4);
+				imageHolder.AddView(_titleLabel, new RelativeLayout.LayoutParams(width, titleHeight){ TopMargin = imageHeight - titleHeight, LeftMargin = titlePadding, RightMargin = titlePadding, BottomMargin = titlePadding });							
 				
 				_clockLayout = new RelativeLayout(Context);
 				imageHolder.AddView(_clockLayout, new RelativeLayout.LayoutParams (width, clockHeight) { LeftMargin = iconPadding, TopMargin = iconPadding, RightMargin = iconPadding, BottomMargin = iconPadding});

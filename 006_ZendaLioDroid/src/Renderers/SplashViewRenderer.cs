@@ -24,20 +24,20 @@ namespace ZendaLio.Droid.Renderers
 
         public SplashViewRenderer(Context context) : base(context)
         {
-            _deviceThemeService = ((IContainer)Container.Instance).Retrieve<IDeviceThemeService>();
+            _deviceThemeService = Container.Instance.Retrieve<IDeviceThemeService>();
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<SplashView> e)
         {
             base.OnElementChanged(e);
 
-            var layout = LayoutInflater.From(Context);
+            var inflater = LayoutInflater.From(Context);
 
             View root;
 
             if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.S)
             {
-                var layoutView = layout.Inflate(Resource.Layout.splash_view_moutain, null, false);
+                var layoutView = inflater.Inflate(Resource.Layout.splash_view_moutain, null, false);
 
                 root = layoutView.RootView;
 
@@ -52,7 +52,7 @@ namespace ZendaLio.Droid.Renderers
             }
             else
             {
-                var layoutView = layout.Inflate(Resource.Layout.splash_view_mountain_legacy, null, false);
+                var layoutView = inflater.Inflate(Resource.Layout.splash_view_mountain_legacy, null, false);
 
                 root = layoutView.RootView;
             }

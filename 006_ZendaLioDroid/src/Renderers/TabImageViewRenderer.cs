@@ -60,13 +60,13 @@ namespace ZendaLio.Droid.Renderers
 
                 // A null source, or an element that is not a TabImageView, also counts as non-file
                 // and goes through SetSource.
-                bool isImageResource = !(tabImage?.Source is Xamarin.Forms.FileImageSource);
+                bool isNotFileImageSource = !(tabImage?.Source is Xamarin.Forms.FileImageSource);
 
                 if (tabImage?.Source is Xamarin.Forms.FontImageSource)
                 {
                     Portable.Extensions.TaskUtilities.FireAndForgetSafeAsync(this.SetFontIconSource(Context));
                 }
-                else if (isImageResource)
+                else if (isNotFileImageSource)
                 {
                     Portable.Extensions.TaskUtilities.FireAndForgetSafeAsync(this.SetSource());
                 }

@@ -42,7 +42,7 @@ namespace ZendaLio.Droid.Renderers
         void Control_ScrollStateChanged(object sender, Android.Widget.AbsListView.ScrollStateChangedEventArgs e)
         {
             // 0 = idle, 1 = touch scroll, 2 = flinging (still moving)
-            if (e.ScrollState != 0)
+            if (e.ScrollState != Android.Widget.ScrollState.Idle)
             {
                 (this.Element as NoHighlightListView)?.OnScrolled();
             }

@@ -97,7 +97,7 @@ namespace ZendaLio.Droid.Renderers
                 _width = Convert.ToInt32((deviceScreenSize.Width * pixelDensity - 2 * NumColumns * padding) / NumColumns);
                 // Integer division happens before the multiply: 522 / 4 * 3 = 130 * 3 = 390, not
                 // 391.5.
-                _imageHeight = Convert.ToInt32(_width / 4 * 3);
+                _imageHeight = _width / 4 * 3;
 
                 // The text area below the image is as tall as the image, e.g. 390 + 390 = 780.
                 _height = _imageHeight * 2;
@@ -179,7 +179,7 @@ namespace ZendaLio.Droid.Renderers
 
                 // Title Label
                 _titleLabel = new TextView(Context);
-                _titleLabel.SetTextSize(Android.Util.ComplexUnitType.Sp, (float)Styles.DarkListTitleLabelFontSize);
+                _titleLabel.SetTextSize(Android.Util.ComplexUnitType.Sp, Styles.DarkListTitleLabelFontSize);
                 _titleLabel.SetLineSpacing(0, (float)Styles.BodyLineHeight);
                 _titleLabel.SetTypeface(_latoTypeface, TypefaceStyle.Normal);
 
@@ -205,7 +205,7 @@ namespace ZendaLio.Droid.Renderers
                 _textGradientLayout = new RelativeLayout(Context);
                 var fadeLayout = new RelativeLayout.LayoutParams(_width, _whiteShadeHeight)
                 {
-                    TopMargin = Convert.ToInt32(_height - _whiteShadeHeight)
+                    TopMargin = _height - _whiteShadeHeight
                 };
 
                 _innerLayout.AddView(_textGradientLayout, fadeLayout);
@@ -235,7 +235,7 @@ namespace ZendaLio.Droid.Renderers
                 _clockLayout.AddView(_clockLabel, clockLabelLayout);
 
                 _clockLabel.SetTextColor(Styles.PlaceholderColor.ToAndroid());
-                _clockLabel.SetTextSize(Android.Util.ComplexUnitType.Sp, (float)Styles.GeneralMetaFontSize);
+                _clockLabel.SetTextSize(Android.Util.ComplexUnitType.Sp, Styles.GeneralMetaFontSize);
                 _clockLabel.SetTypeface(_latoTypeface, TypefaceStyle.Normal);
 
                 SetNativeControl(outerLayout);
@@ -327,7 +327,7 @@ namespace ZendaLio.Droid.Renderers
 
                     var fadeLayout = new RelativeLayout.LayoutParams(_width, _whiteShadeHeight)
                     {
-                        TopMargin = Convert.ToInt32(_height - _whiteShadeHeight - _clockHeight)
+                        TopMargin = _height - _whiteShadeHeight - _clockHeight
                     };
 
                     _textGradientLayout.LayoutParameters = fadeLayout;
@@ -346,7 +346,7 @@ namespace ZendaLio.Droid.Renderers
 
                     _textGradientLayout.LayoutParameters = new RelativeLayout.LayoutParams(_width, _whiteShadeHeight)
                     {
-                        TopMargin = Convert.ToInt32(_height - _whiteShadeHeight)
+                        TopMargin = _height - _whiteShadeHeight
                     };
                 }
 

@@ -163,12 +163,10 @@ namespace ZendaLio.Droid.Views
                         // A null response means nothing was downloaded, and the URL is treated as
                         // a drawable file name. Only downloaded bitmaps are marked for recycling.
                         var isLocalImage = responseData == null;
-                        var bm = isLocalImage
+                        var bitmap = isLocalImage
                             ? (Context.GetDrawableFromDrawableFileName(featuredImageUrl) as BitmapDrawable)?.Bitmap
                             : await BitmapFactory.DecodeByteArrayAsync(responseData, 0,
                                 responseData.Length, _bitmapFactoryOptions).ConfigureAwait(false);
-
-                        var bitmap = bm;
 
                         if (bitmap == null)
                         {
