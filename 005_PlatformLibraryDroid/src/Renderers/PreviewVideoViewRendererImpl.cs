@@ -65,8 +65,8 @@ namespace Platform.Library.Droid.Renderers
         private int _initialStatusBarColor;
         private int _initialDecorViewColor;
         private Drawable _initialDecorViewBackground;
-        private readonly IPlatformService _platformService = ((IContainer) Container.Instance).Retrieve<IPlatformService>();
-        private readonly IMainThreadService _mainThreadService = ((IContainer) Container.Instance).Retrieve<IMainThreadService>();
+        private readonly IPlatformService _platformService = Container.Instance.Retrieve<IPlatformService>();
+        private readonly IMainThreadService _mainThreadService = Container.Instance.Retrieve<IMainThreadService>();
         private readonly FontImageSourceHandler _fontImageSourceHandler = new FontImageSourceHandler();
         private static readonly double _heroWidth = Styles.ScreenWidth - (2 * Styles.HorizontalMargin);
         private IExoPlayer _player;

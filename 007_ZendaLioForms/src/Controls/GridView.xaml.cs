@@ -39,7 +39,7 @@ namespace ZendaLio.Forms.Controls
 
         public GridView()
         {
-            _scalingService = ((IContainer)Container.Instance).Retrieve<IScalingService>();
+            _scalingService = Container.Instance.Retrieve<IScalingService>();
         }
 
         #region Bindable Properties

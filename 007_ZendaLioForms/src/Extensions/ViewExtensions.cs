@@ -17,7 +17,7 @@ namespace ZendaLio.Forms.Extensions
         {
             list.ItemAppearing += (sender, e) =>
             {
-                var last = (list.ItemsSource as System.Collections.IEnumerable)?.Cast<object>().LastOrDefault();
+                var last = list.ItemsSource?.Cast<object>().LastOrDefault();
                 var command = loadMoreItemsCommand();
                 if (last != null && e.Item == last && command?.CanExecute(null) == true)
                     command.Execute(null);

@@ -26,13 +26,13 @@ namespace ZendaLio.Forms.Services
 
         private static string _appGuidKey;
 
-        private static string _lastTimeStored;
+        private static string _lastTimeStoredKey;
 
         static AppStateService()
         {
             _contentUrlKey = "contentUrl";
             _appGuidKey = "appGuid";
-            _lastTimeStored = "lastTimeStored";
+            _lastTimeStoredKey = "lastTimeStored";
         }
 
         public AppStateService(IAccountStore accountStore, ICacheContext cacheContext)
@@ -45,7 +45,7 @@ namespace ZendaLio.Forms.Services
         {
             Application.Current.Properties.Remove(_contentUrlKey);
             Application.Current.Properties.Remove(_appGuidKey);
-            Application.Current.Properties.Remove(_lastTimeStored);
+            Application.Current.Properties.Remove(_lastTimeStoredKey);
             // Written at once: the app may quit before it sleeps, which would write them.
             await Device.InvokeOnMainThreadAsync(Application.Current.SavePropertiesAsync);
 
@@ -63,7 +63,7 @@ namespace ZendaLio.Forms.Services
             // still present.
             Application.Current.Properties.Remove(_contentUrlKey);
             Application.Current.Properties.Remove(_appGuidKey);
-            Application.Current.Properties.Remove(_lastTimeStored);
+            Application.Current.Properties.Remove(_lastTimeStoredKey);
 
             // The view model is looked up on the main page first, then on the current page of a
             // navigation stack; a content page is tried last.
@@ -137,7 +137,7 @@ namespace ZendaLio.Forms.Services
 
             // The time is stored as Unix seconds in text form and written after the token step, so
             // it is only saved if every step above completed.
-            Application.Current.Properties.Add(_lastTimeStored, DateTimeOffset.UtcNow.ToUnixSeconds().ToString());
+            Application.Current.Properties.Add(_lastTimeStoredKey, DateTimeOffset.UtcNow.ToUnixSeconds().ToString());
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace ZendaLio.Forms.Services
 
             var timeVal = -1L;
 
-            Application.Current.Properties.TryGetValue(_lastTimeStored, out object timeObject);
+            Application.Current.Properties.TryGetValue(_lastTimeStoredKey, out object timeObject);
             string timeString = timeObject as string;
 
             if (!string.IsNullOrEmpty(timeString))
@@ -186,15 +186,13 @@ namespace ZendaLio.Forms.Services
                 lastTimeStored = timeVal;
             }
 
-            var appState = new AppState()
+            return new AppState()
             {
                 ContentUrl = contentUrl,
                 Token = token,
                 AppGuid = appGuid,
                 LastStoredTime = lastTimeStored
             };
-
-            return appState;
         }
     }
 }

@@ -299,7 +299,7 @@ namespace ZendaLio.Forms.Services
             Device.BeginInvokeOnMainThread(async () =>
             {
                 // Pops every modal already open before pushing this one.
-                WorkAroundForMultipleModalStackLoading_DO4123();
+                PopAllModals();
                 await _modalStackCleared;
 
                 await Navigation.PushModalAsync(page);
@@ -531,7 +531,7 @@ namespace ZendaLio.Forms.Services
             await NavigateTo(ViewKey.AppDetails, appUrl, commentToFocus);
         }
 
-        private void WorkAroundForMultipleModalStackLoading_DO4123()
+        private void PopAllModals()
         {
             var popTasks = new List<Task>();
             Navigation.ModalStack.ToList().ForEach(m => popTasks.Add(Navigation.PopModalAsync()));

@@ -13,8 +13,7 @@ namespace ZendaLio.Forms.ValueConverters
 			// True when at least one link can delete, post or report, so the links show. A null or
 			// non-array value gives false.
 			var links = value as SocialCommentLink[];
-			var notAllDeleteLink = links != null && links.Any(link => link.IsDelete || link.IsPost || link.IsReport);
-			return notAllDeleteLink;
+			return links != null && links.Any(link => link.IsDelete || link.IsPost || link.IsReport);
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -84,7 +84,7 @@ namespace ZendaLio.Forms.Views
 					}
 				}
 			};
-			ShowMenuAppLibrary = ((IContainer)Container.Instance).Retrieve<ICacheContext>().PersistedCache.Get(PersistedCacheKey.AppCount, 0) > 1;
+			ShowMenuAppLibrary = Container.Instance.Retrieve<ICacheContext>().PersistedCache.Get(PersistedCacheKey.AppCount, 0) > 1;
 			Detail = new TabNavigationPage(new LoadingPage());
 		}
 
@@ -92,7 +92,7 @@ namespace ZendaLio.Forms.Views
 		/// A menu entry that closes the menu and opens the view model's page.
 		/// </summary>
 		private Button MenuEntry<TViewModel>(string text) where TViewModel : class, IBaseViewModel
-			=> MenuEntry(text, () => new Xamarin.Forms.Command(() => ((IContainer)Container.Instance).Retrieve<INavigationService>().NavigateTo<TViewModel>()));
+			=> MenuEntry(text, () => new Xamarin.Forms.Command(() => Container.Instance.Retrieve<INavigationService>().NavigateTo<TViewModel>()));
 
 		public event EventHandler MasterDetailSlide;
 

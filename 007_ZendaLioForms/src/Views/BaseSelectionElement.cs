@@ -197,7 +197,7 @@ namespace ZendaLio.Forms.Views
 
         protected BaseItemSelectionElementViewModel ViewModel => BindingContext as BaseItemSelectionElementViewModel;
 
-        protected readonly ILocalisationStore _localisationStore = ((IContainer)Container.Instance).Retrieve<ILocalisationStore>();
+        protected readonly ILocalisationStore _localisationStore = Container.Instance.Retrieve<ILocalisationStore>();
 
 
         protected abstract BaseTemplateView FileView { get; }

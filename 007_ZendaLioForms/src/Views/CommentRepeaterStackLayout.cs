@@ -64,7 +64,7 @@ namespace ZendaLio.Forms.Views
             if (ItemsSource == null)
                 return;
 
-            var commandFactory = ((IContainer)Container.Instance).Retrieve<IChangeableCommandFactory>();
+            var commandFactory = Container.Instance.Retrieve<IChangeableCommandFactory>();
             foreach (var comment in ItemsSource)
             {
                 Children.Add(new CommentContentView(commandFactory) { BindingContext = comment });

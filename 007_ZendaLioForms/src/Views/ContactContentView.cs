@@ -133,7 +133,7 @@ namespace ZendaLio.Forms.Views
                     _contactActionButtons.IsVisible = ViewModel.IsActive;
                     // The placeholder image replaces any earlier contact photo, so the previous
                     // person's picture is not left on screen.
-                    _contactFeatureImage.Source = ImageSource.FromFile("usernotavailable.png") as FileImageSource;
+                    _contactFeatureImage.Source = ImageSource.FromFile("usernotavailable.png");
                 }
             }
         }

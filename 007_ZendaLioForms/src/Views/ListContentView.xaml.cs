@@ -41,7 +41,7 @@ namespace ZendaLio.Forms.Views
             var items = ViewModel?.ItemsViewModel;
             if (items?.ItemViewModels == null || items.ItemViewModels.Count == 0)
                 return;
-            if (e.Item == (object)items.ItemViewModels[items.ItemViewModels.Count - 1] && items.LoadMoreItemsCommand.CanExecute(null))
+            if (e.Item == items.ItemViewModels[items.ItemViewModels.Count - 1] && items.LoadMoreItemsCommand.CanExecute(null))
                 items.LoadMoreItemsCommand.Execute(null);
         }
 

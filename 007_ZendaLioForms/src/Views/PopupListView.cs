@@ -18,7 +18,7 @@ namespace ZendaLio.Forms.Views
         private const Single _cornerRadiusMaskEffectCornerRadius = 4f;
 
         private CollectionView _selectableListView;
-        private readonly Func<Task> _hundFunc;
+        private readonly Func<Task> _hideFunc;
 
         public PopupListView()
         {
@@ -28,7 +28,7 @@ namespace ZendaLio.Forms.Views
 
             // Hides the popup: drops the outside-tap handler so a second tap cannot start another
             // hide, then shrinks over 250 ms before reporting through ShouldHidePopup.
-            _hundFunc = async () =>
+            _hideFunc = async () =>
             {
                 if (Device.RuntimePlatform == Device.iOS)
                 {
@@ -128,7 +128,7 @@ namespace ZendaLio.Forms.Views
 
             TapOutsideEffect.SetTappedOutside(_selectableListView, () =>
             {
-                _hundFunc.Invoke();
+                _hideFunc.Invoke();
             });
         }
 
@@ -167,7 +167,7 @@ namespace ZendaLio.Forms.Views
                 {
                     // Hiding starts first, but without waiting for the 250 ms shrink, so the
                     // selection is reported while the popup is still animating away.
-                    _hundFunc?.Invoke();
+                    _hideFunc?.Invoke();
                     var item = args.CurrentSelection.FirstOrDefault() as T;
                     SelectedItem = SelectableListView.SelectedItem;
                     // The index comes from ItemsSource, so it is -1 when the pick is not of type T

@@ -19,7 +19,7 @@ namespace ZendaLio.Forms.Views
     {
         private View _videoWidgetView;
 
-        private IViewModelFactory _viewModelFactory = ((IContainer)Container.Instance).Retrieve<IViewModelFactory>();
+        private IViewModelFactory _viewModelFactory = Container.Instance.Retrieve<IViewModelFactory>();
         
         private IMediaPickerResultWithFile MediaPickerResultWithFile => (BindingContext as IMediaPickerResultContainer)?.MediaPickerResult as IMediaPickerResultWithFile;
 

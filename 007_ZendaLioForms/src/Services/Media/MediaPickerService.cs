@@ -53,9 +53,7 @@ namespace ZendaLio.Forms.Services.Media
             {
                 var file = await pickFile();
 
-                var storageFile = new MediaPickerResultWithFile(file.FileName, file.FullPath);
-
-                return storageFile;
+                return new MediaPickerResultWithFile(file.FileName, file.FullPath);
             }
             catch (Exception) { }
 
@@ -118,9 +116,7 @@ namespace ZendaLio.Forms.Services.Media
                         return null;
                 }
 
-                var mediaResult = new MediaPickerResult(fileName, ms);
-
-                return mediaResult;
+                return new MediaPickerResult(fileName, ms);
             }
             catch (Exception) { }
 
@@ -131,9 +127,7 @@ namespace ZendaLio.Forms.Services.Media
         {
             return TryPickFile(() =>
             {
-                var photoResult = MediaGallery.CapturePhotoAsync();
-
-                return photoResult;
+                return MediaGallery.CapturePhotoAsync();
             });
         }
 
@@ -141,9 +135,7 @@ namespace ZendaLio.Forms.Services.Media
         {
             return TryPickFile(() =>
             {
-                var videoResult = Xamarin.Essentials.MediaPicker.CaptureVideoAsync();
-
-                return videoResult;
+                return Xamarin.Essentials.MediaPicker.CaptureVideoAsync();
             });
         }
 
@@ -161,9 +153,7 @@ namespace ZendaLio.Forms.Services.Media
         {
             return TryPickFile(async () =>
             {
-                var video = await Xamarin.Essentials.MediaPicker.PickVideoAsync(new Xamarin.Essentials.MediaPickerOptions());
-
-                return video;
+                return await Xamarin.Essentials.MediaPicker.PickVideoAsync(new Xamarin.Essentials.MediaPickerOptions());
             });
         }
 
@@ -192,9 +182,7 @@ namespace ZendaLio.Forms.Services.Media
             if (result == null)
                 return null;
 
-            var media = new MediaPickerResult(result.FileName, await result.OpenReadAsync());
-
-            return media;
+            return new MediaPickerResult(result.FileName, await result.OpenReadAsync());
         }
     }
 }

@@ -26,8 +26,8 @@ namespace ZendaLio.Forms.Views.Social
         public SocialView(SocialViewModel social, MentionsUserListViewModel mentions)
         {
             _social = social;
-            _localisationService = ((IContainer)Container.Instance).Retrieve<ILocalisationService>();
-            var commandFactory = ((IContainer)Container.Instance).Retrieve<IChangeableCommandFactory>();
+            _localisationService = Container.Instance.Retrieve<ILocalisationService>();
+            var commandFactory = Container.Instance.Retrieve<IChangeableCommandFactory>();
 
             BindingContext = social;
             Build(commandFactory, mentions);
