@@ -298,9 +298,9 @@ namespace Platform.Library.Droid
             // The smaller ratio wins, so after dividing, sx is 1 and sy about 0.316. The stretched
             // height of 1920 shrinks to about 607, keeping the aspect ratio with the whole video
             // visible.
-            float maxScale = Math.Min(sx, sy);
-            sx = maxScale / sx;
-            sy = maxScale / sy;
+            float minScale = Math.Min(sx, sy);
+            sx = minScale / sx;
+            sy = minScale / sy;
             return getMatrix(sx, sy, pivotPoint);
         }
 

@@ -127,13 +127,13 @@ namespace Platform.Library.Droid.BackgroundMedia
 
         private async Task LoadIconIntoNotificationAsync(string bitmapUrl, PlayerNotificationManager.BitmapCallback callback)
         {
-            var bitmap = await _tabApiService.GetImage(bitmapUrl);
+            var imageBytes = await _tabApiService.GetImage(bitmapUrl);
             // Rgb565 uses 2 bytes per pixel instead of 4 for ARGB_8888. For example, a 512x512
             // icon takes 512 KiB instead of 1 MiB. The image has no alpha channel.
             var image = await BitmapFactory.DecodeByteArrayAsync(
-                bitmap,
+                imageBytes,
                 0,
-                bitmap.Length,
+                imageBytes.Length,
                 new BitmapFactory.Options {InPreferredConfig = Bitmap.Config.Rgb565});
 
             // BitmapFactory returns null for data it cannot decode. A null result is not cached,

@@ -74,7 +74,7 @@ namespace Platform.Library.Droid.Renderers
         /// </summary>
         protected override RelativeLayout CreateOrConfigureControl(RelativeLayout control)
         {
-            var relativeParams = new RelativeLayout.LayoutParams(-1, -1); ;
+            var relativeParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent); ;
             relativeParams.AddRule(LayoutRules.CenterInParent);
 
             var inflater = LayoutInflater.From(_context);
@@ -86,7 +86,7 @@ namespace Platform.Library.Droid.Renderers
             // The playerViewRelativeLayout will contain the _playerView which will have the correct dimensions
             _playerViewRelativeLayout = new RelativeLayout(_context)
             {
-                LayoutParameters = new RelativeLayout.LayoutParams(-1, -1)
+                LayoutParameters = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent)
             };
             _playerViewRelativeLayout.SetBackgroundColor(Android.Graphics.Color.Black);
 

@@ -175,7 +175,7 @@ namespace Platform.Library.Droid.Renderers
             }
 
             // The display cutout mode exists only from API 28, so older devices skip it.
-            if ((int) Build.VERSION.SdkInt >= 28)
+            if ((int) Build.VERSION.SdkInt >= (int) BuildVersionCodes.P)
             {
                 window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
             }
@@ -412,7 +412,7 @@ namespace Platform.Library.Droid.Renderers
 
             if (window != null)
             {
-                if ((int) Build.VERSION.SdkInt >= 28)
+                if ((int) Build.VERSION.SdkInt >= (int) BuildVersionCodes.P)
                 {
                     window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.Default;
                 }

@@ -92,7 +92,7 @@ namespace Platform.Library.Droid.Renderers
                 _initialDecorViewBackground = window.DecorView.Background;
 
             // Display cutout mode exists only from API 28, so older devices skip it.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 28) //Build.VERSION_CODES.P
+            if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.P)
                 window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
 
             window.AddFlags(WindowManagerFlags.Fullscreen);
@@ -164,10 +164,10 @@ namespace Platform.Library.Droid.Renderers
             _fullScreenPlayerView.Background = new ColorDrawable(Android.Graphics.Color.Black);
             SetupExitFullScreenButton().FireAndForgetSafeAsync();
             var activity = _context.GetActivity() ?? _platformService.GetCurrentActivity();
-            activity.Window.AddContentView(_fullScreenPlayerView as View, new ViewGroup.LayoutParams(-1, -1));
+            activity.Window.AddContentView(_fullScreenPlayerView, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
             _fullScreenPlayerView.Visibility = ViewStates.Gone;
 
-            var layoutParams = new RelativeLayout.LayoutParams(-1, -1);
+            var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             layoutParams.AddRule(LayoutRules.CenterInParent);
             _playerView = new PlayerView(_context)
             {
@@ -186,7 +186,7 @@ namespace Platform.Library.Droid.Renderers
             _enterFullscreenButton.Background = null;
             _enterFullscreenButton.Click += HandleEnterFullscreen;
 
-            var parentLayoutParams = new RelativeLayout.LayoutParams(-1, -1);
+            var parentLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             _playerViewRelativeLayout = new RelativeLayout(_context) {LayoutParameters = parentLayoutParams};
             _playerViewRelativeLayout.SetBackgroundColor(Android.Graphics.Color.Black);
             _playerViewRelativeLayout.AddView(_playerView);
@@ -279,10 +279,10 @@ namespace Platform.Library.Droid.Renderers
             var window = (_context.GetActivity() ?? _platformService.GetCurrentActivity())?.Window;
             if (window != null)
             {
-                if ((int)Build.VERSION.SdkInt >= 28)
+                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.P)
                 {
                     window.Attributes.LayoutInDisplayCutoutMode =
-                        LayoutInDisplayCutoutMode.Default; //Build.VERSION_CODES.P
+                        LayoutInDisplayCutoutMode.Default;
                 }
 
                 window.ClearFlags(WindowManagerFlags.Fullscreen);

@@ -42,8 +42,8 @@ namespace Platform.Library.Droid.Services
             _density = Resources.System.DisplayMetrics.Density;
             // Points are pixels divided by density; for example, 1080 px at density 2.75 gives
             // about 392.7 points.
-            _pointsWidth = (float)(Resources.System.DisplayMetrics.WidthPixels / _density);
-            _pointsHeight = (float)(Resources.System.DisplayMetrics.HeightPixels / _density);
+            _pointsWidth = Resources.System.DisplayMetrics.WidthPixels / _density;
+            _pointsHeight = Resources.System.DisplayMetrics.HeightPixels / _density;
             // The pixel size comes from Xamarin.Essentials, while the point size comes from the
             // system display metrics, so the two can differ, for example when system bars are
             // excluded.

@@ -70,7 +70,7 @@ namespace Platform.Library.Droid.Services
             contentView.GetWindowVisibleDisplayFrame(systemLayout);
             var newBottomPosition = screenHeight - systemLayout.Bottom;
 
-            if ((int)Build.VERSION.SdkInt >= 28)
+            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.P)
             {
                 var cutout = contentView.RootWindowInsets?.DisplayCutout;
                 // From API 28 on, with no cutout, the content view height is used instead of the

@@ -29,10 +29,10 @@ namespace Platform.Library.Droid.Services
         public override async Task<IMediaPickerResultWithFile> CaptureCameraVideoAsync(string promptTitle)
         {
             _cacheContext.InMemoryCache.Set("SkipSettingAppIcon", true);
-            var image = await base.CaptureCameraVideoAsync(promptTitle);
+            var video = await base.CaptureCameraVideoAsync(promptTitle);
             _cacheContext.InMemoryCache.Set("SkipSettingAppIcon", false);
 
-            return image;
+            return video;
         }
     }
 }

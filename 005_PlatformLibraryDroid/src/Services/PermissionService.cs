@@ -18,7 +18,7 @@ namespace Platform.Library.Droid.Services
     /// </summary>
     public sealed class PermissionService : ZendaLio.Forms.Services.PermissionService
     {
-        const int _requestLocationId = 0;
+        const int _requestPostNotificationsId = 0;
 
         private readonly ZendaLio.Portable.Services.ILocalisationStore _localisationStore;
         private readonly IPlatformService _platformService;
@@ -60,7 +60,7 @@ namespace Platform.Library.Droid.Services
             // The request is fire-and-forget: the result arrives later through the activity's
             // permission callback with this request code, so this method never learns whether the
             // user granted it.
-            activity.RequestPermissions(new[] { permission }, _requestLocationId);
+            activity.RequestPermissions(new[] { permission }, _requestPostNotificationsId);
         }
     }
 }

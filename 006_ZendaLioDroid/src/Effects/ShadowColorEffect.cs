@@ -19,7 +19,7 @@ namespace ZendaLio.Droid.Effects
         /// <summary>
         /// Outline shadow colours exist only from API 28; below that the effect does nothing.
         /// </summary>
-        static bool _apply = (int)Build.VERSION.SdkInt >= 28;
+        static bool _apply = (int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.P;
 
         protected override void OnAttached()
         {

@@ -211,7 +211,7 @@ namespace ZendaLio.Droid.Renderers
                 _initialDecorViewColor = (int)decorColorDrawable.Color;
             }
 
-            if ((int)Build.VERSION.SdkInt >= 28)
+            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.P)
             {
                 // Short edges mode lets the video extend into the cutout area on the short edges of the screen.
                 window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
@@ -280,7 +280,7 @@ namespace ZendaLio.Droid.Renderers
 
             if (window != null)
             {
-                if ((int)Build.VERSION.SdkInt >= 28)
+                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.P)
                 {
                     // Restore cutout mode:
                     window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.Default;

@@ -94,9 +94,7 @@ namespace ElnoNix.Iam.Assets {
 			global::ElnoNix.Iam.InAppMessageSchedule? p0 = global::Java.Lang.Object.GetObject<global::ElnoNix.Iam.InAppMessageSchedule> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::ElnoNix.Iam.InAppMessage? p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.Iam.InAppMessage> (native_p1, JniHandleOwnership.DoNotTransfer);
 			global::ElnoNix.Iam.Assets.Assets? p2 = global::Java.Lang.Object.GetObject<global::ElnoNix.Iam.Assets.Assets> (native_p2, JniHandleOwnership.DoNotTransfer);
-			// The managed result is cast to int because the Java method returns I.
-			int __ret = (int) __this.OnPrepare (p0, p1, p2);
-			return __ret;
+			return __this.OnPrepare (p0, p1, p2);
 		}
 
 		public unsafe int OnPrepare (global::ElnoNix.Iam.InAppMessageSchedule? p0, global::ElnoNix.Iam.InAppMessage? p1, global::ElnoNix.Iam.Assets.Assets? p2)
