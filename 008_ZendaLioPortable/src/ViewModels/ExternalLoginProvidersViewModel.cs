@@ -205,8 +205,8 @@ namespace ZendaLio.Portable.ViewModels
                 _clearCookiesService.ClearCookies();
             }
             IsBusy = false;
-            OnAuthenticationRequested(oauth2ImplicitGrantUri.AbsoluteUri.ToString(),
-                redirectUri.AbsoluteUri.ToString());
+            OnAuthenticationRequested(oauth2ImplicitGrantUri.AbsoluteUri,
+                redirectUri.AbsoluteUri);
         }
 
         void LoadExternalProviders()

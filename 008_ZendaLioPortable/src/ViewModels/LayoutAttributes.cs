@@ -1,7 +1,7 @@
 using System;
 using ZendaLio.Portable.Models;
 using ZendaLio.Portable.ViewModels.Content;
-using Layouts = System.Collections.Generic;
+using Generic = System.Collections.Generic;
 using Drawing = System.Drawing;
 using Structs = ZendaLio.Portable.Structs;
 
@@ -15,10 +15,10 @@ namespace ZendaLio.Portable.ViewModels
         private bool _staggered = false;
         private bool _layoutHasHero = false;
         private System.Collections.ObjectModel.ObservableCollection<ListItemViewModel> _items = new System.Collections.ObjectModel.ObservableCollection<ListItemViewModel>();
-        private Layouts.List<LayoutItemAttributes> _layoutItemAttributes = new Layouts.List<LayoutItemAttributes>();
-        private Layouts.List<LayoutItemAttributes> _visibleItems = new Layouts.List<LayoutItemAttributes>();
-        private Layouts.List<LayoutItemAttributes> _removedItems = new Layouts.List<LayoutItemAttributes>();
-        private Layouts.List<LayoutItemAttributes> _addedItems = new Layouts.List<LayoutItemAttributes>();
+        private Generic.List<LayoutItemAttributes> _layoutItemAttributes = new Generic.List<LayoutItemAttributes>();
+        private Generic.List<LayoutItemAttributes> _visibleItems = new Generic.List<LayoutItemAttributes>();
+        private Generic.List<LayoutItemAttributes> _removedItems = new Generic.List<LayoutItemAttributes>();
+        private Generic.List<LayoutItemAttributes> _addedItems = new Generic.List<LayoutItemAttributes>();
         private Drawing.RectangleF _previousVisibleRect = new Drawing.RectangleF(0f, 0f, 0f, 0f);
         private Drawing.Size _viewFrameSize = new Drawing.Size(0, 0);
         private Drawing.Size _layoutContentSize = new Drawing.Size(0, 0);
@@ -119,18 +119,18 @@ namespace ZendaLio.Portable.ViewModels
             set { _listLayout = value; }
         }
 
-        public Layouts.List<LayoutItemAttributes> LayoutItemAttributes
+        public Generic.List<LayoutItemAttributes> LayoutItemAttributes
         {
             get { return _layoutItemAttributes; }
             set { _layoutItemAttributes = value; }
         }
 
-        public Layouts.List<LayoutItemAttributes> RemovedItems
+        public Generic.List<LayoutItemAttributes> RemovedItems
         {
             get { return _removedItems; }
         }
 
-        public Layouts.List<LayoutItemAttributes> AddedItems
+        public Generic.List<LayoutItemAttributes> AddedItems
         {
             get { return _addedItems; }
         }
@@ -250,7 +250,7 @@ namespace ZendaLio.Portable.ViewModels
         /// Tracks which items lie in the given viewport and appends to AddedItems and RemovedItems;
         /// callers clear those with the Reset methods once they have used them.
         /// </summary>
-        public Layouts.List<LayoutItemAttributes> ItemsInRect(Drawing.RectangleF rect)
+        public Generic.List<LayoutItemAttributes> ItemsInRect(Drawing.RectangleF rect)
         {
             if (_viewFrameSize.Width <= 0 || _viewFrameSize.Height <= 0 || _layoutItemAttributes.Count == 0)
                 return _visibleItems;
@@ -289,7 +289,7 @@ namespace ZendaLio.Portable.ViewModels
                     {
                         // Scrolling down removes items from the top, so they are reported in
                         // ascending index order.
-                        _removedItems.Sort((Layouts.IComparer<LayoutItemAttributes>)Layouts.Comparer<LayoutItemAttributes>.Create((x, y) => x.Index.CompareTo(y.Index)));
+                        _removedItems.Sort((Generic.IComparer<LayoutItemAttributes>)Generic.Comparer<LayoutItemAttributes>.Create((x, y) => x.Index.CompareTo(y.Index)));
                     }
                 }
                 else if (visibleFrame < 0) // decreasing Y shift
@@ -308,7 +308,7 @@ namespace ZendaLio.Portable.ViewModels
                     {
                         // Scrolling up removes items from the bottom, so they are reported in
                         // descending index order.
-                        _removedItems.Sort((Layouts.IComparer<LayoutItemAttributes>)Layouts.Comparer<LayoutItemAttributes>.Create((x, y) => y.Index.CompareTo(x.Index)));
+                        _removedItems.Sort((Generic.IComparer<LayoutItemAttributes>)Generic.Comparer<LayoutItemAttributes>.Create((x, y) => y.Index.CompareTo(x.Index)));
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace ZendaLio.Portable.ViewModels
         /// </summary>
         public Task GoToLoginPagePushAgree()
         {
-            ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", true.ToString());
+            _cacheContext.PersistedCache.Set("UserWantsNotifications", true.ToString());
             _elnoNixService.EnablePushNotifications(enablePush: true);
             return _navigationService.NavigateTo<BuildViewModel, BuildNavParams>(_buildNavParams);
         }
@@ -62,7 +62,7 @@ namespace ZendaLio.Portable.ViewModels
             // Runs before the choice is stored and push is switched off, so an earlier
             // registration is undone first.
             _elnoNixService.DisablePushIfEnabledBefore();
-            ((IStorageService)_cacheContext.PersistedCache).Set("UserWantsNotifications", false.ToString());
+            _cacheContext.PersistedCache.Set("UserWantsNotifications", false.ToString());
             _elnoNixService.EnablePushNotifications(enablePush: false);
             return _navigationService.NavigateTo<BuildViewModel, BuildNavParams>(_buildNavParams);
         }

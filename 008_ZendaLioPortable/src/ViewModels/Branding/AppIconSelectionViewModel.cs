@@ -118,12 +118,12 @@ public sealed partial class AppIconSelectionViewModel:BaseAppIconSelectionViewMo
         {
             try
             {
-                var currentReplicaName = _workspaceNameResolver.GetWorkspaceName();
+                var workspaceName = _workspaceNameResolver.GetWorkspaceName();
 
                 // TakeLast(1) passes on only the final branding value, and only once the sequence
                 // completes.
                 _tabApiService
-                    .GetOrganizationBranding(currentReplicaName)
+                    .GetOrganizationBranding(workspaceName)
                     .TakeLast(1)
                     .Subscribe(async x => await OnOrgBrandingAppIconLoaded(x.ThriveIconSetName), e => OnError(e));
             }

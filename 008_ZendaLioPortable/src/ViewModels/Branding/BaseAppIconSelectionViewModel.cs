@@ -91,9 +91,7 @@ public abstract partial class BaseAppIconSelectionViewModel : BaseViewModel<AppI
         public virtual async Task OnAppearing()
         {
 
-            var currentAppIcon = await _deviceThemeService.GetCurrentIconSet();
-
-            CurrentAppIcon = currentAppIcon;
+            CurrentAppIcon = await _deviceThemeService.GetCurrentIconSet();
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ public sealed partial class AcknowledgementContentViewModel : BaseViewModel<Ackn
                     FeaturedImageUrl = FeaturedImageUrl ?? string.Empty,
                     EventType = AnalyticsEventType.Acknowledgement,
                     EventOccurredAt = DateTimeOffset.UtcNow,
-                    AcknowledgementType = SetAnalyticsAcknowledgementType(),
+                    AcknowledgementType = GetAnalyticsAcknowledgementType(),
                     State = toggleResult.Result.AcknowledgementStatus == AcknowledgementStatus.Completed
                 }), null);
             }
@@ -177,7 +177,7 @@ public sealed partial class AcknowledgementContentViewModel : BaseViewModel<Ackn
     /// Maps the type to the fixed lowercase names sent as the analytics acknowledgement type. Unset
     /// and any other value are sent as "unset".
     /// </summary>
-    private string SetAnalyticsAcknowledgementType()
+    private string GetAnalyticsAcknowledgementType()
     {
         return AcknowledgementType switch
         {

@@ -79,7 +79,7 @@ namespace ZendaLio.Portable.ViewModels.Content
                 if (string.IsNullOrEmpty(Video?.Url))
                     return null;
 
-                return new Url(_video.Url).SetQueryParam("access_token", ((IStorageService)_cacheContext.InMemoryCache).Get("Token"));
+                return new Url(_video.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"));
             }
         }
 

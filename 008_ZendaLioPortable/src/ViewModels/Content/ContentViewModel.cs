@@ -306,14 +306,13 @@ namespace ZendaLio.Portable.ViewModels.Content
 
         private void ShowError(Exception ex)
         {
-            var errorContent = new ErrorContentViewModel
+            ErrorContentViewModel = new ErrorContentViewModel
             {
                 ErrorTitle = _contentLocalisationService?.Get(LGeneral.Error),
                 ErrorMessage = ex.Message,
                 RetryButtonText = _contentLocalisationService?.Get(LGeneral.Retry),
                 RetryCommand = LoadContentCommand
             };
-            ErrorContentViewModel = errorContent;
         }
 
         private Task NavigateToNotificationCenter()

@@ -47,8 +47,6 @@ namespace ZendaLio.Portable.ViewModels.Content
         /// </summary>
         public void SendMediaAnalyticsEvent(ContentType contentType, string pageName = null, int? pageContentId = null)
         {
-            var analyticsService = _analyticsService;
-
             var analyticsData = new AnalyticsContentData
             {
                 Client = DeviceInfo.Platform == DevicePlatform.Android ? AnalyticsClient.Android : AnalyticsClient.Ios,
@@ -61,7 +59,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             };
 
             // Sending is not awaited, so viewing the media never waits on the analytics call.
-            analyticsService.TrackContentEvent(analyticsData).FireAndForgetSafeAsync();
+            _analyticsService.TrackContentEvent(analyticsData).FireAndForgetSafeAsync();
         }
     }
 }

@@ -39,7 +39,7 @@ namespace ZendaLio.Portable.ViewModels.Content
 
             // Items with neither a video nor a picture are dropped before the cap, so the five
             // taken all have something to show.
-            var pageContents = (_content as PageContent)?
+            var pageContents = pageContent
                 .Items
                 .Where(x => x.WidgetType == WidgetType.Image
                             || x.WidgetType == WidgetType.Video

@@ -171,7 +171,7 @@ namespace ZendaLio.Portable.ViewModels.Content
                                 WidgetType = item.WidgetType,
                                 VideoViewModel = vm
                             };
-                            vvm.FeaturedImage = ((VideoWidget)item).FeaturedImage;
+                            vvm.FeaturedImage = videoWidget.FeaturedImage;
                             items.Add(vvm);
                             break;
                         case WidgetType.Audio:

@@ -342,7 +342,7 @@ namespace ZendaLio.Portable.ViewModels.Search
 
 			// WorkspaceName is inserted into the placeholder and empty-query text; Init must run
 			// before these are shown.
-			var workspaceName = ((IStorageService)_cacheContext.InMemoryCache).Get("WorkspaceName");
+			var workspaceName = _cacheContext.InMemoryCache.Get("WorkspaceName");
 
 			_searchPlaceholder = _localisationStore.Get(Localisation.Search.SearchPlaceHolderShortConcat, workspaceName);
 			_emptyViewEmptyQueryText = _localisationStore.Get(Localisation.Search.SearchPlaceHolderConcat, workspaceName);
@@ -395,9 +395,9 @@ namespace ZendaLio.Portable.ViewModels.Search
 
 			// Gotta cancel the existing CTS if it exists before creating another one
 			_previousCancellationTokenSource?.Cancel();
-			var ctsForPreviousInvocation = new CancellationTokenSource();
-			var cancellationToken = ctsForPreviousInvocation.Token;
-			_previousCancellationTokenSource = ctsForPreviousInvocation;
+			var cancellationTokenSource = new CancellationTokenSource();
+			var cancellationToken = cancellationTokenSource.Token;
+			_previousCancellationTokenSource = cancellationTokenSource;
 
 
 			try

@@ -512,7 +512,7 @@ namespace ZendaLio.Portable.ViewModels.Social
 		{
 			// Every reply built by this class goes through this factory, so replies share the
 			// parent's commands, current user, info URL and like setting.
-			SocialCommentViewModel ret = new SocialCommentViewModel(
+			return new SocialCommentViewModel(
 				comment,
 				commandFactory,
 				apiService,
@@ -531,7 +531,6 @@ namespace ZendaLio.Portable.ViewModels.Social
 				LikingEnabled = likingEnabled,
 				AtMentions = new AtMentions(comment.Body, comment.AtMentionUsers?.Select(amu => UserViewModel.FromUserProfile(amu)).ToList())
 			};
-			return ret;
 		}
 
 		/// <summary>

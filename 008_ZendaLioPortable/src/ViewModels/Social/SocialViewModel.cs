@@ -709,7 +709,7 @@ namespace ZendaLio.Portable.ViewModels.Social
 
             // The 5000 limit applies to the display text, before mentions are turned into tags,
             // and counts UTF-16 units. At 5001 the alert is shown and the text is kept.
-            if (!string.IsNullOrEmpty(CommentBody) && CommentBody.Length > 5000)
+            if (!string.IsNullOrEmpty(CommentBody) && CommentBody.Length > SocialComment.BODY_MAX_LENGTH)
             {
                 await _alertService.DisplayDismissiveAlert(
                     _localisationService.Get(Localisation.Comments.CommentTooLong),
