@@ -9,13 +9,4 @@ namespace ZendaLio.Portable.Conditional
         And,
         Or
     }
-
-    public enum ConditionType
-    {
-        None,
-        Equal,
-        NotEqual,
-        GreaterThan,
-        LessThan
-    }
 }

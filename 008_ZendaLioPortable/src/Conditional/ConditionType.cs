@@ -1,0 +1,11 @@
+namespace ZendaLio.Portable.Conditional
+{
+    public enum ConditionType
+    {
+        None,
+        Equal,
+        NotEqual,
+        GreaterThan,
+        LessThan
+    }
+}
