@@ -26,11 +26,11 @@ namespace ZendaLio.Portable
 
         internal string ToolkitUrlToApiUrlAbsolute(ToolkitUrl url)
         {
-            string retVal = url.ToApiUrlRelative();
+            string relativeUrl = url.ToApiUrlRelative();
 
             // Adds the relative path from the link to the current environment's API base, so
             // switching environments changes the host.
-            return Flurl.Url.Combine(_appConfigurationService.GetCurrentConfiguration().Environment.TabApiUrl, retVal);
+            return Flurl.Url.Combine(_appConfigurationService.GetCurrentConfiguration().Environment.TabApiUrl, relativeUrl);
         }
 
         internal string ToolkitUrlToSocialApiUrlAbsolute(ToolkitUrl url)

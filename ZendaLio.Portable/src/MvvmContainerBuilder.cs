@@ -53,7 +53,7 @@ namespace ZendaLio.Portable
         {
             // The factory gets an adapter over the resolving provider, so it can resolve other
             // services and view models.
-            _serviceCollection.AddSingleton<TService>(provider => (TService)factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
+            _serviceCollection.AddSingleton<TService>(provider => factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
         }
 
         public void RegisterSingleton<TService>(TService implmentationInstance) where TService : class
@@ -76,7 +76,7 @@ namespace ZendaLio.Portable
         {
             // TryAdd, unlike the other registrations, ignores this call if the service type is
             // already registered.
-            _serviceCollection.TryAddTransient<TService>(provider => (TService)factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
+            _serviceCollection.TryAddTransient<TService>(provider => factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
         }
 
         public void RegisterTransientViewAndViewModel(Type viewType, Type viewModelType)
@@ -101,7 +101,7 @@ namespace ZendaLio.Portable
         public void RegisterSingleton<TService, TImplementation>(Func<IMvvmContainer, TImplementation> factory)
             where TService : class where TImplementation : TService
         {
-            _serviceCollection.AddSingleton<TService>(provider => (TService)factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
+            _serviceCollection.AddSingleton<TService>(provider => factory(new MvvmContainerAdapter(provider, _viewModelTypeToPageType, _presentationOptionsTypeToPresenterType)));
         }
     }
 }

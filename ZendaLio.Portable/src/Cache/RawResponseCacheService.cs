@@ -36,8 +36,7 @@ namespace ZendaLio.Portable.Cache
         {
             try
             {
-                var cachedItem = await cache.GetObject<CacheContent<byte[]>>(key);
-                return cachedItem;
+                return await cache.GetObject<CacheContent<byte[]>>(key);
             }
             catch (Exception ex)
             {

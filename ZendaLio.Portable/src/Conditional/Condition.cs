@@ -17,10 +17,10 @@ namespace ZendaLio.Portable.Conditional
         /// </summary>
         public bool Evaluate()
         {
-            var valueAccessor = ValueAccessor?.Invoke() ?? "";
+            var actualValue = ValueAccessor?.Invoke() ?? "";
             var value = Value ?? "";
 
-            return ConditionType == ConditionType.NotEqual ? valueAccessor?.Equals(value) != true  : valueAccessor?.Equals(value) ?? false;
+            return ConditionType == ConditionType.NotEqual ? actualValue?.Equals(value) != true  : actualValue?.Equals(value) ?? false;
         }
     }
 }

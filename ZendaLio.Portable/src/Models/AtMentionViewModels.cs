@@ -132,7 +132,7 @@ public class AtMentions
 
     public string GetCommentWithTagsFromCommentDisplayText(string commentDisplayText)
     {
-        string commentWithTagsText = commentDisplayText?.Clone().ToString();
+        string commentWithTagsText = commentDisplayText;
         (from m in this.Mentions
          orderby m.StartIndex descending
          select m).ToList().ForEach(delegate (AtMention mention)
@@ -162,11 +162,11 @@ public class AtMentions
             StartIndex = this.CurrentMentionState.Mention.StartIndex
         };
         this.Mentions.Add(atMention);
-        string text2 = this.CommentDisplayText;
-        text2 = text2.Remove(this.CurrentMentionState.Mention.StartIndex, this.CurrentMentionState.Mention.Text.Length);
-        text2 = text2.Insert(this.CurrentMentionState.Mention.StartIndex, user.DisplayName);
+        string displayText = this.CommentDisplayText;
+        displayText = displayText.Remove(this.CurrentMentionState.Mention.StartIndex, this.CurrentMentionState.Mention.Text.Length);
+        displayText = displayText.Insert(this.CurrentMentionState.Mention.StartIndex, user.DisplayName);
         // The space goes at the end of the whole text, not directly after the inserted name.
-        this.CommentDisplayText = text2 + " ";
+        this.CommentDisplayText = displayText + " ";
         this._mentionAddedStartIndex = this.CurrentMentionState.Mention.StartIndex;
         // This is the shift for the mentions that follow, applied later. For example, 3 typed
         // search characters replaced by a 10-character name gives 7.
@@ -180,7 +180,7 @@ public class AtMentions
 
     public AtMentions(string commentWithTags, IList<UserViewModel> users)
     {
-        List<AtMention> a = new List<AtMention>();
+        List<AtMention> mentions = new List<AtMention>();
         string commentDisplayText = string.Empty;
         if (commentWithTags != null)
         {
@@ -200,7 +200,7 @@ public class AtMentions
                 int userId = int.Parse(match.Groups["userId"].Value);
                 UserViewModel user = users?.FirstOrDefault((UserViewModel u) => u.Id == userId);
 
-                a.Add(new AtMention
+                mentions.Add(new AtMention
                 {
                     User = user,
                     StartIndex = commentDisplayText.Length
@@ -211,7 +211,7 @@ public class AtMentions
             string afterTagsText = Regex.Replace(commentWithTags.Substring(temporalIndex), AtMentionExtensions.EndTagPattern, string.Empty);
             commentDisplayText += afterTagsText;
         }
-        this.Mentions = a;
+        this.Mentions = mentions;
         this.CommentDisplayText = commentDisplayText;
         this._deletionHandler = new MentionDeletionHandler();
     }

@@ -15,9 +15,9 @@ namespace ZendaLio.Portable.Serialization
         {
             // GetValue returns null when the field is absent, so the read yields null, which
             // does not parse and falls back to the unknown reason.
-            if (Enum.TryParse(jObject.GetValue("CanRespondStatus", StringComparison.OrdinalIgnoreCase)?.Value<string>(), true, out CanRespondStatus searchType))
+            if (Enum.TryParse(jObject.GetValue("CanRespondStatus", StringComparison.OrdinalIgnoreCase)?.Value<string>(), true, out CanRespondStatus canRespondStatus))
             {
-                switch (searchType)
+                switch (canRespondStatus)
                 {
                     case CanRespondStatus.OK:
                         return new OKCanRespondReason();

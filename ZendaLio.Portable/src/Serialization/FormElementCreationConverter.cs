@@ -39,17 +39,17 @@ namespace ZendaLio.Portable.Serialization
                 switch (elementType)
                 {
                     case FormElementType.Textarea:
-                        return new TextAreaElement(id, title, placeholder, defaultValueId?.ToString(), validation, rules);
+                        return new TextAreaElement(id, title, placeholder, defaultValueId, validation, rules);
                     case FormElementType.Dropdown:
-                        return new DropdownElement(id, title, placeholder, optionSets, defaultValueId?.ToString(), validation, rules);
+                        return new DropdownElement(id, title, placeholder, optionSets, defaultValueId, validation, rules);
                     case FormElementType.TextEntry:
-                        return new TextEntryElement(id, title, placeholder, defaultValueId?.ToString(), validation, rules);
+                        return new TextEntryElement(id, title, placeholder, defaultValueId, validation, rules);
                     case FormElementType.OrgUserSearch:
-                        return new OrgUserSearchElement(id, department, title, placeholder, defaultValueId?.ToString(), validation, rules);
+                        return new OrgUserSearchElement(id, department, title, placeholder, defaultValueId, validation, rules);
                     case FormElementType.OrgTeamSearch:
-                        return new OrgTeamSearchElement(id, department, title, placeholder, defaultValueId?.ToString(), validation, rules);
+                        return new OrgTeamSearchElement(id, department, title, placeholder, defaultValueId, validation, rules);
                     case FormElementType.Checkbox:
-                        return new CheckboxElement(id, title, placeholder, defaultValueId?.ToString(), validation, rules);
+                        return new CheckboxElement(id, title, placeholder, defaultValueId, validation, rules);
                     case FormElementType.Photos:
                         // With no "defaultValue" the file count limit is 0.
                         return new PhotoElement(id, title, placeholder, caption, validation, rules) { MaxFileCount = defaultValue ?? 0 };

@@ -54,8 +54,8 @@ namespace ZendaLio.Portable.Serialization
             string issuedKey = ".issued";
             if (jObject.ContainsKey(issuedKey)) tokenResponse.Issued = jObject[issuedKey].ToString();
 
-            string expiresKey2 = ".expires";
-            if (jObject.ContainsKey(expiresKey2)) tokenResponse.Expires = jObject[expiresKey2].ToString();
+            string expiresDateKey = ".expires";
+            if (jObject.ContainsKey(expiresDateKey)) tokenResponse.Expires = jObject[expiresDateKey].ToString();
 
             string onboardingStepsKey = "onboardingSteps";
             if (jObject.ContainsKey(onboardingStepsKey))

@@ -98,7 +98,7 @@ namespace ZendaLio.Portable.Services
 
                     // The list's language is copied onto each item URL, so an item is cached
                     // separately for each language.
-                    var deepKey = AppLanguageParameterToKey(item.ContentUrl, lang);
+                    var deepKey = AppendLanguageParameterToKey(item.ContentUrl, lang);
                     deepKey = keyGenerator.UrlToKey(deepKey);
 
                     // DateModified comes from the item's own timestamp, while Expires is shared
@@ -127,7 +127,7 @@ namespace ZendaLio.Portable.Services
                 .ToDictionary(x => x.Key, x => x.Value);
         }
 
-        private Url AppLanguageParameterToKey(Url key, string language)
+        private Url AppendLanguageParameterToKey(Url key, string language)
         {
             return key.SetQueryParam("language", language);
         }
@@ -135,8 +135,7 @@ namespace ZendaLio.Portable.Services
         private string GetLanguageParameterFromKey(string key)
         {
             var url = new Url(key);
-            var result = url.QueryParams.FirstOrDefault("language")?.ToString();
-            return result;
+            return url.QueryParams.FirstOrDefault("language")?.ToString();
         }        
 
         public async Task<CacheContent<Content>> GetObject(ICacheService cache, string key)
@@ -144,13 +143,12 @@ namespace ZendaLio.Portable.Services
             try
             {
                 var cacheItem = await cache.GetObject<CacheContent<string>>(key);
-                var obj = new CacheContent<Content>
+                return new CacheContent<Content>
                 {
                     DateModified = cacheItem.DateModified,
                     Expires = cacheItem.Expires,
                     Content = JsonConvert.DeserializeObject<Content>(cacheItem.Content),
                 };
-                return obj;
             }
             catch (System.Exception ex)
             {

@@ -18,7 +18,7 @@ namespace ZendaLio.Portable.Services
         public async Task<IDictionary<string, CacheContent<T>>> UpdateCache(HttpResponseMessage response, string key, IUrlKeyGenerator keyGenerator, ICacheService cache)
         {
             var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-            var deserialized = new CacheContent<string>
+            var cacheEntry = new CacheContent<string>
             {
                 Content = data,
                 DateModified = response.Content.Headers.LastModified,
@@ -26,16 +26,16 @@ namespace ZendaLio.Portable.Services
             };
 
             // Stored before deserializing, so a body that fails to parse as T is still cached.
-            await cache.InsertObjects(new Dictionary<string, CacheContent<string>> { { key, deserialized } });
+            await cache.InsertObjects(new Dictionary<string, CacheContent<string>> { { key, cacheEntry } });
 
             return new Dictionary<string, CacheContent<T>>
             {
                 {
                     key, new CacheContent<T>
                     {
-                        Content = JsonConvert.DeserializeObject<T>(deserialized.Content),
-                        DateModified = deserialized.DateModified,
-                        Expires = deserialized.Expires
+                        Content = JsonConvert.DeserializeObject<T>(cacheEntry.Content),
+                        DateModified = cacheEntry.DateModified,
+                        Expires = cacheEntry.Expires
                     }
                 }
             };

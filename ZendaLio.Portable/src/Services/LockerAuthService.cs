@@ -121,12 +121,12 @@ namespace ZendaLio.Portable.Services
                 // With no stored expiry, the offline window counts as open (MaxValue), and with no
                 // stored lockout, as not locked out (MinValue). Both comparisons are strict, so a
                 // compareDate exactly on either bound denies offline access.
-                var cachedLockoutTimePeriod = _cacheContext.PersistedCache.Get("LockerLocalPasscodeExpiration", (DateTime?)DateTime.MaxValue);
+                var passcodeExpiration = _cacheContext.PersistedCache.Get("LockerLocalPasscodeExpiration", (DateTime?)DateTime.MaxValue);
                 var lockoutEndDateTime = _cacheContext.PersistedCache.Get("LockerLockoutEndDate", (DateTime?)DateTime.MinValue);
                 
                 // Offline unlock needs both a live window and an elapsed lockout. If the stored
                 // passcode is empty, IsRegisteredWithLocker is false even inside the window.
-                if ((compareDate < cachedLockoutTimePeriod) && (compareDate > lockoutEndDateTime))
+                if ((compareDate < passcodeExpiration) && (compareDate > lockoutEndDateTime))
                 {
                     var passcode = await _accountStore.GetLockerPasscode();
                     return new LockerAuthenticationResponse
@@ -204,7 +204,7 @@ namespace ZendaLio.Portable.Services
                 // Here a missing expiry defaults to MinValue, and the check below treats MinValue
                 // or null as "no expiry". That keeps offline unlock possible when no window was
                 // ever recorded.
-                var cachedLockoutTimePeriod = _cacheContext.PersistedCache.Get("LockerLocalPasscodeExpiration", (DateTime?)DateTime.MinValue);
+                var passcodeExpiration = _cacheContext.PersistedCache.Get("LockerLocalPasscodeExpiration", (DateTime?)DateTime.MinValue);
                 var lockoutEndDateTime = _cacheContext.PersistedCache.Get("LockerLockoutEndDate", (DateTime?)DateTime.MinValue);
                 
                 // Cached dates are written in UTC, so the default compareDate is UTC too.
@@ -213,7 +213,7 @@ namespace ZendaLio.Portable.Services
                 // All three must hold: the window is open or unset, the lockout has ended, and the
                 // passcode matches the stored one. A null lockout value makes the lifted "<"
                 // false, so offline validation fails.
-                var isValid = (cachedLockoutTimePeriod > compareDate || (cachedLockoutTimePeriod == DateTime.MinValue || cachedLockoutTimePeriod == null)) && (lockoutEndDateTime < compareDate) && passcode == storedPasscode;
+                var isValid = (passcodeExpiration > compareDate || (passcodeExpiration == DateTime.MinValue || passcodeExpiration == null)) && (lockoutEndDateTime < compareDate) && passcode == storedPasscode;
 
                 // A token is returned offline only while still locked out, so the caller can show
                 // the lockout end. Otherwise the Result is null.

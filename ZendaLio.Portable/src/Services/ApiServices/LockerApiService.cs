@@ -136,8 +136,8 @@ namespace ZendaLio.Portable.Services.ApiServices
                     // The attempt time is recorded before the request, so a failed refresh still
                     // blocks another attempt for the next ten seconds.
                     _lastGetNewTokenResetTime = DateTimeOffset.UtcNow;
-                    var tabTokenResponseResult = await GetLockerTokenWithRefreshToken();
-                    if (tabTokenResponseResult?.Succeeded ?? false)
+                    var lockerTokenResult = await GetLockerTokenWithRefreshToken();
+                    if (lockerTokenResult?.Succeeded ?? false)
                     {
                         return _cacheContext.InMemoryCache.Get("LockerToken");
                     }
@@ -328,8 +328,7 @@ namespace ZendaLio.Portable.Services.ApiServices
 
             Func<HttpRequestMessage, Task<HttpResponseMessage>> getCataloguesFunc = async (requestMessage) =>
             {
-                var httpMessage = await _lockerTokenHttpClient.SendAsync(requestMessage, ApplyDynamicHeaders).ConfigureAwait(false);
-                return httpMessage;
+                return await _lockerTokenHttpClient.SendAsync(requestMessage, ApplyDynamicHeaders).ConfigureAwait(false);
             };
 
             // The server result is cached under this absolute URL, which is why the URL is built
@@ -362,8 +361,7 @@ namespace ZendaLio.Portable.Services.ApiServices
                 var lockerFile =
                     await _secureCache.GetAnyCachedThenLatest<LockerFile>(url, async (request) =>
                     {
-                        var httpMessage = await _lockerTokenHttpClient.SendAsync(request, ApplyDynamicHeaders).ConfigureAwait(false);
-                        return httpMessage;
+                        return await _lockerTokenHttpClient.SendAsync(request, ApplyDynamicHeaders).ConfigureAwait(false);
                     }).TakeLast(1).ToTask();
 
                 // A null file, whether not found or not parsed, is reported as a failure rather
@@ -390,8 +388,7 @@ namespace ZendaLio.Portable.Services.ApiServices
                 {
                     Content = content
                 };
-                var httpMessage = await client.SendAsync(request, ApplyDynamicHeaders).ConfigureAwait(false);
-                return httpMessage;
+                return await client.SendAsync(request, ApplyDynamicHeaders).ConfigureAwait(false);
             }
             catch (Exception ex)
             {

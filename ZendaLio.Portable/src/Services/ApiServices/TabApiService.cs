@@ -1709,7 +1709,7 @@ namespace ZendaLio.Portable.Services.ApiServices
                         return await GetLockerTokenWithPasscode(passcode);
                     }
 
-                    var lockedOut = false;
+                    var succeeded = false;
                     // Error details are returned only when a lockout end date parsed; otherwise
                     // the failure carries no response.
                     var lockerResponse = (isParsed)
@@ -1722,7 +1722,7 @@ namespace ZendaLio.Portable.Services.ApiServices
                     : null;
 
                     // Every non-success path here returns Succeeded = false.
-                    return new ToolkitResult<LockerTokenResponse>(lockedOut, lockerResponse);
+                    return new ToolkitResult<LockerTokenResponse>(succeeded, lockerResponse);
                 }
 
                 // An empty or missing success body counts as failure; the indexers below throw if
@@ -1767,13 +1767,13 @@ namespace ZendaLio.Portable.Services.ApiServices
                     return new ToolkitResult<LockerAuthenticationResponse>(false, null);
                 }
 
-                var token = JsonConvert.DeserializeObject<LockerAuthenticationResponse>(content);
-                if (token == null)
+                var authenticationResponse = JsonConvert.DeserializeObject<LockerAuthenticationResponse>(content);
+                if (authenticationResponse == null)
                 {
                     return new ToolkitResult<LockerAuthenticationResponse>(false, null);
                 }
 
-                return new ToolkitResult<LockerAuthenticationResponse>(true, token);
+                return new ToolkitResult<LockerAuthenticationResponse>(true, authenticationResponse);
             }
             catch
             {

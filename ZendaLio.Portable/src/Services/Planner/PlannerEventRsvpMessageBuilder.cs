@@ -23,9 +23,9 @@ namespace ZendaLio.Portable.Services.Planner
             // Gathers attend and respond reasons, dropping nulls and OK reasons; the list is null
             // when the result or its attend reasons are absent.
             var reasons =
-                toolkitResult?.Result?.EventStatus?.CanAttendReasons?.Select(x => (IReasonMessage)x.GetMessage())
+                toolkitResult?.Result?.EventStatus?.CanAttendReasons?.Select(x => x.GetMessage())
                 .Concat(toolkitResult?.Result?.EventStatus?.CanRespondReasons
-                            ?.Select(x =>  (IReasonMessage)x.GetMessage()) ?? Enumerable.Empty<IReasonMessage>())
+                            ?.Select(x =>  x.GetMessage()) ?? Enumerable.Empty<IReasonMessage>())
                 .Where(x => x != null && !(x is OKCanAttendReason) && !(x is OKCanRespondReason)).ToList();
 
             var errorReasonMessage = new SummaryReasonMessage();

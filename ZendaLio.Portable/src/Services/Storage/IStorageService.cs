@@ -29,7 +29,7 @@ namespace ZendaLio.Portable.Services.Storage
 
 	    void Set(string key, bool value);
 
-	    void Set(string appCount, int count);
+	    void Set(string key, int value);
         
 	    void Set(string key, DateTime value);
 

@@ -26,7 +26,7 @@ namespace ZendaLio.Portable.Services.Storage
         /// </summary>
         public string Get(string key, string defaultValue = null)
         {
-            return _memoryCache.Get(key, (string)defaultValue);
+            return _memoryCache.Get(key, defaultValue);
         }
 
         public bool Get(string key, bool defaultValue = false)

@@ -23,6 +23,6 @@ namespace ZendaLio.Portable.Models.Planner.Occurrences
         /// <summary>
         /// The factory builds the matching view model for this occurrence.
         /// </summary>
-        IOccurrenceViewModel GetViewModel(IViewModelFactory vmf);
+        IOccurrenceViewModel GetViewModel(IViewModelFactory viewModelFactory);
     }
 }
