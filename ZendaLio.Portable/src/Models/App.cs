@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -127,7 +128,7 @@ namespace ZendaLio.Portable.Models
 			// Null strings hash to 0 through the default comparer, matching how == treats two
 			// nulls.
 			hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(this.Name);
-			hashCode = hashCode * -1521134295 + (this.MainMenu == null ? 0 : this.MainMenu.Aggregate(17, (h, item) => h * 31 + EqualityComparer<ListItem>.Default.GetHashCode(item)));
+			hashCode = hashCode * -1521134295 + this.MainMenu.SequenceHashCode();
 			hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(this.HomeUrl);
 			hashCode = hashCode * -1521134295 + EqualityComparer<AppSettings>.Default.GetHashCode(this.Settings);
 			hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(this.DisplayName);

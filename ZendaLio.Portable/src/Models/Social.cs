@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 
 namespace ZendaLio.Portable.Models
 {
@@ -25,8 +26,7 @@ namespace ZendaLio.Portable.Models
                    TotalComments == social.TotalComments &&
                    TotalReplies == social.TotalReplies &&
                    UserCommented == social.UserCommented &&
-                   (Comments == null && social.Comments == null ||
-                    Comments != null && social.Comments != null && Comments.SequenceEqual(social.Comments));
+                   Comments.SequenceEqualOrBothNull(social.Comments);
 
         /// <summary>
         /// Each field is folded in as hash * -1521134295 + fieldHash. Null fields go through
@@ -40,7 +40,7 @@ namespace ZendaLio.Portable.Models
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalComments);
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalReplies);
             hashCode = hashCode * -1521134295 + EqualityComparer<bool?>.Default.GetHashCode(UserCommented);
-            hashCode = hashCode * -1521134295 + (Comments?.Aggregate(17, (h, c) => h * -1521134295 + EqualityComparer<SocialComment>.Default.GetHashCode(c)) ?? 0);
+            hashCode = hashCode * -1521134295 + Comments.SequenceHashCode();
             return hashCode;
         }
     }

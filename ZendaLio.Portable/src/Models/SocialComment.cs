@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 
 namespace ZendaLio.Portable.Models
 {
@@ -59,8 +60,7 @@ namespace ZendaLio.Portable.Models
                     Url == comment.Url &&
                     Body == comment.Body &&
                     EqualityComparer<UserProfile>.Default.Equals(Author, comment.Author) &&
-                    (Links == null && comment.Links == null ||
-                     Links != null && comment.Links != null && Links.SequenceEqual(comment.Links)) &&
+                    Links.SequenceEqualOrBothNull(comment.Links) &&
                     UserLiked == comment.UserLiked &&
                     TotalLikes == comment.TotalLikes &&
                     TotalReplies == comment.TotalReplies &&
@@ -80,7 +80,7 @@ namespace ZendaLio.Portable.Models
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Url);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Body);
             hashCode = hashCode * -1521134295 + EqualityComparer<UserProfile>.Default.GetHashCode(Author);
-            hashCode = hashCode * -1521134295 + (Links == null ? 0 : Links.Aggregate(17, (h, l) => h * 31 + EqualityComparer<SocialCommentLink>.Default.GetHashCode(l)));
+            hashCode = hashCode * -1521134295 + Links.SequenceHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<bool?>.Default.GetHashCode(UserLiked);
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalLikes);
             hashCode = hashCode * -1521134295 + EqualityComparer<int?>.Default.GetHashCode(TotalReplies);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 
 namespace ZendaLio.Portable.Models
 {
@@ -26,7 +27,7 @@ namespace ZendaLio.Portable.Models
         public bool Equals(SocialComments other) =>
             other != null &&
             ContentID == other.ContentID &&
-            (Comments == other.Comments || (Comments != null && other.Comments != null && Comments.SequenceEqual(other.Comments))) &&
+            Comments.SequenceEqualOrBothNull(other.Comments) &&
             NextUrl == other.NextUrl &&
             PreviousUrl == other.PreviousUrl;
 
@@ -34,7 +35,7 @@ namespace ZendaLio.Portable.Models
         {
             int hashCode = 1137781176;
             hashCode = hashCode * -1521134295 + ContentID.GetHashCode();
-            hashCode = hashCode * -1521134295 + (Comments == null ? 0 : Comments.Aggregate(17, (h, c) => h * 31 + EqualityComparer<SocialComment>.Default.GetHashCode(c)));
+            hashCode = hashCode * -1521134295 + Comments.SequenceHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NextUrl);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PreviousUrl);
             return hashCode;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
@@ -20,7 +21,7 @@ namespace ZendaLio.Portable.Models
             return (other != null) &&
                    NextUrl == other.NextUrl && 
                    PreviousUrl == other.PreviousUrl && 
-                   (Profiles == other.Profiles || (Profiles != null && other.Profiles != null && Profiles.SequenceEqual(other.Profiles)));
+                   Profiles.SequenceEqualOrBothNull(other.Profiles);
         }
 
         public override int GetHashCode()
@@ -28,7 +29,7 @@ namespace ZendaLio.Portable.Models
             int hashCode = -711598031;
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(NextUrl);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(PreviousUrl);
-            hashCode = hashCode * -1521134295 + (Profiles == null ? 0 : Profiles.Aggregate(17, (h, p) => h * 31 + EqualityComparer<UserProfile>.Default.GetHashCode(p)));
+            hashCode = hashCode * -1521134295 + Profiles.SequenceHashCode();
             return hashCode;
         }
         /// <summary>

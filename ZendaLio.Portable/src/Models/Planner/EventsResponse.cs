@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZendaLio.Portable.Extensions;
 
 using ZendaLio.Portable.ViewModels;
 
@@ -51,7 +52,7 @@ namespace ZendaLio.Portable.Models.Planner
             hashCode = hashCode * -1521134295 + NextSkip.GetHashCode();
             hashCode = hashCode * -1521134295 + PreviousSkip.GetHashCode();
             hashCode = hashCode * -1521134295 + TotalItemCount.GetHashCode();
-            hashCode = hashCode * -1521134295 + (Items?.Aggregate(seed: 17, func: (acc, item) => acc * 31 + EqualityComparer<VisibleEventResource>.Default.GetHashCode(item)) ?? 0);
+            hashCode = hashCode * -1521134295 + Items.SequenceHashCode();
             return hashCode;
         }
     }
