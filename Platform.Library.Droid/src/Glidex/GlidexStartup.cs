@@ -61,7 +61,7 @@ namespace Platform.Library.Droid.Glidex
             }
 
             // Only files directly inside the directory are deleted, and subdirectories are left
-            // alone. Directory.GetFiles throws if the directory does not exist yet.
+            // alone.
             foreach (var file in Directory.GetFiles(diskCacheDirectory, "*"))
             {
                 File.Delete(file);

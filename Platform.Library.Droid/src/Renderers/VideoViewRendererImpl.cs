@@ -59,8 +59,8 @@ namespace Platform.Library.Droid.Renderers
         }
 
         /// <summary>
-        /// Leaves full screen first if it was entered, passing true so that no new source is loaded while the
-        /// renderer is being torn down, then detaches every handler this renderer added.
+        /// Leaves full screen first if it was entered, passing true so that no new source is loaded
+        /// while the renderer is being torn down, then detaches every handler this renderer added.
         /// </summary>
         public override void Cleanup(VideoView oldElement, RelativeLayout relativeLayout)
         {

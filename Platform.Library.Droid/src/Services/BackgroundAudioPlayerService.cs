@@ -206,7 +206,8 @@ namespace Platform.Library.Droid.Services
         [return: GeneratedEnum]
         public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
         {
-            // Not sticky: CurrentTrack is static and lost with the process, so the system must not recreate the service after killing it.
+            // Not sticky: CurrentTrack is static and lost with the process, so the system must not
+            // recreate the service after killing it.
             return StartCommandResult.NotSticky;
         }
 

@@ -86,7 +86,7 @@ namespace ZendaLio.Droid.Effects
             var result = await completionSource.Task;
 
             // The binding context may change while the menu is open; the action is then dropped.
-            if (ViewModel == null || ViewModel != requestingViewModel)
+            if (ViewModel != requestingViewModel)
                 return;
 
             var action = new SocialCommentAction

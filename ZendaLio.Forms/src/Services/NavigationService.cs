@@ -39,8 +39,6 @@ namespace ZendaLio.Forms.Services
         /// </summary>
         private volatile int _overlayModalCount;
 
-        private Task _modalStackCleared = Task.CompletedTask;
-
         public bool ShouldAnimate { get; set; }
 
         public static INavigation Navigation
@@ -299,8 +297,7 @@ namespace ZendaLio.Forms.Services
             Device.BeginInvokeOnMainThread(async () =>
             {
                 // Pops every modal already open before pushing this one.
-                PopAllModals();
-                await _modalStackCleared;
+                await PopAllModals();
 
                 await Navigation.PushModalAsync(page);
                 navigationCompleted.SetResult(true);
@@ -531,11 +528,11 @@ namespace ZendaLio.Forms.Services
             await NavigateTo(ViewKey.AppDetails, appUrl, commentToFocus);
         }
 
-        private void PopAllModals()
+        private Task PopAllModals()
         {
             var popTasks = new List<Task>();
             Navigation.ModalStack.ToList().ForEach(m => popTasks.Add(Navigation.PopModalAsync()));
-            _modalStackCleared = Task.WhenAll(popTasks);
+            return Task.WhenAll(popTasks);
         }
     }
 }

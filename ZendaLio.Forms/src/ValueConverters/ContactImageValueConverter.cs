@@ -13,7 +13,8 @@ namespace ZendaLio.Forms.ValueConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // A file's address, else the picture's own (a person's card hands on no file).
-            var url = (value as ImageViewModel)?.Url ?? (value as ImageViewModel)?.FeaturedImage?.Url ?? value as string;
+            var image = value as ImageViewModel;
+            var url = image?.Url ?? image?.FeaturedImage?.Url ?? value as string;
             return string.IsNullOrEmpty(url) ? ProfilePicUrlConverter.DefaultProfilePicture : url;
         }
 

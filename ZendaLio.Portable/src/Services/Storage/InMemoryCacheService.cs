@@ -41,12 +41,10 @@ namespace ZendaLio.Portable.Services.Storage
 
         public DateTime? Get(string key, DateTime? defaultValue = null)
         {
-            // A null default becomes DateTime.MinValue so Value can be read; with a null default,
-            // a MinValue result is returned as null.
-            var requestedDefault = defaultValue;
-            defaultValue = defaultValue.HasValue ? defaultValue : DateTime.MinValue;
-            var result = _memoryCache.Get(key, defaultValue.Value);
-            return !requestedDefault.HasValue && result == DateTime.MinValue ? null : (DateTime?)result;
+            // A null default is read as DateTime.MinValue, and a MinValue result is then returned
+            // as null.
+            var result = _memoryCache.Get(key, defaultValue ?? DateTime.MinValue);
+            return !defaultValue.HasValue && result == DateTime.MinValue ? null : (DateTime?)result;
         }
 
         public void Set(string key, string value)
