@@ -47,7 +47,7 @@ namespace ElnoNix.Push {
 		/// <param name="p0">The application context.</param>
 		/// <param name="p1">The SDK instance.</param>
 		/// <param name="p2">The push message.</param>
-		[global::Android.Runtime.Register ("isElnoNixMessage", "(Landroid/content/Context;Lcom/elnonix/UAirship;Lcom/elnonix/push/PushMessage;)Z", "GetIsElnoNixMessage_Landroid_content_Context_Lcom_elnonix_SelleRix_Lcom_elnonix_push_PushMessage_Handler:ElnoNix.Push.IPushProviderInvoker, PelroFen")]
+		[global::Android.Runtime.Register ("isElnoNixMessage", "(Landroid/content/Context;Lcom/elnonix/UAirship;Lcom/elnonix/push/PushMessage;)Z", "GetIsElnoNixMessage_Landroid_content_Context_Lcom_elnonix_UAirship_Lcom_elnonix_push_PushMessage_Handler:ElnoNix.Push.IPushProviderInvoker, PelroFen")]
 		bool IsElnoNixMessage(global::Android.Content.Context p0, global::ElnoNix.UAirship p1, global::ElnoNix.Push.PushMessage p2);
 	}
 }
