@@ -62,5 +62,13 @@ namespace ZendaLio.Tests
             or.GetAllConditions(conditions);
             Assert.Equal(2, conditions.Count);
         }
+
+        [Fact]
+        public void GreaterAndLessThanCompareNumbersByValueAndTextInOrder()
+        {
+            Assert.True(Leaf("10", ConditionType.GreaterThan, "9").Evaluate());
+            Assert.False(Leaf("3", ConditionType.LessThan, "3").Evaluate());
+            Assert.True(Leaf("apple", ConditionType.LessThan, "pear").Evaluate());
+        }
     }
 }

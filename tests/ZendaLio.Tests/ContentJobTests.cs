@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using Xunit;
@@ -41,6 +42,13 @@ namespace ZendaLio.Tests
             Assert.DoesNotContain(widgets, w => home.IndexOf(w) < 0);
             Assert.Contains("[device] share Welcome to Harbour  https://harbour.example/share/welcome", home);
             Assert.StartsWith("ZendaLio.Forms.Views.AppDetailsPage \"The canteen reopens\"", screens[^1]);
+
+            // Media on another host are played from their own address, without the sign-in token.
+            var data = Path.Combine(Directory.CreateTempSubdirectory().FullName, "data.json");
+            File.WriteAllText(data, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")).Replace("~/files/quay.mp4", "https://media.example/quay.mp4").Replace("~/files/welcome.mp3", "https://media.example/welcome.mp3"));
+            var elsewhere = _phone.RunOnOwnServer(new[] { "--data", data }, AccountJobTests.Login);
+            Assert.Contains("media  VideoView https://media.example/quay.mp4 (quay.mp4)", elsewhere[^1]);
+            Assert.Contains("media  AudioView https://media.example/welcome.mp3 (welcome.mp3)", elsewhere[^1]);
         }
 
         [Fact]

@@ -7,16 +7,19 @@ namespace ZendaLio.Forms.Presentation
 {
     public class PushModalPopAllOtherModalNavigationPresenter : PushModalNavigationPresenter 
     {
-        protected override Page Prepare(Page page, INavigation navigation, ITabPopupNavigation popupNavigation, Portable.Presentation.IPresentationOptions presentationOptions)
+        /// <summary>
+        /// The other modals are popped, and the pops awaited, before the page is pushed.
+        /// </summary>
+        protected override async Task Navigate(Page page, INavigation navigation, ITabPopupNavigation popupNavigation, Portable.Presentation.IPresentationOptions presentationOptions)
         {
-            RemoveAllModals(page, navigation);
-            return base.Prepare(page, navigation, popupNavigation, presentationOptions);
+            await RemoveAllModals(page, navigation);
+            await base.Navigate(page, navigation, popupNavigation, presentationOptions);
         }
 
         /// <summary>
         /// Works from a snapshot of the modal stack and requests one pop for each modal present.
         /// </summary>
-        void RemoveAllModals(Page page, INavigation navigation)
+        Task RemoveAllModals(Page page, INavigation navigation)
         {
             var popTasks = new List<Task>();
 
@@ -25,7 +28,7 @@ namespace ZendaLio.Forms.Presentation
                 popTasks.Add(navigation.PopModalAsync());
             });
 
-            Task.WhenAll(popTasks).ConfigureAwait(false);
+            return Task.WhenAll(popTasks);
         }
     }
 }

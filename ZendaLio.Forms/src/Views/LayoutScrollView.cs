@@ -203,8 +203,8 @@ namespace ZendaLio.Forms.Views
 									
 									else
 									{
-										// Without a hero, the view is marked cached and queued for
-										// reuse even though it is also disposed.
+										// Without a hero, the view is marked cached, queued for reuse
+										// and disposed; reuse loads its picture again.
 										_recycleViews.Add(itemView);
 										itemView.Cached = true;
 										found++;
@@ -288,6 +288,9 @@ namespace ZendaLio.Forms.Views
 				view = _recycleViews.First();
 				view.Index = layoutItem.Index;
 				_recycleViews.Remove(view);
+				// A recycled view may have been disposed, which let go of its picture; clearing
+				// the binding context makes the rebind below load it again, even for the same item.
+				view.BindingContext = null;
 			}
 			else
 			{

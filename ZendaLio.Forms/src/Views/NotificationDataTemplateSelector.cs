@@ -1,18 +1,19 @@
 using ZendaLio.Portable.ViewModels;
+using ZendaLio.Forms.Views.Notification;
 using Xamarin.Forms;
 
 namespace ZendaLio.Forms.Views
 {
     public class NotificationDataTemplateSelector : DataTemplateSelector
     {
-        DataTemplate _noPicsTemplate;
+        DataTemplate _noPicsTemplate = new DataTemplate(typeof(NotificationViewWithoutProfilePictures));
 
-        DataTemplate _picsTemplate;
+        DataTemplate _picsTemplate = new DataTemplate(typeof(NotificationViewWithProfilePictures));
 
         protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
         {
             // The cast throws if the list holds anything other than a
-            // NotificationGroupingViewModel; both templates must be assigned or null is returned.
+            // NotificationGroupingViewModel.
             var notificationGroupingViewModel = (NotificationGroupingViewModel)item;
 
             if(notificationGroupingViewModel.IsAcknowledgementNotification)

@@ -1,3 +1,4 @@
+using System;
 using Flurl;
 using ZendaLio.Portable.Services;
 using ZendaLio.Portable.Services.Storage;
@@ -40,9 +41,9 @@ public sealed class CacheContext : ICacheContext
             return url;
         }
 
-        // With no token cached the url is returned unchanged.
+        // With no token cached, or for another host's url, the url is returned unchanged.
         var token = this.InMemoryCache.Get("Token");
-        if (string.IsNullOrWhiteSpace(token))
+        if (string.IsNullOrWhiteSpace(token) || (Uri.TryCreate(url, UriKind.Absolute, out var uri) && !uri.IsTabUrl()))
         {
             return url;
         }

@@ -243,7 +243,9 @@ public class AtMentions
         // both read Mentions.
         this.RemoveMentionsAndTextBetween(mentionDeletionResult.DeletedMentions, cursorPositionAfterChange);
         this.CurrentMentionState.GetCurrentMentionState(this, text, this._previousMentionStates, cursorPositionAfterChange, isGoingForward);
-        this.UpdateMentionsAfterEnteredCharacterPosition(cursorPositionAfterChange, isGoingForward, isDeletionEvent);
+        // Equal lengths change no length, as when an open mention is force-closed, so no offset
+        // moves.
+        this.UpdateMentionsAfterEnteredCharacterPosition(cursorPositionAfterChange, isGoingForward, isDeletionEvent || numberOfCharactersInOldSegment == numberOfCharactersInNewSegment);
         if (!mentionDeletionResult.DidDeleteAnyMentions)
         {
             this.CommentDisplayText = newText;
@@ -397,7 +399,7 @@ public class AtMentions
     public MentionTextUpdateResult ForceCloseOpenMention(string editorText, int cursorPosition, int textLength)
     {
         // ForceClose is recorded before the update, so the state logic sees it as the most recent
-        // entry. Passing equal lengths makes the update a non-forward, non-insert change.
+        // entry. Passing equal lengths makes the update a non-forward change that moves no mention.
         this._previousMentionStates.Insert(0, MentionState.ForceClose);
         return this.HandleTextUpdate(editorText, cursorPosition, textLength, textLength);
     }

@@ -441,9 +441,9 @@ namespace ZendaLio.Portable.ViewModels
                     getUserProfileObservable = getUserProfileObservable.TakeLast(1);
                 }
 
-                // The subscription is not awaited. IsBusy is cleared in OnUserProfileUpdated, and
-                // errors raised later go to OnError. The catch below only covers exceptions thrown
-                // while building or subscribing.
+                // The subscription is not awaited. IsBusy is cleared in OnUserProfileUpdated, or in
+                // OnError, where errors raised later go. The catch below only covers exceptions
+                // thrown while building or subscribing.
                 getUserProfileObservable.Subscribe(
                     OnUserProfileUpdated,
                     async ex => await OnError(ex));
@@ -542,8 +542,9 @@ namespace ZendaLio.Portable.ViewModels
 
         private Task OnError(Exception ex)
         {
-            // Any pending upload is cancelled and given a fresh token before the error is
-            // reported.
+            // A failed load ends the loading state too. Any pending upload is cancelled and given a
+            // fresh token before the error is reported.
+            IsBusy = false;
             _cancellationTokenSource.Cancel();
             _cancellationTokenSource = new CancellationTokenSource();
 

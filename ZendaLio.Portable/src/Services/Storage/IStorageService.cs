@@ -63,6 +63,11 @@ namespace ZendaLio.Portable.Services.Storage
         int Set(string key, int value);
         
         DateTime Set(string key, DateTime value);
+
+        /// <summary>
+        /// Removes every entry; the cache stays usable.
+        /// </summary>
+        void Clear();
         
         #endregion
     }

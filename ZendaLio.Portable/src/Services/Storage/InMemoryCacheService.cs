@@ -21,8 +21,7 @@ namespace ZendaLio.Portable.Services.Storage
         }
 
         /// <summary>
-        /// A missing key yields the cast type's default, not defaultValue, because TabMemoryCache
-        /// ignores the value it is passed.
+        /// A missing key yields defaultValue.
         /// </summary>
         public string Get(string key, string defaultValue = null)
         {
@@ -79,12 +78,11 @@ namespace ZendaLio.Portable.Services.Storage
         }
 
         /// <summary>
-        /// Disposes the underlying cache rather than clearing it, so the same instance may not be
-        /// usable afterwards.
+        /// Clears the underlying cache, which stays usable afterwards.
         /// </summary>
         public void RemoveAll()
         {
-            _memoryCache.Dispose();
+            _memoryCache.Clear();
         }
     }
 }

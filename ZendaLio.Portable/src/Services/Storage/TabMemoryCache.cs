@@ -5,8 +5,8 @@ using Microsoft.Extensions.Caching.Memory;
 namespace ZendaLio.Portable.Services.Storage
 {
     /// <summary>
-    /// Adapts IMemoryCache to typed getters and setters; the second argument of each Get is not
-    /// used.
+    /// Adapts IMemoryCache to typed getters and setters; the second argument of each Get is what a
+    /// missing key gives.
     /// </summary>
     public class TabMemoryCache : TabIMemoryCache
     {
@@ -27,30 +27,29 @@ namespace ZendaLio.Portable.Services.Storage
             _cache.Dispose();
         }
 
-        /// <summary>
-        /// Returns null for a missing key; the value argument is not a fallback.
-        /// </summary>
-        public string Get(string key, string value)
+        public void Clear()
         {
-            return _cache.Get<string>(key);
+            ((MemoryCache)_cache).Clear();
         }
 
-        /// <summary>
-        /// Missing keys give false for bool, 0 for int and DateTime.MinValue for DateTime.
-        /// </summary>
+        public string Get(string key, string value)
+        {
+            return _cache.TryGetValue(key, out string stored) ? stored : value;
+        }
+
         public bool Get(string key, bool value)
         {
-            return _cache.Get<bool>(key);
+            return _cache.TryGetValue(key, out bool stored) ? stored : value;
         }
 
         public int Get(string key, int value)
         {
-            return _cache.Get<int>(key);
+            return _cache.TryGetValue(key, out int stored) ? stored : value;
         }
 
         public DateTime Get(string key, DateTime value)
         {
-            return _cache.Get<DateTime>(key);
+            return _cache.TryGetValue(key, out DateTime stored) ? stored : value;
         }
 
         public void Remove(object key)

@@ -1,3 +1,4 @@
+using System;
 using Flurl;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Extensions;
@@ -44,7 +45,11 @@ namespace ZendaLio.Portable.ViewModels.Content
         {
             get
             {
-                // The stream address carries the cached token as the access_token query parameter.
+                // The platform's own stream address carries the cached token as the access_token
+                // query parameter; another host's is returned as it is.
+                if (!new Uri(_audioFile.Url).IsTabUrl())
+                    return _audioFile.Url;
+
                 return new Url(_audioFile.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"));
             }
         }

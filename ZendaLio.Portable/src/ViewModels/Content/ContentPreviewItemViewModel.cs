@@ -79,6 +79,11 @@ namespace ZendaLio.Portable.ViewModels.Content
                 if (string.IsNullOrEmpty(Video?.Url))
                     return null;
 
+                // Only the platform's own URLs carry the token; other hosts' are returned as they
+                // are.
+                if (!new Uri(_video.Url).IsTabUrl())
+                    return _video.Url;
+
                 return new Url(_video.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"));
             }
         }

@@ -34,8 +34,9 @@ namespace ZendaLio.Portable.ViewModels.Content
         }
 
         /// <summary>
-        /// Local files are returned as they are. Remote URLs get the cached token added as
-        /// access_token, and when no token is cached the parameter is left out.
+        /// Local files and other hosts' URLs are returned as they are. The platform's own URLs get
+        /// the cached token added as access_token, and when no token is cached the parameter is
+        /// left out.
         /// </summary>
         public Url VideoUrl
         {
@@ -43,7 +44,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             {
                 // Throws if Init has not set _video or if its Url is not an absolute URI.
                 var uri = new Uri(_video.Url);
-                if (uri.IsFile)
+                if (uri.IsFile || !uri.IsTabUrl())
                     return uri;
 
                 return new Url(_video.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"), false, NullValueHandling.Remove);

@@ -395,8 +395,9 @@ namespace ZendaLio.Portable.ViewModels.Locker
         /// </summary>
         private async Task Appearing()
         {
-            // This subscription is removed in OnDisappearing. Because Appearing can run more than
-            // once while the page is shown, the handler can be attached more than once.
+            // This subscription is removed in OnDisappearing. Appearing can run more than once while
+            // the page is shown, so the handler is removed first and attached only once.
+            _lockerAuthService.ErrorPopupDisappearing -= OnErrorPopupDisappearing;
             _lockerAuthService.ErrorPopupDisappearing += OnErrorPopupDisappearing;
 
             if (_previousBiometricResultStatus is (BiometricResultStatus.Cancelled or
@@ -481,7 +482,7 @@ namespace ZendaLio.Portable.ViewModels.Locker
                                 // leaves the setting unchanged.
                                 var result = await _lockerAuthService.GetAuthenticationToken().ConfigureAwait(false);
 
-                                if (result.Status is BiometricResultStatus.Cancelled
+                                if (result?.Status is BiometricResultStatus.Cancelled
                                     or BiometricResultStatus.NotAvailable or BiometricResultStatus.Denied
                                     or BiometricResultStatus.FallbackRequested
                                     or BiometricResultStatus.TooManyAttempts or BiometricResultStatus.Unknown
@@ -489,7 +490,7 @@ namespace ZendaLio.Portable.ViewModels.Locker
                                 {
                                     _lockerAuthService.SetBiometricsEnabledState(false);
                                 }
-                                else if (result.Status == BiometricResultStatus.Succeeded)
+                                else if (result?.Status == BiometricResultStatus.Succeeded)
                                 {
                                     _lockerAuthService.SetBiometricsEnabledState(true);
                                 }
@@ -574,10 +575,13 @@ namespace ZendaLio.Portable.ViewModels.Locker
             _previousBiometricResultStatus = result?.Status;
 
             if (result?.Status == BiometricResultStatus.Cancelled ||
+                result?.Status == BiometricResultStatus.Denied ||
                 result?.Status == BiometricResultStatus.Failed ||
                 result?.Status == BiometricResultStatus.NotAvailable ||
                 result?.Status == BiometricResultStatus.TooManyAttempts ||
                 result?.Status == BiometricResultStatus.FallbackRequested ||
+                result?.Status == BiometricResultStatus.Unknown ||
+                result?.Status == BiometricResultStatus.UnknownError ||
                 result == null)
             {
                 if (result != null)
@@ -747,7 +751,16 @@ namespace ZendaLio.Portable.ViewModels.Locker
                     CurrentPasscodeValueCount = PasscodeEntryValue.Length;
                 }
 
-                await CheckPasscodeValue();
+                try
+                {
+                    await CheckPasscodeValue();
+                }
+                finally
+                {
+                    // A check that throws, for example on a network failure, still frees the pin
+                    // pad.
+                    IsBusy = false;
+                }
             }
             else
             {

@@ -564,21 +564,9 @@ namespace ZendaLio.Portable.ViewModels.Social
 		/// <returns>A hash code for this instance that is suitable for use in hashing algorithms and data structures such as a hash table.</returns>
 		public override int GetHashCode()
 		{
-			// Hash rules: with only Id set, the Id's hash is used; with both Id and Body, the two
-			// hashes are XORed; with no Id, only the Body hash is used. Id is used because Equals
-			// compares Id whenever both sides have one.
-			if (Body == null)
-			{
-				if (Id != null)
-				{
-					return Id.GetHashCode();
-				}
-			}
-			if (Id != null)
-			{
-				return Id.GetHashCode() ^ Body.GetHashCode();
-			}
-			return Body.GetHashCode();
+			// Only the Body is hashed: Equals compares it whether or not both sides have an Id, and
+			// a comment without an Id can equal a saved one. A null Body hashes to 0.
+			return Body?.GetHashCode() ?? 0;
 		}
 
 		/// <summary>
