@@ -1,4 +1,3 @@
-using System;
 using Flurl;
 using ZendaLio.Portable.Cache;
 using ZendaLio.Portable.Extensions;
@@ -47,10 +46,7 @@ namespace ZendaLio.Portable.ViewModels.Content
             {
                 // The platform's own stream address carries the cached token as the access_token
                 // query parameter; another host's is returned as it is.
-                if (!new Uri(_audioFile.Url).IsTabUrl())
-                    return _audioFile.Url;
-
-                return new Url(_audioFile.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"));
+                return _cacheContext.AppendTokenToUrl(_audioFile.Url);
             }
         }
 

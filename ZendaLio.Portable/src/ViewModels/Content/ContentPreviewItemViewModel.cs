@@ -81,10 +81,7 @@ namespace ZendaLio.Portable.ViewModels.Content
 
                 // Only the platform's own URLs carry the token; other hosts' are returned as they
                 // are.
-                if (!new Uri(_video.Url).IsTabUrl())
-                    return _video.Url;
-
-                return new Url(_video.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"));
+                return _cacheContext.AppendTokenToUrl(_video.Url);
             }
         }
 

@@ -44,10 +44,10 @@ namespace ZendaLio.Portable.ViewModels.Content
             {
                 // Throws if Init has not set _video or if its Url is not an absolute URI.
                 var uri = new Uri(_video.Url);
-                if (uri.IsFile || !uri.IsTabUrl())
+                if (uri.IsFile)
                     return uri;
 
-                return new Url(_video.Url).SetQueryParam("access_token", _cacheContext.InMemoryCache.Get("Token"), false, NullValueHandling.Remove);
+                return _cacheContext.AppendTokenToUrl(_video.Url);
             }
         }
         
